@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+using DataInterfaces.Data;
+
+namespace AlsaTro.Components {
+   // ActionWindow sjednocuje rozhraní všech actionWindow pro práci s fimi
+   public interface IActionWindow {
+      string name { get; set; }
+      string tag_name { get; }
+      bool used_in_actions { get; }
+      List<tordalor_av_render_control> all_controls();
+      /// <summary>
+      /// select and action choose which data and which mode the window is prepared for.
+      /// </summary>
+      tordalor_av_window_prepared prepare(string default_tab, IDatabaseParameters sql_params, string select, string action, string[] visible_tabs, IDatabase database);
+      /// <summary>
+      /// Parse problems are reported through the returned exception instead of being thrown.
+      /// </summary>
+      Exception ParseXml(XmlNode input);
+   }
+}

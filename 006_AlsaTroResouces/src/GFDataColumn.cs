@@ -1,0 +1,256 @@
+using System;
+using DataInterfaces.Data;
+using DataInterfaces.Enums;
+using System.Xml;
+using System.ComponentModel;
+
+namespace AlsaTro.Resouces
+{
+    /// <summary>
+    /// Struktura obsahující informace o jednom sloupci selectu
+    /// </summary>
+    public class GFDataColumn : IStructuredDataColumn, ICloneable
+    {
+        public GFDataColumn(string name, string title)
+        {
+            this.name = name;
+            this.title = title;
+        }
+
+        public GFDataColumn(string name, string title, DataColumnType type)
+            : this(name, title)
+        {
+            this.type = type;
+        }
+
+
+        public GFDataColumn()
+        {
+        }
+
+        public GFDataColumn(XmlNode column)
+        {
+            foreach (XmlAttribute atr in column.Attributes)
+            {
+                string myBuffer = atr.Name.ToLower();
+                switch (myBuffer)
+                {
+                    case "dbcolumn":
+                        _name = atr.Value;
+                        break; ;
+                    case "dbcolumnid":
+                        _id = XmlConvert.ToInt32(atr.Value);
+                        break;
+                    case "exportcolumn":
+                        _exportName = atr.Value;
+                        break;
+                    case "exportcolumnid":
+                        _exportId = XmlConvert.ToInt32(atr.Value);
+                        break;
+                    case "title":
+                        _title = atr.Value;
+                        break;
+                    case "langid":
+                        _langId = atr.Value;
+                        break;
+                    case "width":
+                        _width = XmlConvert.ToInt32(atr.Value);
+                        break;
+                    case "maxwidth":
+                        _maxWidth = XmlConvert.ToInt32(atr.Value);
+                        break;
+                    case "minwidth":
+                        _minWidth = XmlConvert.ToInt32(atr.Value);
+                        break;
+                    case "columntype":
+                        _type = getDataType(atr.Value);
+                        break;
+                    case "align":
+                        align = getColumnAlign(atr.Value);
+                        break;
+                    case "purpose":
+                        switch (atr.Value.ToLower())
+                        {
+                            case "showonly":
+                                purpose = DataColumnPurpose.ShowOnly;
+                                break;
+                            case "exportonly":
+                                purpose = DataColumnPurpose.ExportOnly;
+                                break;
+                            default:
+                                purpose = DataColumnPurpose.Both;
+                                break;
+                        }
+                        break;
+
+                }
+            }
+        }
+
+        private DataColumnAlign getColumnAlign(string p)
+        {
+            return EnumEx.GetValueFromDescription<DataColumnAlign>(p);
+        }
+
+        public static DataColumnType getDataType(string p)
+        {
+            switch (p.ToLower())
+            {
+                case "string":
+                    return DataColumnType.String;
+                case "date":
+                    return DataColumnType.Date;
+                case "time":
+                    return DataColumnType.Time;
+                case "percent":
+                    return DataColumnType.Percent;
+                case "money":
+                    return DataColumnType.Money;
+                case "html":
+                    return DataColumnType.Html;
+                case "system_column":
+                    return DataColumnType.System;
+                case "hidden":
+                    return DataColumnType.Hidden;
+                case "short":
+                    return DataColumnType.Short;
+                case "integer":
+                    return DataColumnType.Integer;
+                case "long":
+                    return DataColumnType.Long;
+                case "decimal":
+                    return DataColumnType.Decimal;
+                default:
+                    return DataColumnType.Other;
+            }
+        }
+        #region IDataColumn Members
+
+        string _name;
+        [DisplayName("Column name")]
+        [Description("Column name in select")]
+        public string name { get { return _name; } set { _name = value; } }
+
+        private DataColumnPurpose _purpose = DataColumnPurpose.Both;
+
+        public DataColumnPurpose purpose { get { return _purpose; } set { _purpose = value; } }
+
+        int? _id;
+        [DisplayName("Column ID")]
+        [Description("Column order in select. ")]
+        public int? id { get { return _id; } set { _id = value; } }
+        string _exportName;
+        [DisplayName("Export column name")]
+        [Description("If the field is filled, is export used this field in export instead of the column name")]
+        public string exportName { get { return _exportName; } set { _exportName = value; } }
+        int? _exportId;
+        [DisplayName("Export column ID")]
+        [Description("If the field is filled, is export used this field in export instead of the column name")]
+        public int? exportId { get { return _exportId; } set { _exportId = value; } }
+        int? _width;
+        [DisplayName("Column width")]
+        [Description("Owerride the computed column width")]
+        public int? width { get { return _width; } set { _width = value; } }
+        int? _maxWidth;
+        [DisplayName("Max column Width")]
+        [Description("Maximum width of the column. If the computed width is greater, then the maximum width will be used")]
+        public int? maxWidth { get { return _maxWidth; } set { _maxWidth = value; } }
+        int? _minWidth;
+        [DisplayName("Min column Width")]
+        [Description("Minimum width of the column. If the computed width is lower, then the minimum width will be used")]
+        public int? minWidth { get { return _minWidth; } set { _minWidth = value; } }
+        string _title;
+        [DisplayName("Title")]
+        [Description("The column title")]
+        public string title { get { return _title; } set { _title = value; } }
+        string _langId;
+        [DisplayName("Lang title ID")]
+        [Description("Identifier of the lagnuage resource")]
+        public string langId { get { return _langId; } set { _langId = value; } }
+        DataColumnType _type;
+        [DisplayName("Type")]
+        [Description("Column type")]
+        public DataColumnType type { get { return _type; } set { _type = value; } }
+
+        public string GetTitle(string lang)
+        {
+            if (!string.IsNullOrEmpty(langId))
+                try
+                {
+                    SheetSys.LanguageItem li = lang_settings.get_title(lang, langId);
+                    if (li != null)
+                        return li.title;
+                }
+                catch { }
+            return this.title;
+        }
+        DataColumnAlign _align;
+        [DisplayName("Align")]
+        [Description("Column data align")]
+        public DataColumnAlign align { get { return _align; } set { _align = value; } }
+
+        #endregion
+
+        public String GetXML()
+        {
+            string titleX = "<col";
+
+            if (!string.IsNullOrEmpty(_name))
+                titleX += string.Format(" dbColumn=\"{0}\"", _name);
+            if ( id.HasValue)
+                titleX += string.Format(" dbColumnId=\"{0}\"", id.Value);
+            if ( !string.IsNullOrEmpty(exportName))
+                titleX += string.Format(" exportColumn=\"{0}\"", exportName);
+            if ( exportId.HasValue)
+                titleX += string.Format(" exportColumnId=\"{0}\"", exportId.Value);
+            if ( !string.IsNullOrEmpty(title))
+                titleX += string.Format(" title=\"{0}\"", title);
+            if ( !string.IsNullOrEmpty(langId))
+                titleX += string.Format(" langId=\"{0}\"", langId);
+            if ( width.HasValue)
+                titleX += string.Format(" width=\"{0}\"", width.Value);
+            if ( maxWidth.HasValue)
+                titleX += string.Format(" maxWidth=\"{0}\"", maxWidth.Value);
+            if ( minWidth.HasValue)
+                titleX += string.Format(" minWidth=\"{0}\"", minWidth.Value);
+            if (type != DataColumnType.String)
+                titleX += string.Format(" columnType=\"{0}\"", type.GetDescription());
+            if (align != DataColumnAlign.Left)
+                titleX += string.Format(" align=\"{0}\"", align.GetDescription());
+            if (purpose != DataColumnPurpose.Both)
+                titleX += string.Format(" purpose=\"{0}\"", purpose.GetDescription());
+
+            titleX += " />";
+
+            return titleX;
+        }
+        #region ICloneable Members
+
+        /// <summary>
+        /// vytvoření kopie položky
+        /// </summary>
+        /// <returns></returns>
+        public object Clone()
+        {
+            GFDataColumn dc = new GFDataColumn();
+
+            foreach (var p in GetType().GetProperties())
+            {
+                p.SetValue(dc, p.GetValue(this, null), null);
+            }
+
+            return dc;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// vytvoření textové reprezentace
+        /// </summary>
+        /// <returns></returns>
+        public override string ToString()
+        {
+            return string.Format("{0}; {1}", this.name ?? this.title, Enum.GetName(typeof(DataColumnType), this.type));
+        }
+    }
+}
