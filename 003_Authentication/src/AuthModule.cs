@@ -13,7 +13,6 @@ using DataInterfaces.Data;
 using System.Web.UI.WebControls;
 using System.Runtime.CompilerServices;
 using DataInterfaces.Resource;
-using DataInterfaces.Configuration;
 
 public class AuthModule : System.Web.IHttpModule , IAlsaTroAuthentication
 {

@@ -200,9 +200,10 @@ public class SettingPathBuilder
 
         switch (connection_type)
         {
+            case DatabaseConnectionType.PostgreSQL:
             case DatabaseConnectionType.MySql:
 
-                connection_string = "COMMANDTIMEOUT=0;CONNECTIONLIFETIME=0;MINPOOLSIZE=1;MAXPOOLSIZE=20;POOLING=True;PROTOCOL=3;";
+                connection_string = "COMMANDTIMEOUT=0;MINPOOLSIZE=1;MAXPOOLSIZE=20;POOLING=True;";
                 connection_string += string.Format("USER ID={0};", usr_name);
                 connection_string += string.Format("PASSWORD={0};", usr_password);
                 if (!string.IsNullOrEmpty(dtb_name))
@@ -210,7 +211,7 @@ public class SettingPathBuilder
 
                 string pattern = @"(?<srv>.*?)\:(?<port>\d+)";
                 string m_server = "";
-                string m_port = "";
+                string m_port = "5432";
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(server_name, pattern))
                 {
@@ -226,7 +227,7 @@ public class SettingPathBuilder
                 
                 break;
 
-            case DatabaseConnectionType.MicrosoftSQL:
+            case DatabaseConnectionType.MSSQL:
 
                     connection_string = ConnectionStringMssql(user_name, user_password);
 

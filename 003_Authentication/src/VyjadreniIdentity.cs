@@ -2,15 +2,12 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Security.Principal;
-using DataInterfaces.Interfaces;
 using DataInterfaces.Data;
 using DataInterfaces.Implementations;
 using DataInterfaces.Enums;
 using System.Web;
 using System.Web.Security;
 using System.Web.Configuration;
-using DataInterfaces.Messages;
-using DatabaseLayer.Implementations;
 using DataInterfaces.Authentication;
 
 public class VyjadreniIdentity : IFrameworkIdentity

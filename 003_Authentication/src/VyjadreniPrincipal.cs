@@ -7,7 +7,6 @@ using DataInterfaces.Enums;
 using DataInterfaces.Data;
 using System.Web;
 using DataInterfaces.Resource;
-using DataInterfaces.Configuration;
 
 public class VyjadreniPrincipal :  IFrameworkPrincipal, IPrincipal
 {

@@ -9,7 +9,6 @@ using System.Xml;
 using DataInterfaces.Implementations;
 using System.Net.Mail;
 using System.IO;
-using ParseSQL;
 
 namespace AlsaTro.Resouces
 {

@@ -194,7 +194,7 @@ namespace AlsaTro.Resouces
 		
 		public static IBatchAction CreateFullfilledFailure(string text)
 		{
-			return new GFBatchFailure(){_executeIfColumn="1",_executeIfOperation=ExecuteOperation.Equal,_executeIfValue="1",langs={{"cze",text}}};
+			return new GFBatchFailure(){_executeIfColumn="1",_executeIfOperation=ExecuteOperation.equal,_executeIfValue="1",langs={{"cze",text}}};
 		}
 	}
 }

@@ -101,7 +101,7 @@ namespace AlsaTro.Resouces
 	            }
 				string hashed=HashText(source,this.method);
 				
-				parameters.CollectParameter(new DatabaseParameter(this.paramName,DataInterfaces.Enums.DataValueType.String,hashed),true);
+				parameters.CollectParameter(new DatabaseParameter(this.paramName,DataInterfaces.Enums.DataValueType.text,hashed),true);
 			}
 			catch(Exception exc)
 			{

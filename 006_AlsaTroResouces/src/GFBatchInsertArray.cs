@@ -147,7 +147,7 @@ namespace AlsaTro.Resouces
             IDataObject data = new DataObject();
             List<object[]> rows = new List<object[]>();
 
-            if (values is string[] && array.type == DataValueType.Text)
+            if (values is string[] && array.type == DataValueType.text)
             {
                 data.columns = new IReaderColumn[] { 
                     new ReaderColumn(1, array.variable, "")
@@ -156,7 +156,7 @@ namespace AlsaTro.Resouces
                 data.data = rows.ToArray();
 
             }
-            else if (values is int[] && array.type == DataValueType.Integer)
+            else if (values is int[] && array.type == DataValueType.number)
             {
                 data.columns = new IReaderColumn[] { 
                     new ReaderColumn(1, array.variable, "N")
@@ -164,7 +164,7 @@ namespace AlsaTro.Resouces
                 Array.ForEach((int[])values, x => { rows.Add(new object[] { x }); });
                 data.data = rows.ToArray();
             }
-            else if (values is IDataObject && array.type == DataValueType.OBJECT)
+            else if (values is IDataObject && array.type == DataValueType.object_array)
             {
                 data = values as IDataObject;
             }
@@ -173,7 +173,7 @@ namespace AlsaTro.Resouces
                 var temp = (values != null ? values.ToString() : "").Split(new char[] { ',', ';' });
                 switch (array.type)
                 {
-                    case DataValueType.Integer:
+                    case DataValueType.number:
                         data.columns = new IReaderColumn[] { 
                             new ReaderColumn(1, array.variable, "N")
                         };
@@ -183,7 +183,7 @@ namespace AlsaTro.Resouces
                         }
                         data.data = rows.ToArray();
                         break;
-                    case DataValueType.Text:
+                    case DataValueType.text:
                         data.columns = new IReaderColumn[] { 
                             new ReaderColumn(1, array.variable, "")
                         };
@@ -346,7 +346,7 @@ namespace AlsaTro.Resouces
             finally
             {
                 if (!string.IsNullOrWhiteSpace(param_log))
-                    GFResources.WriteMessage ("\r\n" + param_log, "parameters");
+                    GFResources.WriteMessage ("\r\n" + param_log, "parameters", "INFO", true);
 
             }
         }
@@ -385,7 +385,7 @@ namespace AlsaTro.Resouces
             finally
             {
                 if (!string.IsNullOrWhiteSpace(param_log))
-                    GFResources.WriteMessage("\r\n" + param_log, "parameters");
+                    GFResources.WriteMessage("\r\n" + param_log, "parameters", "INFO", true);
 
             }
         }
@@ -443,14 +443,14 @@ namespace AlsaTro.Resouces
             finally
             {
                 if (!string.IsNullOrWhiteSpace(param_log))
-                    GFResources.WriteMessage("\r\n" + param_log, "parameters");
+                    GFResources.WriteMessage("\r\n" + param_log, "parameters", "INFO", true);
 
             }
         }
 
         private int find_id_in_data_object(IDataObject check_select_rows, int check_row, IDataObject array_variable_rows, IDatabaseParameters parameters)
         {
-            if (array.type == DataValueType.OBJECT)
+            if (array.type == DataValueType.object_array)
             {
                 try
                 {
@@ -644,6 +644,11 @@ namespace AlsaTro.Resouces
             }
 
             return result;
+        }
+
+        public string GetXML()
+        {
+            return string.Format("<{0} {1} />", TAG, __GetAttributes());
         }
     }
 }

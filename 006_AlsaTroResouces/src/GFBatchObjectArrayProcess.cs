@@ -5,7 +5,6 @@ using DataInterfaces.Resource;
 using DataInterfaces.Enums;
 using System.Xml;
 using DataInterfaces.Implementations;
-using ParseSQL;
 
 namespace AlsaTro.Resouces
 {

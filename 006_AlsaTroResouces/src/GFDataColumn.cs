@@ -72,13 +72,13 @@ namespace AlsaTro.Resouces
                         switch (atr.Value.ToLower())
                         {
                             case "showonly":
-                                purpose = DataColumnPurpose.ShowOnly;
+                                purpose = DataColumnPurpose.cpShowOnly;
                                 break;
                             case "exportonly":
-                                purpose = DataColumnPurpose.ExportOnly;
+                                purpose = DataColumnPurpose.cpExportOnly;
                                 break;
                             default:
-                                purpose = DataColumnPurpose.Both;
+                                purpose = DataColumnPurpose.cpBoth;
                                 break;
                         }
                         break;
@@ -97,31 +97,31 @@ namespace AlsaTro.Resouces
             switch (p.ToLower())
             {
                 case "string":
-                    return DataColumnType.String;
+                    return DataColumnType.text;
                 case "date":
-                    return DataColumnType.Date;
+                    return DataColumnType.date;
                 case "time":
-                    return DataColumnType.Time;
+                    return DataColumnType.time;
                 case "percent":
-                    return DataColumnType.Percent;
+                    return DataColumnType.percent;
                 case "money":
-                    return DataColumnType.Money;
+                    return DataColumnType.money;
                 case "html":
-                    return DataColumnType.Html;
+                    return DataColumnType.html;
                 case "system_column":
-                    return DataColumnType.System;
+                    return DataColumnType.system_column;
                 case "hidden":
-                    return DataColumnType.Hidden;
+                    return DataColumnType.hidden;
                 case "short":
-                    return DataColumnType.Short;
+                    return DataColumnType.int16;
                 case "integer":
-                    return DataColumnType.Integer;
+                    return DataColumnType.int32;
                 case "long":
-                    return DataColumnType.Long;
+                    return DataColumnType.int64;
                 case "decimal":
-                    return DataColumnType.Decimal;
+                    return DataColumnType.dec;
                 default:
-                    return DataColumnType.Other;
+                    return DataColumnType.unknown;
             }
         }
         #region IDataColumn Members
@@ -131,7 +131,7 @@ namespace AlsaTro.Resouces
         [Description("Column name in select")]
         public string name { get { return _name; } set { _name = value; } }
 
-        private DataColumnPurpose _purpose = DataColumnPurpose.Both;
+        private DataColumnPurpose _purpose = DataColumnPurpose.cpBoth;
 
         public DataColumnPurpose purpose { get { return _purpose; } set { _purpose = value; } }
 
@@ -177,7 +177,7 @@ namespace AlsaTro.Resouces
             if (!string.IsNullOrEmpty(langId))
                 try
                 {
-                    SheetSys.LanguageItem li = lang_settings.get_title(lang, langId);
+                    lang_item li = lang_settings.get_title(lang, langId);
                     if (li != null)
                         return li.title;
                 }
@@ -213,11 +213,11 @@ namespace AlsaTro.Resouces
                 titleX += string.Format(" maxWidth=\"{0}\"", maxWidth.Value);
             if ( minWidth.HasValue)
                 titleX += string.Format(" minWidth=\"{0}\"", minWidth.Value);
-            if (type != DataColumnType.String)
+            if (type != DataColumnType.text)
                 titleX += string.Format(" columnType=\"{0}\"", type.GetDescription());
-            if (align != DataColumnAlign.Left)
+            if (align != DataColumnAlign.left)
                 titleX += string.Format(" align=\"{0}\"", align.GetDescription());
-            if (purpose != DataColumnPurpose.Both)
+            if (purpose != DataColumnPurpose.cpBoth)
                 titleX += string.Format(" purpose=\"{0}\"", purpose.GetDescription());
 
             titleX += " />";

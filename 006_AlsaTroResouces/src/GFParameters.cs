@@ -62,7 +62,7 @@ namespace AlsaTro.Resouces
                 return;
             }
             if (parm.name.Equals(parameter.name, StringComparison.CurrentCultureIgnoreCase))
-                if (((parm.type == parameter.type) || (parm.StringValue() != parameter.StringValue())) && (replace))
+                if (((parm.type == parameter.type) || (parm.StringValue(false) != parameter.StringValue(false))) && (replace))
                 {
                     parm.value = parameter.value;
                     parm.type = parameter.type;
@@ -112,7 +112,7 @@ namespace AlsaTro.Resouces
                 string t_paras = "";
                 foreach (IDatabaseParameter param in list)
                 {
-                    t_paras += String.Format("{0}{1}: {2}", t_paras != "" ? ", " : "", param.name, param.StringValue());
+                    t_paras += String.Format("{0}{1}: {2}", t_paras != "" ? ", " : "", param.name, param.StringValue(false));
                 }
                 return t_paras;
             }

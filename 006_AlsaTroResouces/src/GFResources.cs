@@ -13,8 +13,6 @@ using System.Security.Cryptography;
 using DataInterfaces.Events;
 using DataInterfaces.Implementations;
 using System.Windows.Forms;
-using AlsaTro.Resourses;
-using Framework.Common;
 
 
 namespace AlsaTro.Resouces
@@ -504,23 +502,23 @@ namespace AlsaTro.Resouces
             switch (input)
             {
                 case "=":
-                    return ExecuteOperation.равно;
+                    return ExecuteOperation.equal;
                 case "<=":
-                    return ExecuteOperation.меньше_или_равно;
+                    return ExecuteOperation.equal_or_lower;
                 case ">=":
-                    return ExecuteOperation.больше_или_равно;
+                    return ExecuteOperation.equal_or_greater;
                 case "!=":
-                    return ExecuteOperation.не_равно;
+                    return ExecuteOperation.different;
                 case "<":
-                    return ExecuteOperation.меньше;
+                    return ExecuteOperation.lower;
                 case ">":
-                    return ExecuteOperation.больше;
+                    return ExecuteOperation.greater;
                 case "in":
-                    return ExecuteOperation.входит_в_множество;
+                    return ExecuteOperation.is_in;
                 case "not in":
-                    return ExecuteOperation.не_входит_в_множество;
+                    return ExecuteOperation.not_in;
                 default:
-                    return ExecuteOperation.равно;
+                    return ExecuteOperation.equal;
             }
         }
 
@@ -528,21 +526,21 @@ namespace AlsaTro.Resouces
         {
             switch (input)
             {
-                case ExecuteOperation.равно:
+                case ExecuteOperation.equal:
                     return "=";
-                case ExecuteOperation.меньше_или_равно:
+                case ExecuteOperation.equal_or_lower:
                     return "&lt;=";
-                case ExecuteOperation.больше_или_равно:
+                case ExecuteOperation.equal_or_greater:
                     return "&gt;=";
-                case ExecuteOperation.не_равно:
+                case ExecuteOperation.different:
                     return "!=";
-                case ExecuteOperation.меньше:
+                case ExecuteOperation.lower:
                     return "&lt;";
-                case ExecuteOperation.больше:
+                case ExecuteOperation.greater:
                     return "&gt;";
-                case ExecuteOperation.входит_в_множество:
+                case ExecuteOperation.is_in:
                     return "in";
-                case ExecuteOperation.не_входит_в_множество:
+                case ExecuteOperation.not_in:
                     return "not in";
                 default:
                     return "";
@@ -588,23 +586,23 @@ namespace AlsaTro.Resouces
 
             switch (operation)
             {
-                case ExecuteOperation.равно:
+                case ExecuteOperation.equal:
                     return instance.equal(s1, s2);
-                case ExecuteOperation.меньше_или_равно:
+                case ExecuteOperation.equal_or_lower:
                     return instance.lower_or_equal(s1, s2);
-                case ExecuteOperation.больше_или_равно:
+                case ExecuteOperation.equal_or_greater:
                     return instance.greater_or_equal(s1, s2);
-                case ExecuteOperation.меньше:
+                case ExecuteOperation.lower:
                     return instance.lower(s1, s2);
-                case ExecuteOperation.больше:
+                case ExecuteOperation.greater:
                     return instance.greater(s1, s2);
-                case ExecuteOperation.не_равно:
+                case ExecuteOperation.different:
                     return !instance.equal(s1, s2);
-                case ExecuteOperation.входит_в_множество:
+                case ExecuteOperation.is_in:
                     foreach (string e1 in s2.Split(new string[]{",",";"}, StringSplitOptions.RemoveEmptyEntries))
                         if (s1 == e1) return true;
                     return false;
-                case ExecuteOperation.не_входит_в_множество:
+                case ExecuteOperation.not_in:
                     string[] sx = s2.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                     bool result = false;
                     foreach (string sc in sx)

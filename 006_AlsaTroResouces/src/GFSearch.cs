@@ -225,7 +225,7 @@ namespace AlsaTro.Resouces
         {
             initialize();
 
-            parameters.CollectParameter("search", DataValueType.varchar, search, true, true);
+            parameters.CollectParameter("search", DataValueType.text, search, true, true);
 
             string preprocessed_search = __PprocessInputData(search, parameters);
 

@@ -6,8 +6,6 @@ using System.Xml;
 using DataInterfaces.Data;
 using DataInterfaces.Resource;
 using DataInterfaces.Enums;
-using AlsaTro.Resourses;
-using Framework.Common;
 
 namespace AlsaTro.Resouces
 {

@@ -66,9 +66,8 @@ namespace RegExp.parser
             if (_brackets.levelCount > 0)
                 cur_sql = _brackets.GetLevelString(0);
             // Alternatives run from most to fewest clauses; lazy groups stop at the first keyword.
-            // Keywords are not word-bounded, so "from" inside an identifier also matches.
             System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(cur_sql,
-                                                                      @"select(?<select>.*?)((from(?<from>.*?)where(?<where>.*?)order by(?<order>.*))|(from(?<from>.*?)order by(?<order>.*))|(from(?<from>.*?)where(?<where>.*))|(from(?<from>.*)))",
+                                                                      @"select(?<select>.*?)((\bfrom\b(?<from>.*?)\bwhere\b(?<where>.*?)\border by\b(?<order>.*))|(\bfrom\b(?<from>.*?)\border by\b(?<order>.*))|(\bfrom\b(?<from>.*?)\bwhere\b(?<where>.*))|(\bfrom\b(?<from>.*)))",
                                                                       System.Text.RegularExpressions.RegexOptions.IgnoreCase
                                                                       | System.Text.RegularExpressions.RegexOptions.Singleline);
 
@@ -100,7 +99,7 @@ namespace RegExp.parser
             if (where && !string.IsNullOrEmpty(this.where))
                 res += "\r\n" + this.where.TrimEnd("\r\n ".ToCharArray());
             if (order && !string.IsNullOrEmpty(this.order))
-                res += "\r\norder by " + this.order.TrimEnd("\r\n ".ToCharArray());
+                res += "\r\norder by " + replace_bracket_string(this.order).TrimEnd("\r\n ".ToCharArray());
             return res;
         }
 

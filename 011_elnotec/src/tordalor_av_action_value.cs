@@ -376,31 +376,31 @@ public class tordalor_av_action_value : ICloneable
                     //podle typu se zapise hodnota
                     switch ((int)Math.Ceiling((double)(int)type / 10d))
                     {
-                        case (int)DataInterfaces.Enums.DataValueType.Text:
+                        case (int)DataInterfaces.Enums.DataValueType.text:
                             if (!isNull) bw.Write(Convert.ToString(_value));
                             break;
-                        case (int)DataInterfaces.Enums.DataValueType.Date:
+                        case (int)DataInterfaces.Enums.DataValueType.date:
                             {
                                 DateTime tmp = Convert.ToDateTime(_value);
                                 bw.Write(tmp.ToBinary());
                             } break;
-                        case (int)DataInterfaces.Enums.DataValueType.Float:
+                        case (int)DataInterfaces.Enums.DataValueType.double_number:
                             {
                                 bw.Write(Convert.ToDouble(_value));
                             } break;
-                        case (int)DataInterfaces.Enums.DataValueType.Integer:
+                        case (int)DataInterfaces.Enums.DataValueType.number:
                             {
                                 bw.Write(Convert.ToInt64(_value));
                             } break;
-                        case (int)DataInterfaces.Enums.DataValueType.Boolean:
+                        case (int)DataInterfaces.Enums.DataValueType.boolean:
                             {
                                 bw.Write(Convert.ToBoolean(_value));
                             } break;
-                        case (int)DataInterfaces.Enums.DataValueType.Currency:
+                        case (int)DataInterfaces.Enums.DataValueType.money:
                             {
                                 bw.Write(Convert.ToDouble(_value));
                             } break;
-                        case (int)DataInterfaces.Enums.DataValueType.BinaryData:
+                        case (int)DataInterfaces.Enums.DataValueType.byte_array:
                         default: //typ object
                             try
                             {
@@ -447,36 +447,36 @@ public class tordalor_av_action_value : ICloneable
                     return data_avav;
                 switch ((int)Math.Ceiling((double)(int)data_avav.type / 10d))
                 {
-                    case (int)DataInterfaces.Enums.DataValueType.Text:
+                    case (int)DataInterfaces.Enums.DataValueType.text:
                         data_avav.set_value(br.ReadString());
                         break;
-                    case (int)DataInterfaces.Enums.DataValueType.Date:
+                    case (int)DataInterfaces.Enums.DataValueType.date:
                         {
                             Int64 tmp_time = br.ReadInt64();
                             data_avav.set_value(DateTime.FromBinary(tmp_time));
                         }
                         break;
-                    case (int)DataInterfaces.Enums.DataValueType.Float:
+                    case (int)DataInterfaces.Enums.DataValueType.double_number:
                         {
                             data_avav.set_value(br.ReadDouble());
                         }
                         break;
-                    case (int)DataInterfaces.Enums.DataValueType.Integer:
+                    case (int)DataInterfaces.Enums.DataValueType.number:
                         {
                             data_avav.set_value(br.ReadInt64());
                         }
                         break;
-                    case (int)DataInterfaces.Enums.DataValueType.Boolean:
+                    case (int)DataInterfaces.Enums.DataValueType.boolean:
                         {
                             data_avav.set_value(br.ReadBoolean());
                         }
                         break;
-                    case (int)DataInterfaces.Enums.DataValueType.Currency:
+                    case (int)DataInterfaces.Enums.DataValueType.money:
                         {
                             data_avav.set_value(br.ReadDouble());
                         }
                         break;
-                    case (int)DataInterfaces.Enums.DataValueType.BinaryData:
+                    case (int)DataInterfaces.Enums.DataValueType.byte_array:
                     default: //typ object
                         int len = br.ReadInt32();
                         data_avav.set_value(br.ReadBytes(len));

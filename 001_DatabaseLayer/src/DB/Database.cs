@@ -31,14 +31,17 @@ namespace DatabaseLayer.DB
         {
             switch (conType)
             {
-                case DataInterfaces.Enums.DatabaseConnectionType.mssql:
+                case DataInterfaces.Enums.DatabaseConnectionType.MSSQL:
                     dbObject = new dbMssql(conStr);
                     break;
-                case DataInterfaces.Enums.DatabaseConnectionType.odac:
+                case DataInterfaces.Enums.DatabaseConnectionType.ODAC:
                     dbObject = new dbODAC(conStr);
                     break;
-                case DataInterfaces.Enums.DatabaseConnectionType.pg:
+                case DataInterfaces.Enums.DatabaseConnectionType.PostgreSQL:
                     dbObject = new PG.dbPostgre(conStr);
+                    break;
+                case DataInterfaces.Enums.DatabaseConnectionType.Oracle:
+                    dbObject = new Oracle.dbOracle(conStr);
                     break;
                 // An unrecognised connection type leaves dbObject null, so every forwarding member
                 // except Dispose then throws NullReferenceException.
@@ -61,12 +64,14 @@ namespace DatabaseLayer.DB
         {
             switch (connection)
             {
-                case DatabaseConnectionType.mssql:
+                case DatabaseConnectionType.MSSQL:
                     return new SqlConnectionStringBuilder();
-                case DatabaseConnectionType.odac:
+                case DatabaseConnectionType.ODAC:
                     return new OracleConnectionStringBuilder();
-                case DatabaseConnectionType.pg:
+                case DatabaseConnectionType.PostgreSQL:
                     return new NpgsqlConnectionStringBuilder();
+                case DatabaseConnectionType.Oracle:
+                    return new System.Data.OracleClient.OracleConnectionStringBuilder();
                 default:
                     return null;
             }

@@ -8,7 +8,7 @@ using elnotec.common_classes.setting;
 
 namespace elnotec
 {
-    public class UseRoleControl : WebControl
+    public class UseRoleControl : System.Web.UI.WebControls.WebControl
     {
         private List<ws_user_role> _available_user_roles = new List<ws_user_role>();
         private ws_user_role user_role()

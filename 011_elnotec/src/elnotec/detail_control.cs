@@ -12,7 +12,7 @@ namespace elnotec
     /// Renders a tab bar for the given windows and registers the client object
     /// global_settings.tabs.list built from them.
     /// </summary>
-    public class detail_control : WebControl
+    public class detail_control : System.Web.UI.WebControls.WebControl
     {
         /// <summary>
         /// These settings are plain fields, not view state, so they must be set again on every

@@ -12,7 +12,7 @@ namespace elnotec
     /// <summary>
     /// Toolbar s jednotlivými tlačítky odkazy na funkce spisové
     /// </summary>
-    public class tordalor_button_bar : WebControl
+    public class tordalor_button_bar : System.Web.UI.WebControls.WebControl
     {
         private ws_user_role _selected_role;
         private Hashtable _variables; 

@@ -7,7 +7,7 @@ namespace elnotec
     /// <summary>
     /// Writes the html property as given, with no outer tag and no encoding.
     /// </summary>
-    public class tordalor_html_placeholder : WebControl
+    public class tordalor_html_placeholder : System.Web.UI.WebControls.WebControl
     {
         private string _html;
 

@@ -5,15 +5,12 @@ using System.Web.UI.WebControls;
 using elnotec.common_classes.setting;
 using System.ComponentModel;
 using AlsaTro.Authentication;
-using elnotec.Database;
 using DataInterfaces.Folders;
-using elnotec.Database.RoleFolder;
-using DataInterfaces.Folders.filters;
 using DataInterfaces.Data;
 
 namespace elnotec
 {
-    public class tree_control : WebControl
+    public class tree_control : System.Web.UI.WebControls.WebControl
     {
 
         private ws_user_role _user_role;

@@ -25,7 +25,7 @@ namespace DatabaseLayer.DB.Mssql
         /// Never changed in the shown code, so ConnectionType always reports SQL2000; paging
         /// decides by the live ServerVersion instead.
         /// </summary>
-        DatabaseConnectionType conTyp = DatabaseConnectionType.SQL2000;
+        DatabaseConnectionType conTyp = DatabaseConnectionType.MSSQL;
         string conStr = string.Empty;
         #region Fields
         private SqlConnection connection = null;
@@ -614,7 +614,7 @@ namespace DatabaseLayer.DB.Mssql
                         if (param != null)
                             cmd.Parameters.Add(CreateParameter(paramName, param));
                         else
-                            cmd.Parameters.Add(CreateParameter(paramName, DataValueType.NULL, DBNull.Value));
+                            cmd.Parameters.Add(CreateParameter(paramName, DataValueType.dbNull, DBNull.Value));
                     }
 
 
@@ -684,27 +684,27 @@ namespace DatabaseLayer.DB.Mssql
                 {
 
                     // Strings and unknown types keep the type SqlParameter infers from the value.
-                    case DataValueType.STRING: break;
-                    case DataValueType.DATETIME:
+                    case DataValueType.text: break;
+                    case DataValueType.date:
                         q.DbType = DbType.DateTime; break;
-                    case DataValueType.NUMBER:
-                    case DataValueType.MONEY:
-                    case DataValueType.DECIMAL:
+                    case DataValueType.number:
+                    case DataValueType.money:
+                    case DataValueType.decimal_number:
                         q.DbType = DbType.Decimal; break;
-                    case DataValueType.DOUBLE:
+                    case DataValueType.double_number:
                         q.DbType = DbType.Double; break;
-                    case DataValueType.BOOLEAN:
+                    case DataValueType.boolean:
                         q.DbType = DbType.Boolean; break;
-                    case DataValueType.SMALLINT:
+                    case DataValueType.int16:
                         q.DbType = DbType.Int16; break;
-                    case DataValueType.INT:
+                    case DataValueType.int32:
                         q.DbType = DbType.Int32; break;
-                    case DataValueType.LONG:
+                    case DataValueType.int64:
                         q.DbType = DbType.Int64; break;
-                    case DataValueType.SHORTMONEY:
-                    case DataValueType.LONGMONEY:
+                    case DataValueType.money_minus:
+                    case DataValueType.money_plus:
                         q.DbType = DbType.Currency; break;
-                    case DataValueType.BINARYDATA:
+                    case DataValueType.byte_array:
                         q.DbType = DbType.Binary; break;
                     default: break;
                 }

@@ -216,7 +216,7 @@ namespace DatabaseLayer.DB.ODAC {
                         // A name with no supplied value is still bound, as NULL, so the command
                         // never runs with an unbound placeholder.
                         if (inPr != null) cmd.Parameters.Add(CreateParameter(inPr));
-                        else cmd.Parameters.Add(CreateParameter(parName, DataValueType.NonTypeValue, DBNull.Value));
+                        else cmd.Parameters.Add(CreateParameter(parName, DataValueType.unknown, DBNull.Value));
                     }
                 }
             }
@@ -523,33 +523,33 @@ namespace DatabaseLayer.DB.ODAC {
             else {
                 parm = new OracleParameter(name, value);
                 switch (type) {
-                    case DataValueType.BooleanValue:
+                    case DataValueType.boolean:
                         parm.DbType = DbType.Boolean;
                         break;
-                    case DataValueType.DateTimeValue:
+                    case DataValueType.date:
                         parm.DbType = DbType.DateTime;
                         break;
-                    case DataValueType.Int16Value:
+                    case DataValueType.int16:
                         parm.DbType = DbType.Int16;
                         break;
-                    case DataValueType.IntegerValue:
-                    case DataValueType.IntValue:
-                    case DataValueType.Int32Value:
+                    case DataValueType.number:
+                    case DataValueType.byte_number:
+                    case DataValueType.int32:
                     // Unsigned values are bound as Int32, so a value above Int32.MaxValue does not
                     // fit this type.
-                    case DataValueType.UintValue:
+                    case DataValueType.number_plus:
                         parm.DbType = DbType.Int32;
                         break;
-                    case DataValueType.Int64Value:
+                    case DataValueType.int64:
                         parm.DbType = DbType.Int64;
                         break;
-                    case DataValueType.MoneyValue:
+                    case DataValueType.money:
                         parm.DbType = DbType.Decimal;
                         break;
-                    case DataValueType.DoubleValue:
+                    case DataValueType.double_number:
                         parm.DbType = DbType.Double;
                         break;
-                    case DataValueType.CustomValue:
+                    case DataValueType.byte_array:
                         parm.DbType = DbType.Binary;
                         break;
                 }

@@ -17,7 +17,7 @@ namespace DatabaseLayer.DB.Oracle
     /// </summary>
     public class dbOracle : IDatabase, IDisposable
     {
-        DatabaseConnectionType conTyp = DatabaseConnectionType.Enterprise;
+        DatabaseConnectionType conTyp = DatabaseConnectionType.Oracle;
         string conStr = string.Empty;
 
         public dbOracle(String connectionString)
@@ -50,6 +50,13 @@ namespace DatabaseLayer.DB.Oracle
 
         OracleConnection connection = null;
         OracleTransaction transaction = null;
+
+        public DbCommand CreateCommand(string sql)
+        {
+            if (!InTransaction && connection == null) connection = new OracleConnection(conStr);
+            if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken) connection.Open();
+            return InTransaction ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection);
+        }
 
         public DbTransaction Transaction
         {
@@ -246,7 +253,7 @@ namespace DatabaseLayer.DB.Oracle
                         if (p != null)
                             cmd.Parameters.Add(CreateParameter(p));
                         else
-                            cmd.Parameters.Add(CreateParameter(parName, DataValueType.VARIANT, DBNull.Value));
+                            cmd.Parameters.Add(CreateParameter(parName, DataValueType.unknown, DBNull.Value));
                     }
                 }
         }
@@ -616,32 +623,32 @@ namespace DatabaseLayer.DB.Oracle
                 switch (type)
                 {
                     // These types keep the DbType inferred from the value.
-                    case DataValueType.VARIANT:
-                    case DataValueType.STRING:
-                    case DataValueType.STRING_LIST:
+                    case DataValueType.unknown:
+                    case DataValueType.text:
+                    case DataValueType.list_of_string:
                         break;
-                    case DataValueType.BOOL:
+                    case DataValueType.boolean:
                         par.DbType = DbType.Boolean;
                         break;
-                    case DataValueType.DATE:
+                    case DataValueType.date:
                         par.DbType = DbType.DateTime;
                         break;
-                    case DataValueType.INT16:
+                    case DataValueType.int16:
                         par.DbType = DbType.Int16;
                         break;
-                    case DataValueType.INT32:
+                    case DataValueType.int32:
                         par.DbType = DbType.Int32;
                         break;
-                    case DataValueType.INT64:
+                    case DataValueType.int64:
                         par.DbType = DbType.Int64;
                         break;
-                    case DataValueType.DECIMAL:
+                    case DataValueType.decimal_number:
                         par.DbType = DbType.Decimal;
                         break;
-                    case DataValueType.DOUBLE:
+                    case DataValueType.double_number:
                         par.DbType = DbType.Double;
                         break;
-                    case DataValueType.BINARY:
+                    case DataValueType.byte_array:
                         par.DbType = DbType.Binary;
                         break;
                 }

@@ -15,7 +15,7 @@ namespace DatabaseLayer.DB.PG
         {
             // Delegates to the shared factory so Npgsql parameters get the same DbType mapping
             // whichever path creates them.
-            return dbPostgre._CreateParameter(base.name, base.type, base.value);
+            return dbPostgre._CreateParameter(base.name, base.type, base.RequiredTypeValue());
         }
 
         public override char prefix

@@ -23,7 +23,7 @@ namespace DatabaseLayer.DB.PG
         public char parameterPrefix { get { return ':'; }
         }        
 
-        DataInterfaces.Enums.DatabaseConnectionType conTyp = DataInterfaces.Enums.DatabaseConnectionType.pg;
+        DataInterfaces.Enums.DatabaseConnectionType conTyp = DataInterfaces.Enums.DatabaseConnectionType.PostgreSQL;
         private string conStr = string.Empty;
         private NpgsqlConnection connection = null;
 
@@ -72,7 +72,7 @@ namespace DatabaseLayer.DB.PG
         public dbPostgre(string user_name, string password, string server_name, string database_name)
         {
             NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder();
-            builder.UserName = user_name;
+            builder.Username = user_name;
             builder.Password = password;
             builder.Host = server_name;
             if (!string.IsNullOrEmpty(database_name))
@@ -678,7 +678,7 @@ namespace DatabaseLayer.DB.PG
             if (iParameter is PostgreDatabaseParameter)
                 return iParameter.CreateParameter();
             else
-                return _CreateParameter(iParameter.name, iParameter.type, iParameter.value);
+                return _CreateParameter(iParameter.name, iParameter.type, iParameter.RequiredTypeValue());
         }
 
         public IDatabaseParameter CreateIDatabaseParameter(string name, object value)
@@ -696,7 +696,7 @@ namespace DatabaseLayer.DB.PG
             {
                 switch (type)
                 {
-                    case DataValueType.xml:
+                    case DataValueType.boolean:
                         dbp.DbType = DbType.Boolean;
                         break;
                     case DataValueType.date:
@@ -712,15 +712,15 @@ namespace DatabaseLayer.DB.PG
                     case DataValueType.int64:
                         dbp.DbType = DbType.Int64;
                         break;
-                    case DataValueType.numeric:
+                    case DataValueType.decimal_number:
                         dbp.DbType = DbType.Decimal;
                         break;
 
-                    case DataValueType.float64:
+                    case DataValueType.double_number:
                         dbp.DbType = DbType.Double;
                         break;
                         
-                    case DataValueType.blob:
+                    case DataValueType.byte_array:
                         dbp.DbType = DbType.Binary;
                         break;
 

@@ -34,7 +34,7 @@ namespace DataInterfaces.Enums
         /// Returns null when the value is not a defined member or the member has no description
         /// attribute. It does not fall back to the field name.
         /// </summary>
-        public static string GetDescription<T>(T value)
+        public static string GetDescription<T>(this T value)
         {
             var type = typeof(T);
             if (!type.IsEnum) throw new InvalidOperationException();

@@ -66,6 +66,7 @@ namespace DataInterfaces.Implementations
         public DataValueType type { get { return _type; } set { _type = value; } }
         public object value { get { return _value; } set { _value = value; } }
         public virtual char prefix { get { return ':'; } }
+        public virtual DbParameter CreateParameter() { return null; }
         /// <summary>
         /// Converts the stored value to the CLR type matching the parameter type. Returns null for
         /// empty values and whenever conversion fails, since every exception is swallowed.

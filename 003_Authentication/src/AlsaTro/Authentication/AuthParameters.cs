@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using DataInterfaces;
 using DataInterfaces.Data;
 using DataInterfaces.Enums;
-using DataInterfaces.Events.ClassEvents;
 using DataInterfaces.Implementations;
 using DataInterfaces.Resource;
-using DataInterfaces.Sorting;
 
 namespace AlsaTro.Authentication
 {

@@ -10,10 +10,7 @@ using System.Web;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web.SessionState;
-using DataInterfaces.Enums.Settings;
 using AlsaTro.Authentication;
-using DataInterfaces.Enums.Users;
-using DataInterfaces.Users;
 
 namespace Vyjadrovani.WebControl
 {
@@ -29,7 +26,7 @@ namespace Vyjadrovani.WebControl
             byte[] buffer = UTF8Encoding.UTF8.GetBytes(input);
             switch(method)
             {
-                case (HashMethod.MD5):
+                case (HashMethod.md5):
     			
                     MD5CryptoServiceProvider MD5Hasher = new MD5CryptoServiceProvider();
     			    // TransformFinalBlock over the whole buffer finishes the hash in one step, and
@@ -37,25 +34,25 @@ namespace Vyjadrovani.WebControl
     			    MD5Hasher.TransformFinalBlock(buffer, 0, buffer.Length);
     			    return MD5Hasher.Hash;
 
-                case (HashMethod.SHA1):
+                case (HashMethod.sha1):
     			
                     SHA1CryptoServiceProvider SHA1Hasher = new SHA1CryptoServiceProvider();
     			    SHA1Hasher.TransformFinalBlock(buffer, 0, buffer.Length);
     			    return SHA1Hasher.Hash;
 
-                case (HashMethod.SHA256):
+                case (HashMethod.sha256):
 
                     SHA256 sha256Hasher = new SHA256Managed();
     			    sha256Hasher.TransformFinalBlock(buffer, 0, buffer.Length);
     			    return sha256Hasher.Hash;
 
-                case (HashMethod.SHA512):
+                case (HashMethod.sha512):
 
                     SHA512 sha512Hasher = new SHA512Managed();
     			    sha512Hasher.TransformFinalBlock(buffer, 0, buffer.Length);
     			    return sha512Hasher.Hash;
 
-                case (HashMethod.RIPEMD160):
+                case (HashMethod.ripmd160):
 					
 				    RIPEMD160 ripemd160hash = new RIPEMD160Managed();
                     ripemd160hash.TransformFinalBlock(buffer, 0, buffer.Length);

@@ -11,8 +11,6 @@ using System.Text.RegularExpressions;
 using elnotec.common_classes.windows;
 using DataInterfaces;
 using DataInterfaces.Enums;
-using DataInterfaces.Managers;
-using GVPLanguage.Language;
 
 namespace WebControl.treeView
 {
@@ -100,7 +98,7 @@ namespace WebControl.treeView
                     { 
                         case FolderFilterItemType.UpperLike:
                         case FolderFilterItemType.String:
-                        case FolderFilterItemType.RoleFolder:
+                        case FolderFilterItemType.ListOfValues:
                         // Text items default to exact match "pn", numbers to "e"; a date gets the
                         // same default as both bounds.
                         all_countable_items.Add(new FilterProcessItem(x.column_name,dp.StringValue(false),"pn",x.type));
@@ -179,7 +177,7 @@ namespace WebControl.treeView
             label_font_definition.size = 8;
             label_font_definition.weight = "normal";
             // First column is wide enough for the longest label, plus a 5 px margin.
-            int col_width=ws_folder_table_column.get_column_width(DataColumnType.Varchar, label_font_definition, 180,items_titles.ToArray())+5;
+            int col_width=ws_folder_table_column.get_column_width(DataColumnType.text, label_font_definition, 180,items_titles.ToArray())+5;
 
             string html = "<table style=\"margin-left:20px;table-layout:fixed;border-collapse:colapse;\" cellspacing=\"0\" cellpadding=\"0\">";
             html += string.Format("<col width=\"{0}\" />",col_width);
@@ -270,10 +268,10 @@ namespace WebControl.treeView
                     case FolderFilterItemType.Date:
 				    _generate_where_date(retval, fi.value1,fi.value2, fi.column, p4n, param_prefix );
 				    break;
-                    case FolderFilterItemType.RoleFolder:
+                    case FolderFilterItemType.ListOfValues:
 				    _generate_where_string(retval, fi.value1, fi.column,p4n, param_prefix);
 				    break;
-                    case FolderFilterItemType.Unknow:
+                    case FolderFilterItemType.SubQuery:
 				    break;
 	            }
             }
@@ -318,7 +316,7 @@ namespace WebControl.treeView
                     default: a = "%"; b = "%";
                     break;
                 }
-                result.parameters.CollectParameter(new DatabaseParameter(p4n, DataValueType.String, string.Format("{1}{0}{2}", v1.ToUpper() , a ,b)),true,true);
+                result.parameters.CollectParameter(new DatabaseParameter(p4n, DataValueType.text, string.Format("{1}{0}{2}", v1.ToUpper() , a ,b)),true,true);
             }
         }
 
@@ -351,8 +349,8 @@ namespace WebControl.treeView
                     date_condition = string.Format("{0} between {1}{2}_df and {1}{2}_dt", cl, prefix, p4n);
 
                     //pridam parametry
-                    result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", p4n), DataValueType.Date, dd) : DatabaseParameter.Empty);
-                    result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", p4n), DataValueType.Date, de) : DatabaseParameter.Empty);
+                    result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", p4n), DataValueType.date, dd) : DatabaseParameter.Empty);
+                    result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", p4n), DataValueType.date, de) : DatabaseParameter.Empty);
                 }
                 else
                 {
@@ -363,7 +361,7 @@ namespace WebControl.treeView
                         date_condition = string.Format("{0}>={1}{2}_df", cl, prefix, p4n);
 
                         //pridam parametry
-                        result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", p4n), DataValueType.Date, dd) : DatabaseParameter.Empty);
+                        result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", p4n), DataValueType.date, dd) : DatabaseParameter.Empty);
                     }
                     // With only v2 given this branch runs alone, so date_condition holds just the
                     // upper bound.
@@ -373,7 +371,7 @@ namespace WebControl.treeView
                         date_condition = string.Format("{0}<={1}{2}_dt", cl, prefix, p4n);
 
                         //pridam parametry
-                        result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", p4n), DataValueType.Date, de) : DatabaseParameter.Empty);
+                        result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", p4n), DataValueType.date, de) : DatabaseParameter.Empty);
                     }
                 }
                 // The condition is wrapped in parentheses so a between clause stays grouped when
@@ -408,7 +406,7 @@ namespace WebControl.treeView
                     result.where += string.Format("{0} {1} {2}{3}",cl, eq, prefix, p4n);
 
                 //zakomponuju parametr
-                result.parameters.AddParameter(new DatabaseParameter(p4n, DataValueType.String, v1));
+                result.parameters.AddParameter(new DatabaseParameter(p4n, DataValueType.text, v1));
             }
         }
 
@@ -417,8 +415,8 @@ namespace WebControl.treeView
             switch (connection_type())
             { 
                 case DatabaseConnectionType.Oracle:return String.Format("CONVERT({0},'US7ASCII')",input);
-                case DatabaseConnectionType.Mssql:return String.Format("{0} COLLATE SQL_Latin1_General_Cp1251_CS_AS", input);
-                case DatabaseConnectionType.PostgreSM:return String.Format("to_ascii(convert_to({0}, 'latin2'),'latin2')", input);
+                case DatabaseConnectionType.MSSQL:return String.Format("{0} COLLATE SQL_Latin1_General_Cp1251_CS_AS", input);
+                case DatabaseConnectionType.PostgreSQL:return String.Format("unaccent({0})", input);
                 default:return input;
             }
         }
@@ -461,7 +459,7 @@ namespace WebControl.treeView
         private void CreateFilterParameterForInt(IDatabaseParameters parameters, char parameter_prefix, tordalor_filter_return result, string cl, string v1, string v2, string p4n)
         {
             result.where += string.Format("{0} {1} {2}{3}", cl, v2, parameter_prefix, p4n);
-            parameters.AddParameter(new DatabaseParameter(p4n, DataValueType.Integer, v1));
+            parameters.AddParameter(new DatabaseParameter(p4n, DataValueType.number, v1));
         }
 
         private void CreateFilterParameterForIntArray(tordalor_filter_return result, string cl, string v1, string p4n)

@@ -69,7 +69,7 @@ namespace WebControl.treeView
                             // resolves to ColumnInSubquery, and only from the first child node. A
                             // whitespace or comment child in first position would be read instead
                             // of the subquery element.
-                            if (_type == FolderFilterItemType.ColumnInSubquery)
+                            if (_type == FolderFilterItemType.SubQuery)
                             {
                                 if (item.HasChildNodes)
                                 {
@@ -152,13 +152,13 @@ namespace WebControl.treeView
         /// Localized titles take priority. The XML firstTitle and secondTitle are the fallback when
         /// no entry exists for this lang_id.
         /// </summary>
-        public AlsaTro.Resouces.lang_item get_lang_item(string lang)
+        public lang_item get_lang_item(string lang)
         {
             var item = lang_settings.get_title(lang, this.lang_id);
             if (item != null)
                 return item;
             else
-                return new AlsaTro.Resouces.lang_item(lang)
+                return new lang_item(lang)
                 {
                     title = _first_title,
                     second_title = _second_title
@@ -264,6 +264,8 @@ namespace WebControl.treeView
         {
             get
             {
+                if (_subquery_resource == null && !string.IsNullOrEmpty(_subquery_resource_name))
+                    _subquery_resource = GFResources.GetItem(_subquery_resource_name) as DataInterfaces.Resource.ISimple;
                 return _subquery_resource;
             }
             set
@@ -290,7 +292,7 @@ namespace WebControl.treeView
                 case "upperlike":
                     return FolderFilterItemType.UpperLike;
                 case "columninsubquery":
-                    return FolderFilterItemType.ColumnInSubquery;
+                    return FolderFilterItemType.SubQuery;
                 default:
                     return FolderFilterItemType.String;
             }
@@ -314,7 +316,7 @@ namespace WebControl.treeView
                     return generate_LOF_field(used_item, pars, lang);
                 case FolderFilterItemType.Number:
                     return generate_number_field(used_item, pars, lang);
-                case FolderFilterItemType.ColumnInSubquery:
+                case FolderFilterItemType.SubQuery:
                     return generate_subquery_field(used_item, pars, lang);
                 default:
                     return generate_UL_field(used_item, pars, lang);
@@ -366,7 +368,11 @@ namespace WebControl.treeView
             var j_def = string.Format("{{eid:['{0}','{0}d'],cid:'{1}',tp:3}}",ClientId(),column_name);
             return new HtmlCreateResult (ob_html.ToString(),"definition",j_def);
         }
-        private IHtmlCreateResult generate_LOF_field(IFilterProcessItem used_item, IDatabaseParameters pars, string lang)
+        private IHtmlCreateResult generate_subquery_field(IFilterProcessItem used_item, IDatabaseParameters pars, string lang)
+        {
+            return generate_LOF_field(used_item, pars, lang, "filter_subquery");
+        }
+        private IHtmlCreateResult generate_LOF_field(IFilterProcessItem used_item, IDatabaseParameters pars, string lang, string action = "filter_combo_list")
         {
 
             var item = get_lang_item(lang);
@@ -394,7 +400,7 @@ namespace WebControl.treeView
             combo_json+="defaultDx:16,";
             combo_json+="defaultShiftY:-2,";
             combo_json+="url:'AsyncJSON.ashx',";
-            combo_json+="action:'filter_combo_list',";
+            combo_json+="action:'"+action+"',";
             combo_json+="css_sel:'tcsr',";
             combo_json+="css_er:'tcer',";
             combo_json+="css_or:'tcor'";

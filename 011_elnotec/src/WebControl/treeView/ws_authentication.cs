@@ -30,7 +30,7 @@ namespace WebControl.treeView
         private string _choice_window_size = "250;200";
         private List<string> _startup_event_batches = new List<string>();
         private List<string> _login_event_batches = new List<string>();
-        private HashMethod _password_hash_method = HashMethod.None;
+        private HashMethod _password_hash_method = HashMethod.none;
         private ws_authentication_method _method = ws_authentication_method.use_fixed_db_user;
         private List<ws_authentication_parameters> _columns = new List<ws_authentication_parameters>();
         private List<ws_authentication_user> _loggable_users=new List<ws_authentication_user>();
@@ -167,7 +167,7 @@ namespace WebControl.treeView
         /// </summary>
         public string CreatePasswordHash(string password)
         {
-            if (_password_hash_method==HashMethod.None)
+            if (_password_hash_method==HashMethod.none)
                 return password;
 
             else
@@ -349,22 +349,22 @@ namespace WebControl.treeView
             switch(method.ToLower())
             {
                 case "sha1":
-                    return HashMethod.SHA1;
+                    return HashMethod.sha1;
                    
                 case "sha256":
-                    return HashMethod.SHA256;                    
+                    return HashMethod.sha256;                    
                    
                 case "sha512":
-                    return HashMethod.SHA512;
+                    return HashMethod.sha512;
                     
                 case "md5":
-                    return HashMethod.MD5;
+                    return HashMethod.md5;
                    
                 case "ripmd160":
-                    return HashMethod.RIPMD160;
+                    return HashMethod.ripmd160;
                     
                 default:
-                    return HashMethod.None;
+                    return HashMethod.none;
 
             }
             

@@ -10,7 +10,7 @@ namespace WebControl.treeView
     {
         private string _name;
         private string _align;
-        private DataInterfaces.Enums.DataColumnType _column_type=DataColumnType.Unknown;
+        private DataInterfaces.Enums.DataColumnType _column_type=DataColumnType.unknown;
 
         public ws_column_type_result()
         {

@@ -64,7 +64,7 @@ namespace WebControl.treeView
             // The menu width comes from the widest item title measured in the default table font.
             // The measurement is given 350 as a parameter, and 20 is added to the result.
             var width = elnotec.common_classes.setting.ws_folder_table_column.get_column_width(
-                DataInterfaces.Enums.DataColumnType.Text,
+                DataInterfaces.Enums.DataColumnType.text,
                 new elnotec.common_classes.windows.tordalor_table_font_definition(),350,arr_titles.ToArray())+20;
             if (items_str != "")
             {

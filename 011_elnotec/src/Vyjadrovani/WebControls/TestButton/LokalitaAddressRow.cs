@@ -5,11 +5,9 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.ComponentModel;
 using System.Web.UI.HtmlControls;
-using AlsaTro.Language;
 using GalsaVia.language;
 using AlsaTro.Authentication;
 using AlsaTro.Resouces;
-using DataInterfaces.Users;
 
 namespace Vyjadrovani.WebControls.TestButton
 {

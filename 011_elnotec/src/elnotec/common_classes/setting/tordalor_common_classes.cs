@@ -3,12 +3,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
 using System.Collections.Generic;
-using elnotec.Database;
 using DataInterfaces.Resource;
 using AlsaTro.Resouces;
 using AlsaTro.Authentication;
 using DataInterfaces.Folders;
-using DataInterfaces.Lang;
 
 
 namespace elnotec.common_classes.setting

@@ -170,37 +170,37 @@ namespace elnotec.common_classes.setting
           case "DL":
           case "DR":
           case "DC":
-            result.column_type = DataColumnType.colDate;
+            result.column_type = DataColumnType.date;
             break;
           case "T":
           case "TL":
           case "TR":
           case "TC":
-            result.column_type = DataColumnType.colTime;
+            result.column_type = DataColumnType.time;
             break;
           case "M":
           case "ML":
           case "MR":
           case "MC":
-            result.column_type = DataColumnType.colMoney;
+            result.column_type = DataColumnType.money;
             break;
           case "P":
           case "PL":
           case "PR":
           case "PC":
-            result.column_type = DataColumnType.colPercent;
+            result.column_type = DataColumnType.percent;
             break;
           case "H":
-            result.column_type = DataColumnType.colHyperlink;
+            result.column_type = DataColumnType.html;
             break;
           case "FE":
-            result.column_type = DataColumnType.colFeHyperlink;
+            result.column_type = DataColumnType.system_extension;
             break;
           case "SC":
-            result.column_type = DataColumnType.colSystemDefined; // definovaný systémem
+            result.column_type = DataColumnType.system_column; // definovaný systémem
             break;
           default:
-            result.column_type = DataColumnType.colNormal;
+            result.column_type = DataColumnType.text;
             break;
         }
         result.name = Regex.Replace(name, regEx, "", RegexOptions.IgnoreCase);
@@ -213,11 +213,11 @@ namespace elnotec.common_classes.setting
         {
           if (system_column.name.Equals(name, StringComparison.CurrentCultureIgnoreCase))
           {
-            result.column_type = DataColumnType.colSystemDefined; // definovaný systémem
+            result.column_type = DataColumnType.system_column; // definovaný systémem
             return result;
           }
         }
-        result.column_type = DataColumnType.colNormal;
+        result.column_type = DataColumnType.text;
       }
       return result;
     }
@@ -235,13 +235,13 @@ namespace elnotec.common_classes.setting
   		// with two decimals, e.g. 0.125 gives "12.50 %" style text.
   		switch (type)
   		{
-  			case DataColumnType.colDate:
+  			case DataColumnType.date:
   				return new ObjConvertor(val.asDateTime.ToString(ws_setting_roles.date_format));
-  			case DataColumnType.colTime:
+  			case DataColumnType.time:
   				return new ObjConvertor(val.asDateTime.ToString(ws_setting_roles.time_format));
-  			case DataColumnType.colMoney:
+  			case DataColumnType.money:
   				return new ObjConvertor(val.asDouble.ToString("C2"));
-  			case DataColumnType.colPercent:
+  			case DataColumnType.percent:
   				return new ObjConvertor(val.asDouble.ToString("P2"));
   		}
 
@@ -270,9 +270,9 @@ namespace elnotec.common_classes.setting
       _align = choice.align;
 
       // Link and system columns keep a null width and skip measuring.
-      if (_type == DataColumnType.colFeHyperlink ||
-          _type == DataColumnType.colHyperlink ||
-          _type == DataColumnType.colSystemDefined)
+      if (_type == DataColumnType.system_extension ||
+          _type == DataColumnType.html ||
+          _type == DataColumnType.system_column)
         return;
 
       // The bitmap exists only to supply a Graphics object for text measuring; its size does not
@@ -306,7 +306,7 @@ namespace elnotec.common_classes.setting
 
     public static int get_column_width(DataColumnType type, tordalor_table_font_definition font_definition, int max_width, string[] values)
     {
-      if (type == DataColumnType.colFeHyperlink || type == DataColumnType.colHyperlink)
+      if (type == DataColumnType.system_extension || type == DataColumnType.html)
         return 100;
 
       // Starts at 100, so narrow content never makes a column narrower than 100.
@@ -344,7 +344,7 @@ namespace elnotec.common_classes.setting
           // An index of -1 and an empty value list give a width from the name alone, which is then
           // replaced by 24.
           ws_folder_table_column c = new ws_folder_table_column(-1, "row_selector", new string[] { });
-          c.type = DataColumnType.c_colCheckBox;
+          c.type = DataColumnType.selector;
           c.column_width = 24;
           return c;
         }

@@ -243,7 +243,7 @@ namespace elnotec.common_classes.setting
 
 
     IFolderContextMenu _contextmenu = new ws_folder_context_menu();
-    DataValueType _marushka_param_type = DataValueType.dtString;
+    DataValueType _marushka_param_type = DataValueType.text;
 
     public ws_role_folder()
     {
@@ -739,7 +739,7 @@ namespace elnotec.common_classes.setting
             // the match is exact and case sensitive.
             visibility_array = (visibility_value ?? "").Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
         }
-        string parv = param != null ? param.StringValue() : null;
+        string parv = param != null ? param.StringValue(false) : null;
         return Array.Exists<string>(visibility_array, delegate(string x) { return x.Equals(parv); });
     }
     IRoleFolder[] _folders = new ws_role_folder[] { };
