@@ -10,7 +10,6 @@ using System.Web.SessionState;
 using RegExp.parser;
 using AlsaTro.Resouces;
 using AlsaTro.Resouces.email;
-using GarveNix.DbLayer;
 using DataInterfaces.Authentication;
 using DataInterfaces.Data;
 using DataInterfaces.Enums;
@@ -22,11 +21,9 @@ using system_window = AlsaTro.Components.Auxiliary;
 
 using System.Net.Mail;
 
-using DataInterfaces.Service;
 
 using DataInterfaces.Resource;
 using elnotec;
-using elnotec.folders;
 using DataInterfaces.Folders;
 using DataInterfaces;
 
@@ -131,7 +128,7 @@ public class par_save_daw : IRequestDecoder
 					//ověření textové části comba
 					par = save_window_parameters.GetParameter(((cb.name ?? "").ToLower()));
 					par.valueInterval = cb.value_interval;
-					chk = par.CheckValue(DataValueType.String, null, lang);
+					chk = par.CheckValue(DataValueType.text, null, lang);
 					if (string.IsNullOrEmpty(chk)) continue;
 					return string.Format("({{state:0,elm:'{0}',message:{{message1:'{1}'}}}})",
 					 cb.name, string.Format(chk, cb.name));
@@ -458,7 +455,7 @@ public class par_send_email : IRequestDecoder
 			string file_name = sfa.GetValue(row, email.repository_file_name).asString;
 			string path = sfa.GetValue(row, email.repository_path).asString;
 
-			FileInfo fi = new FileInfo(GFResources.process_path_name(pars, EDirectoryLocation.repository ,
+			FileInfo fi = new FileInfo(GFResources.process_path_name(pars, EDirectoryLocation.relativeToRepository ,
 							file_name,
 							path
 							));

@@ -420,7 +420,7 @@ using DataInterfaces.Enums;
                                         val.type = tordalor_av_action_value.decode_type(att.Value);
                                         break;
                                     case "defaultvalue":
-                                        val.value = att.Value;
+                                        val.set_value(att.Value);
                                         break;
                                 }
                         }

@@ -7,6 +7,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
+using AlsaTro.Components;
 
 using dbLayer = DataInterfaces.Data;
 using DataObject = DataInterfaces.Implementations.DataObject;

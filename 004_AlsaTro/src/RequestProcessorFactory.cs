@@ -10,7 +10,6 @@ using AlsaTro.Components;
 using AlsaTro.Resouces;
 using AlsaTro.Authentication;
 using DataInterfaces.Authentication;
-using ParseSQL;
 using elnotec.common_classes.setting;
 
 public class RequestProcessorFactory

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Xml;
-using Application.Resource;
-using DataInterfaces.Acc;
 using DataInterfaces.Data;
 using DataInterfaces.Implementations;
 using DataInterfaces.Resource;
 using AlsaTro.Authentication;
-using AlsaTro.Components.BusinessLibrary.Controls;
 using AlsaTro.Resouces;
+using AlsaTro.Components;
 
 
 public class tordalor_a_action

@@ -133,7 +133,7 @@ using AlsaTro.Components;
                                 wlist.Add(obj);
                             }
                             else
-                                Auxiliary.write_debug_message(System.Reflection.MethodBase.GetCurrentMethod(), String.Format("Nebyla nalezena komponenta [{0}].", node.Name));
+                                Auxiliary.write_debug_message("UIComponentSettings", "get_instance", String.Format("Nebyla nalezena komponenta [{0}].", node.Name));
                             node = node.NextSibling;
                         }
                         instance.window_list = wlist;

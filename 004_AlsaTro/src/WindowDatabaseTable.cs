@@ -80,7 +80,7 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
         c += _table.create_table_columns(new ws_folder_table_columns(cols));
 
         c += string.Format(@"tbl.draw_body_table('");
-        create_table_body_result data = _table.create_table_body(selection, ocerr);
+        create_table_body_result data = _table.create_table_body(selection, Auxiliary.hashed_names(columns), ocerr.data);
         c += data.html;
         c += string.Format(@"');table_resize();");
         c += data.code;
@@ -181,7 +181,7 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
         c += _table.create_table_columns(new ws_folder_table_columns(cols));
 
         c += string.Format(@"tbl.draw_body_table('");
-        create_table_body_result data = _table.create_table_body(selection, rows);
+        create_table_body_result data = _table.create_table_body(selection, ht_columns, rows.data);
         c += data.html;
         c += string.Format(@"');");
 

@@ -3,13 +3,9 @@ using System.Xml;
 using System.Web.UI;
 using DataInterfaces.Data;
 using DataInterfaces.Resource;
-using Parser.Data;
 using AlsaTro.Components;
-using AlsaTro.Components.Parser;
 using AlsaTro.Resouces;
 using AlsaTro;
-using Parser.Parser;
-using ParseSQL;
 
 public class WindowDate : WindowRenderControl, IWindowComponent
 {

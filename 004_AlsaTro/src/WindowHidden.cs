@@ -2,8 +2,6 @@ using System;
 using System.Web.UI;
 using DataInterfaces.Data;
 using System.Xml;
-using Parser.Parser;
-using ParseSQL;
 using elnotec.common_classes;
 using AlsaTro.Resouces;
 using AlsaTro.Components;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Web.UI;
 using DataInterfaces.Data;
-using Parser.Parser;
-using ParseSQL;
 using System.Text.RegularExpressions;
 using AlsaTro.Resouces;
 
@@ -55,7 +53,7 @@ public class WindowHtml : IWindowComponent
             int indc = data == null || data.columns == null ? -1 : Array.FindIndex(data.columns, (x => x.name.Equals(par, StringComparison.CurrentCultureIgnoreCase)));
             if (indc > -1)
             {
-                DataInterfaces.Implementations.DatabaseParameter dbp = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.String,
+                DataInterfaces.Implementations.DatabaseParameter dbp = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.text,
                     data.hasRows ? data.GetValue(0, indc) : null);
                 r = GFResources.ReplaceParameter(r, par, dbp, false);
             }

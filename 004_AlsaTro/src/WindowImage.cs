@@ -7,14 +7,12 @@ using AlsaTro.Resouces;
 using DataInterfaces.Implementations;
 using Microsoft.Win32;
 using System.Web;
-using ParseSQL.Syntax.Element;
 using WebControl.treeView;
 using AlsaTro.Authentication;
 using DataInterfaces.Resource;
 using elnotec.common_classes.setting;
 using GalsaVia.language;
 using AlsaTro.Components;
-using AlsaTro.Components.Common;
 
 public class WindowImage : WindowRenderControl, IWindowComponent
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Xml;
 using WebControl.treeView;
-using WebControl.language;
 using AlsaTro.Authentication;
-using ParseSQL.Syntax.Element;
 using DataInterfaces.Data;
 using DataInterfaces.Implementations;
 using AlsaTro.Resouces;
-using AlsaTro.Components.Common;
 using elnotec.common_classes.setting;
 
 public class WindowLabel : WindowRenderControl, IWindowComponent

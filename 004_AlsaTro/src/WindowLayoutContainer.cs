@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using AlsaTro.Components.Common;
 using DataInterfaces.Data;
 using DataInterfaces.Resource;
 using AlsaTro.Resouces;
@@ -88,7 +87,7 @@ public class WindowLayoutContainer : IWindowContainer, IWindowComponent, ISqlHol
             || ((visibility_value != null) && (visibility_value.Length == 0)))
             return true;
 
-        IDataConvertor c = new ObjConvertor();
+        IDataConvertor c = new ObjConvertor((object)null);
         // resolve visibility column name;
 
         IDataConvertor value = ocerr.GetValue(0, visibility_column);

@@ -2,11 +2,8 @@ using System;
 using System.Xml;
 using DataInterfaces.Data;
 using DataInterfaces.Resource;
-using WebControl.language;
 using DataInterfaces.Implementations;
-using DataInterfaces.Shared.Attributes;
 using AlsaTro.Authentication;
-using AlsaTro.Components.Common;
 
 #region Internal classes
 

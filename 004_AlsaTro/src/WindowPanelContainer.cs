@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using AlsaTro.Components.Common;
 using DataInterfaces.Data;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using DataInterfaces.Data;
-using AlsaTro.Components.Common;
 
 public class WindowRadio : WindowRenderControl, IWindowComponent
 {

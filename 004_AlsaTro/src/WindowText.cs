@@ -22,7 +22,7 @@ using AlsaTro.Components;
             {
                 switch (value_type)
                 {
-                    case DataValueType.Password:
+                    case DataValueType.password:
                         return "password";
                     default:
                         return "text";
@@ -131,9 +131,9 @@ using AlsaTro.Components;
             {
                 // Money, Int and Double fields get the client-side numeric formatting initialiser;
                 // other types get none.
-                case DataValueType.Money:
-                case DataValueType.Int:
-                case DataValueType.Double:
+                case DataValueType.money:
+                case DataValueType.number:
+                case DataValueType.double_number:
                     result.script += String.Format("initiate_money_field('{0}');", name);
                     break;
             }

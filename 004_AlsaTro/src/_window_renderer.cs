@@ -33,7 +33,7 @@ public class WindowRenderControl
     public string required_text { get; set; }
     public string value_interval { get; set; }
     
-    private DataValueType _value_type = DataValueType.Undefined;
+    private DataValueType _value_type = DataValueType.unknown;
     public DataValueType value_type
     {
         get { return _value_type; }
@@ -75,19 +75,19 @@ public class WindowRenderControl
 
         switch (_value_type)
         {
-            case DataValueType.Datetime:
-            case DataValueType.DatetimeI:
-            case DataValueType.DatetimeII:
+            case DataValueType.date:
+            case DataValueType.date_plus:
+            case DataValueType.date_minus:
                 // Dates use the configured date format in the current UI culture; times use fixed
                 // 24-hour formats whatever the culture.
                 return v.isNull ? "" : v.asDateTime.ToString(elnotec.common_classes.setting.ws_setting_roles.date_format,CultureInfo.CurrentUICulture);
-            case DataValueType.Time:
+            case DataValueType.time:
                 return v.isNull ? "" : v.asDateTime.ToString("HH:mm");
-            case DataValueType.TimeFull:
+            case DataValueType.time_sec:
                 return v.isNull ? "" : v.asDateTime.ToString("HH:mm:ss");
-            case DataValueType.Decimal:
-            case DataValueType.DecimalP:
-            case DataValueType.DecimalG:
+            case DataValueType.decimal_number:
+            case DataValueType.decimal_number_plus:
+            case DataValueType.decimal_number_minus:
                 if (v.isNull) return "";
                 // Decimals are written as currency in the current UI culture, e.g. 1234.5 under
                 // cs-CZ gives "1 234,50 Kč".
@@ -835,7 +835,7 @@ public class WindowTableCell : WindowRenderControl
               else if (temp != null)
                   this._controls.Add(temp.CreateObject(table_row.parent_table, node));
               else
-                AlsaTro.Components.Auxiliary.write_debug_message(System.Reflection.MethodInfo.GetCurrentMethod(), "Nebyla nalezena komponenta: " + node.Name);
+                AlsaTro.Components.Auxiliary.write_debug_message("WindowTableCell", "parse_xml", "Nebyla nalezena komponenta: " + node.Name);
           }
           node = node.NextSibling;
         }

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Reflection;
 
 using elnotec.common_classes.setting;
+using AlsaTro.Components;
 
 public class tordalor_generic_column_miner<T> where T : wsi_fillable_object
 {
@@ -194,7 +195,7 @@ public class tordalor_table_column : System.ICloneable
         };
         return null;
     }
-    public static tordalor_table_column file_extension_column { get { return new tordalor_table_column("file_ext", "", "30", "C", DataInterfaces.Enums.DataColumnType.bitmap) { inner_html = "<div class=\"{0}\"></div>", inner_html_param_id = "file_extension_column" }; } }
+    public static tordalor_table_column file_extension_column { get { return new tordalor_table_column("file_ext", "", "30", "C", DataInterfaces.Enums.DataColumnType.system_extension) { inner_html = "<div class=\"{0}\"></div>", inner_html_param_id = "file_extension_column" }; } }
     #region ICloneable Members
 
     public object Clone()

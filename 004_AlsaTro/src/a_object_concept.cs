@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.XPath;
-using ParseSQL;
 
 using elnotec.common_classes.setting;
 

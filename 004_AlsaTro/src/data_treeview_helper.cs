@@ -4,6 +4,7 @@ using System.Linq;
 using System.Collections;
 using DataInterfaces.Data;
 using AlsaTro.Resouces;
+using WebControl.treeView;
 
 /// <summary>
 /// Builds the HTML table for a tree-style pick list from flat rows or from the built-in sample

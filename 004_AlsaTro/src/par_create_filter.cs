@@ -53,15 +53,15 @@ public class par_create_filter : IRequestDecoder
     {
        var db_pars = Auxiliary.get_system_variables(user, xr, context.Request.UserHostAddress);
 
-       string language = Auxiliary.get_language(context);
+       string language = Auxiliary.get_language(context, false);
 
         try
         {
             string function_name = xr["fce"].AsString;
-            IRoleFolder folder = elnotec.common_classes.setting.ws_setting_roles.instance[function_name].get_folder_by_id(xr["fldr"].AsString);
+            IRoleFolder folder = elnotec.common_classes.setting.ws_setting_roles.get_instance()[function_name].get_folder_by_id(xr["fldr"].AsString);
 
-            db_pars.AddParameter("dbod", DataInterfaces.Enums.DataValueType.Date, xr["dbod"].AsNADateTime);
-            db_pars.AddParameter("dbdo", DataInterfaces.Enums.DataValueType.Date, xr["dbdo"].AsNADateTime);
+            db_pars.AddParameter("dbod", DataInterfaces.Enums.DataValueType.date, xr["dbod"].AsNADateTime);
+            db_pars.AddParameter("dbdo", DataInterfaces.Enums.DataValueType.date, xr["dbdo"].AsNADateTime);
 
             if (folder == null || folder != null && folder.filter == null)
                 return "({state:2,error:'" + Auxiliary.get_system_error(language, "sys_undefined_filter", "Filtr pro tuto složku není definován.").Message + "'})";

@@ -10,7 +10,6 @@ using DataInterfaces.Folders;
 using AlsaTro;
 using AlsaTro.Components;
 using AlsaTro.Authentication;
-using ParseSQL;
 using AlsaTro.Resouces;
 
 public class par_download_document : IRequestDecoder
@@ -92,7 +91,7 @@ public class par_download_document : IRequestDecoder
         if (!xr["id"].isNumeric)
             return doError(context, "process", null, null, new Exception("Byl očekáván parameter id s hodnotou v rozsahu int64!"));
 
-        db_pars.CollectParameter("id", DataInterfaces.Enums.DataValueType.Bigint, xr["id"].AsString, true, true);
+        db_pars.CollectParameter("id", DataInterfaces.Enums.DataValueType.int64, xr["id"].AsString, true, true);
 
         try
         {
@@ -102,7 +101,7 @@ public class par_download_document : IRequestDecoder
 
             //predat vybrane parametry
             DataInterfaces.Data.IDataObject result = null;
-            using (var db = (user != null) ? user.Database : SettingPathBuilder.default_database())
+            using (var db = (user != null) ? user.Database : SettingPathBuilder.default_database(null, null))
                 result = resource.GetData(db, db_pars);
 
             if (result.error != null)

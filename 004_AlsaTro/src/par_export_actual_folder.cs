@@ -11,7 +11,6 @@ using AlsaTro;
 using AlsaTro.Components;
 using AlsaTro.Authentication;
 using AlsaTro.Resouces;
-using ParseSQL;
 using DataInterfaces.Folders;
 using System.Text.RegularExpressions;
 
@@ -108,9 +107,9 @@ public class par_export_actual_folder : IRequestDecoder
     {
         for (int h = 0; h < rows.columns.Length; h++)
         {
-            table_columns[h] = new ws_folder_table_column(h, rows.columns[h].name);
+            table_columns[h] = new ws_folder_table_column(h, rows.columns[h].name, new string[0]);
 
-            if (table_columns[h].type != DataInterfaces.Enums.DataColumnType.Invisible)
+            if (table_columns[h].type != DataInterfaces.Enums.DataColumnType.hidden)
                 result += string.Format("{0}\"{1}\"", string.IsNullOrEmpty(result) ? "" : sql_cmd.delimiter, table_columns[h].column_name);
         }
 
@@ -123,17 +122,17 @@ public class par_export_actual_folder : IRequestDecoder
                 var data = rows.GetValue(i, col);
                 switch (table_columns[col].type)
                 {
-                    case DataInterfaces.Enums.DataColumnType.Invisible: continue;
+                    case DataInterfaces.Enums.DataColumnType.hidden: continue;
 
-                    case DataInterfaces.Enums.DataColumnType.Date:
+                    case DataInterfaces.Enums.DataColumnType.date:
                         row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDateTime.ToString("yyyy-MM-dd"));
                         break;
 
-                    case DataInterfaces.Enums.DataColumnType.DateTime:
+                    case DataInterfaces.Enums.DataColumnType.time:
                         row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
                         break;
 
-                    case DataInterfaces.Enums.DataColumnType.Numeric:
+                    case DataInterfaces.Enums.DataColumnType.money:
                         row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDouble.ToString("C2"));
                         break;
 
@@ -168,8 +167,8 @@ public class par_export_actual_folder : IRequestDecoder
 
             switch (col.type)
             {
-                case DataInterfaces.Enums.DataColumnType.Invisible:
-                case DataInterfaces.Enums.DataColumnType.Blob:
+                case DataInterfaces.Enums.DataColumnType.hidden:
+                case DataInterfaces.Enums.DataColumnType.binary:
                     continue;
             }
 
@@ -182,7 +181,7 @@ public class par_export_actual_folder : IRequestDecoder
             int data_index = j;
             
             //output only columns with non-zero purpose
-            if (col.purpose != DataInterfaces.Enums.DataColumnPurpose.NoOutput)
+            if (col.purpose != DataInterfaces.Enums.DataColumnPurpose.cpShowOnly)
             {
                 //hledani spojeni: column - content:
                 if (col.exportId.HasValue)
@@ -213,29 +212,29 @@ public class par_export_actual_folder : IRequestDecoder
 
             for (int col = 0; col < columns.Length; col++)
             {
-                if (columns[col].purpose != DataInterfaces.Enums.DataColumnPurpose.NoOutput)
+                if (columns[col].purpose != DataInterfaces.Enums.DataColumnPurpose.cpShowOnly)
                 {
                     var data = rows.GetValue(i, read2write[col]);
 
                     switch (columns[col].type)
                     {
-                        case DataInterfaces.Enums.DataColumnType.Invisible:
-                        case DataInterfaces.Enums.DataColumnType.Blob:
+                        case DataInterfaces.Enums.DataColumnType.hidden:
+                        case DataInterfaces.Enums.DataColumnType.binary:
                             continue;
 
-                        case DataInterfaces.Enums.DataColumnType.Date:
+                        case DataInterfaces.Enums.DataColumnType.date:
                             row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDateTime.ToString("yyyy-MM-dd"));
                             break;
 
-                        case DataInterfaces.Enums.DataColumnType.DateTime:
+                        case DataInterfaces.Enums.DataColumnType.time:
                             row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
                             break;
 
-                        case DataInterfaces.Enums.DataColumnType.Numeric:
+                        case DataInterfaces.Enums.DataColumnType.money:
                             row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDouble.ToString("C2"));
                             break;
 
-                        case DataInterfaces.Enums.DataColumnType.Percentage:
+                        case DataInterfaces.Enums.DataColumnType.percent:
                             row += string.Format("{1}{0}", sql_cmd.delimiter, (data.isNull) ? "" : data.asDouble.ToString("P2"));
                             break;
 
@@ -270,7 +269,7 @@ public class par_export_actual_folder : IRequestDecoder
 
         string lang = Auxiliary.get_language(context, false);
 
-        var folder = ws_setting_roles.instance[xr["function"].AsString].get_folder_by_id(xr["folder_id"].AsString);
+        var folder = ws_setting_roles.get_instance()[xr["function"].AsString].get_folder_by_id(xr["folder_id"].AsString);
         if (folder == null)
         {
             context.Response.Write("({state:2,error:'Nelze provést akci. Nebyly předány požadované parametry.'})");
@@ -329,8 +328,8 @@ public class par_export_actual_folder : IRequestDecoder
                         folder.selection_date_interval.date_to.getDate().Value :
                         xr["datum_do"].AsDateTime;
 
-                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_from, DataInterfaces.Enums.DataValueType.Date, disd));
-                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_to, DataInterfaces.Enums.DataValueType.Date, ddo));
+                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_from, DataInterfaces.Enums.DataValueType.date, disd));
+                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_to, DataInterfaces.Enums.DataValueType.date, ddo));
                 }
 
                 string sql = "";

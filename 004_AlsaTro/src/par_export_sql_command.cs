@@ -10,7 +10,6 @@ using elnotec.common_classes.setting;
 using AlsaTro;
 using AlsaTro.Components;
 using AlsaTro.Authentication;
-using ParseSQL;
 using System.Text.RegularExpressions;
 
 /* par_export_sql_command

@@ -50,10 +50,10 @@ public class par_filter_combo_list : IRequestDecoder
     {
         switch (SettingPathBuilder.connection_type)
         {
-            case DatabaseConnectionType.SQLServer_Old: return string.Format("{0} COLLATE SQL_Latin1_General_Cp1251_CS_AS", input);
-            case DatabaseConnectionType.Postgres: return string.Format("to_ascii(convert_to({0}, 'latin2'),'latin2')", input);
+            case DatabaseConnectionType.MSSQL: return string.Format("{0} COLLATE SQL_Latin1_General_Cp1251_CS_AS", input);
+            case DatabaseConnectionType.PostgreSQL: return string.Format("unaccent({0})", input);
             case DatabaseConnectionType.Oracle:
-            case DatabaseConnectionType.Oracle_Managed: return string.Format("CONVERT({0},'US7ASCII')", input);
+            case DatabaseConnectionType.ODAC: return string.Format("CONVERT({0},'US7ASCII')", input);
         }
         return input;
     }
@@ -63,7 +63,7 @@ public class par_filter_combo_list : IRequestDecoder
         try
         {
             string folder_name = xr["fce"].AsString;
-            IRoleFolder folder = ws_setting_roles.instance[folder_name].get_folder_by_id(xr["fldr"].AsString);
+            IRoleFolder folder = ws_setting_roles.get_instance()[folder_name].get_folder_by_id(xr["fldr"].AsString);
             IStructured st = folder.structured_command();
 
             if (st == null)
@@ -105,8 +105,8 @@ public class par_filter_combo_list : IRequestDecoder
                 DateTime? datumOd = !xr["datum_od"].IsNull ? xr["datum_od"].AsNADateTime != null ? xr["datum_od"].AsDateTime : folder.selection_date_interval.date_from.getDate().Value : folder.selection_date_interval.date_from.getDate().Value;
                 DateTime? datumDo = !xr["datum_do"].IsNull ? xr["datum_do"].AsNADateTime != null ? xr["datum_do"].AsDateTime : folder.selection_date_interval.date_to.getDate().Value : folder.selection_date_interval.date_to.getDate().Value;
 
-                parameters.AddParameter(new DatabaseParameter(metodaName, DataValueType.DateTime, datumOd));
-                parameters.AddParameter(new DatabaseParameter(metodaDoName, DataValueType.DateTime, datumDo));
+                parameters.AddParameter(new DatabaseParameter(metodaName, DataValueType.date, datumOd));
+                parameters.AddParameter(new DatabaseParameter(metodaDoName, DataValueType.date, datumDo));
 
             }
 
@@ -129,9 +129,9 @@ public class par_filter_combo_list : IRequestDecoder
                     results += string.Format(row_template, i % 2 == 0 ? xr["cer"].AsString : xr["cor"].AsString, data_treeview_helper.safe_string(val.asString));
             }
 
-            lang_item item = lang_settings.get_title(Auxiliary.get_language(context, false), GF_TEXT.CLEAR_FIELD_VALUE_DEFAULT);
+            lang_item item_clear = lang_settings.get_title(Auxiliary.get_language(context, false), "sys_combo_item_clean");
             results += string.Format(row_template, data.data.Length % 2 == 0 ? xr["cer"].AsString : xr["cor"].AsString,
-                                    "", " data-terminator", item != null ? item.title : "...vymazat...");
+                                    "", " data-terminator", item_clear != null ? item_clear.title : "...vymazat...");
 
             results += "</table>";
 

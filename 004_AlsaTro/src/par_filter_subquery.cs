@@ -67,7 +67,7 @@ public class par_filter_subquery : IRequestDecoder
         try
         {
             string folder_name = xr["fce"].AsString;
-            IRoleFolder folder = ws_setting_roles.instance[folder_name].get_folder_by_id(xr["fldr"].AsString);
+            IRoleFolder folder = ws_setting_roles.get_instance()[folder_name].get_folder_by_id(xr["fldr"].AsString);
 
             string column = xr["clm"].AsString;
             IFolderFilterItem item = folder.filter.items.Find(delegate(IFolderFilterItem x){ return x.column_name.Equals(column, StringComparison.InvariantCultureIgnoreCase); });
@@ -95,7 +95,7 @@ public class par_filter_subquery : IRequestDecoder
                 results += string.Format(row_template, i % 2 == 0 ? xr["cer"].AsString : xr["cor"].AsString, data_treeview_helper.safe_string(id.asString),
                                          data_treeview_helper.safe_string(data.GetValue(i, 1).asString), "");
             }
-            lang_item item_clear = lang_settings.get_title(Auxiliary.get_language(context, false), GF_TEXT.CLEAR_FIELD_VALUE_DEFAULT);
+            lang_item item_clear = lang_settings.get_title(Auxiliary.get_language(context, false), "sys_combo_item_clean");
             string lagn_str_clear = (item_clear != null ? item_clear.title : "...vymazat...");
             results += string.Format(row_template, data.data.Length % 2 == 0 ? xr["cer"].AsString : xr["cor"].AsString, "",
                                      lagn_str_clear, " data-terminator=\"" + lagn_str_clear + "\"");

@@ -5,7 +5,6 @@ using System.Data;
 using DataInterfaces.Authentication;
 using AlsaTro.Components;
 using DataInterfaces;
-using DataInterfaces.Implementations.Standards;
 using DataInterfaces.Implementations;
 using DataInterfaces.Resource;
 using AlsaTro.Resouces;

@@ -64,7 +64,7 @@ public class par_get_folders_count : IRequestDecoder
             string lang_name = Auxiliary.get_language(context, false);
             Auxiliary.write_debug_message("***   get_folder_count   ***");
 
-            elnotec.common_classes.setting.ws_setting_roles front = elnotec.common_classes.setting.ws_setting_roles.instance;
+            elnotec.common_classes.setting.ws_setting_roles front = elnotec.common_classes.setting.ws_setting_roles.get_instance();
             IDatabaseParameters parameters = Auxiliary.get_system_variables(user, context.Request.UserHostAddress, xr.lang);
 
             ws_user_role array = front[xr["function"].AsString];

@@ -9,7 +9,6 @@ using DataInterfaces.Resource;
 using elnotec.common_classes.setting;
 using AlsaTro.Resouces;
 using DataInterfaces.Data;
-using DataInterfaces.Implementations.Standards;
 using DataInterfaces.Implementations;
 
 public class par_get_sql_row : IRequestDecoder

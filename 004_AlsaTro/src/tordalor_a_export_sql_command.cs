@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml;
 using DataInterfaces.Data;
+using AlsaTro.Components;
 
 public class tordalor_a_export_sql_command : spsi_a_executable
 {

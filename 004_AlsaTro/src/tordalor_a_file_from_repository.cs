@@ -1,5 +1,6 @@
 using System.Xml;
 using DataInterfaces.Data;
+using AlsaTro.Components;
 
 public class tordalor_a_file_from_repository : spsi_a_executable
 {

@@ -72,7 +72,7 @@ public class tordalor_a_refresh_all : IActionAfter
             : ";";
 
 
-        IRoleFolder folder = ws_setting_roles.instance[function].get_folder_by_id(folder_id);
+        IRoleFolder folder = ws_setting_roles.get_instance()[function].get_folder_by_id(folder_id);
 
         if (folder == null)
         {
@@ -123,7 +123,7 @@ public class tordalor_a_refresh_all : IActionAfter
             }
 
             show_folder.page = 1;
-            string contextmenu_function = folder.contextmenu.contextmenu_function;
+            string contextmenu_function = folder.contextmenu.get_contextmenu_function();
 
             string tbl =
                 "refresh_folder({state:1,change_folder:false,tbl:function(){try{top.reset_counter()}catch(ex){}";

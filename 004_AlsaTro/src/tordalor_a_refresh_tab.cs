@@ -3,7 +3,6 @@ using System.Xml;
 using DataInterfaces.Data;
 using AlsaTro.Components;
 using elnotec.common_classes.setting;
-using xmlMessageHandler;
 
 public class tordalor_a_refresh_tab : IActionAfter
 {

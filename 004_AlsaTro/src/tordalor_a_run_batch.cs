@@ -1,4 +1,5 @@
 using DataInterfaces.Data;
+using AlsaTro.Components;
 
 public class tordalor_a_run_batch : spsi_a_executable
 {

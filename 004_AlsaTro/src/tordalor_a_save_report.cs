@@ -1,5 +1,6 @@
 using System.Xml;
 using DataInterfaces.Data;
+using AlsaTro.Components;
 
 public class tordalor_a_save_report : spsi_a_executable
 {

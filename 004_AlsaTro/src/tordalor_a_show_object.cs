@@ -6,11 +6,9 @@ using AlsaTro.Resouces;
 using DataInterfaces.Resource;
 using DataInterfaces.Folders;
 using DataInterfaces.Data;
-using DataInterfaces.Actions;
 using AlsaTro.Components;
 using elnotec.common_classes.setting;
 using AlsaTro.Authentication;
-using AlsaTro.Authentication.roles_settings;
 
 
 /// <summary>
@@ -162,10 +160,10 @@ public class tordalor_a_show_object : IActionAfter {
 			tmp_folder.given_id = virtual_folder_name ?? tmp_folder.given_id;
 			// An assigned structured object wins over looking up the select resource by name.
 			if(structured != null)
-				tmp_folder.structured = structured;
-			else tmp_folder.structured = GFResources.GetItem(select) as IStructured;
+				tmp_folder.set_structured(structured);
+			else tmp_folder.set_structured(GFResources.GetItem(select) as IStructured);
 			tmp_folder.langId = lang_id;
-			tmp_folder.folder_title = title;
+			tmp_folder.set_folder_title(title);
 			folder_cl_id = (tmp_folder as ws_role_folder).SerializeClientId(parameters);
 		}
 		IStructured _structured = tmp_folder.structured_command();

@@ -1,8 +1,6 @@
 using System;
 using System.Web;
 using System.Xml;
-using DataInterfaces.Xml;
-using DataInterfaces.Actions;
 using AlsaTro.Components;
 using AlsaTro.Resouces;
 using DataInterfaces.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using AlsaTro.Components;
-using DataInterfaces.Actions;
 using DataInterfaces.Data;
 using System.Xml;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using DataInterfaces.Actions;
 using AlsaTro.Components;
 using DataInterfaces.Data;
 using AlsaTro.Authentication;

@@ -285,9 +285,9 @@ public class tordalor_av_text : tordalor_av_render_control, spsi_av_elements
             , fill_param_post), this);
         switch (value_type)
         {
-            case DataInterfaces.Enums.DataValueType.Money:
-            case DataInterfaces.Enums.DataValueType.MoneyInterval:
-            case DataInterfaces.Enums.DataValueType.IntegerIntervalWithoutMoney:
+            case DataInterfaces.Enums.DataValueType.money:
+            case DataInterfaces.Enums.DataValueType.money_plus:
+            case DataInterfaces.Enums.DataValueType.number_plus:
                 ret.script += string.Format("initiate_money_field('{0}');", name);
                 break;
         }
@@ -300,7 +300,7 @@ public class tordalor_av_text : tordalor_av_render_control, spsi_av_elements
         {
             switch (value_type)
             {
-                case DataInterfaces.Enums.DataValueType.Password:
+                case DataInterfaces.Enums.DataValueType.password:
                     return "password";
                 default:
                     return "text";
@@ -371,7 +371,7 @@ public class tordalor_av_window : IActionWindow, spsi_av_elements
     private string _select_for_insert;
     private string _select_for_update;
     private System.Collections.Hashtable _lowered_names = new System.Collections.Hashtable();
-    public string tag_name
+    public string tag
     {
         get { return "window"; }
     }
@@ -684,6 +684,7 @@ public class tordalor_av_window : IActionWindow, spsi_av_elements
     {
         ParseXml(window);
     }
+    public IActionWindow CreateObject(XmlNode node, IWindowComponent[] components) { return new tordalor_av_window(node); }
 
     #region spsi_av_elements Members
 
@@ -878,6 +879,20 @@ public class tordalor_av_window_prepared
         this.append_component(control);
     }
     public tordalor_av_window_prepared(string html, tordalor_av_render_control control, string script)
+        : this(html, control)
+    {
+        this.script = script;
+    }
+    /// <summary>
+    /// Components of the Window* generation are not listed among the (editable) components; only
+    /// their html and script are kept.
+    /// </summary>
+    public tordalor_av_window_prepared(string html, IWindowComponent control)
+    {
+        this.html = html;
+        this.error = string.Empty;
+    }
+    public tordalor_av_window_prepared(string html, IWindowComponent control, string script)
         : this(html, control)
     {
         this.script = script;

@@ -1,5 +1,6 @@
 using System;
 using DataInterfaces.Data;
+using AlsaTro.Components;
 using System.Xml;
 
 /// <summary>

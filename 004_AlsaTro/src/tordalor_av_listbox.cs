@@ -19,7 +19,7 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
     public tordalor_av_listbox(spsi_av_elements parent)
     {
         // TEXT64 is the default value type until a "valuetype" attribute replaces it.
-        this.value_type = DataValueType.TEXT64;
+        this.value_type = DataValueType.text;
         this._parent_element = parent;
     }
     private bool _required;
@@ -358,7 +358,7 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
         {
             switch (value_type)
             {
-                case DataValueType.PASSWORD:
+                case DataValueType.password:
                     return "password";
                 default:
                     return "text";

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Collections.Generic;
 using System.Xml;
+using AlsaTro.Components;
 
 using dbLayer = DataInterfaces.Data;
 using System.Web.Security;
@@ -539,8 +540,8 @@ public class tordalor_av_xml_parser
                                             switch (tp.Value)
                                             {
                                                 case "OA":
-                                                    tordalor_av_action_value av = new tordalor_av_action_value(v.Name, DataInterfaces.Enums.DataValueType.ObjectArray, tordalor_av_xml_parser.get_object_array_value(v));
-                                                    values_pm.Add(new DatabaseParameter(v.Name.ToLower(), DataInterfaces.Enums.DataValueType.ObjectArray, av.getRawValue));                                                
+                                                    tordalor_av_action_value av = new tordalor_av_action_value(v.Name, DataInterfaces.Enums.DataValueType.object_array, tordalor_av_xml_parser.get_object_array_value(v));
+                                                    values_pm.Add(new DatabaseParameter(v.Name.ToLower(), DataInterfaces.Enums.DataValueType.object_array, av.getRawValue));                                                
                                                     break;
                                             }
                                             
@@ -551,7 +552,7 @@ public class tordalor_av_xml_parser
                                             // case-insensitively has its value and type replaced;
                                             // otherwise a new lower-cased parameter is added.
                                             tordalor_av_action_value av = new tordalor_av_action_value(v.Name, "");
-                                            av.value = v.InnerText;
+                                            av.set_value(v.InnerText);
                                             dbLayer.IDatabaseParameter fnd = values_pm.Find(x => x.name.Equals(av.column_name, StringComparison.InvariantCultureIgnoreCase));
                                             if (fnd == null)
                                                 values_pm.Add(new DatabaseParameter(v.Name.ToLower(), av.type, av.getRawValue));
@@ -690,7 +691,7 @@ public class tordalor_av_xml_parser
                                     def_value.type = tordalor_av_action_value.decode_type(at.Value);
                                     break;
                                 case "defaultvalue":
-                                    def_value.value = at.Value;
+                                    def_value.set_value(at.Value);
                                     break;
                             }
                         }

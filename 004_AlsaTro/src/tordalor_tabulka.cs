@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using elnotec.common_classes;
 using elnotec.common_classes.setting;
-using elnotec.common_classes.folders;
 using elnotec.common_classes.windows;
 using AlsaTro.Components;
 using System.Web.UI;
@@ -137,14 +136,14 @@ public class tordalor_table_request : ICloneable
             tordalor_table_column tordalor_col = null;
             switch (column.type)
             {
-                case DataInterfaces.Enums.DataColumnType.ImageRelative:
-                case DataInterfaces.Enums.DataColumnType.undefined:
+                case DataInterfaces.Enums.DataColumnType.hidden:
+                case DataInterfaces.Enums.DataColumnType.unknown:
                     tordalor_col = new tordalor_table_column(column.column_index.ToString(), (column.column_title ?? column.column_name), "0"
                         , column.align, column.type);
                     tordalor_col.db_column = column.column_name;
                     cols.Add(tordalor_col);
                     continue;
-                case DataInterfaces.Enums.DataColumnType.file_extension:
+                case DataInterfaces.Enums.DataColumnType.system_extension:
                     tordalor_col = tordalor_table_column.file_extension_column;
                     tordalor_col.index = column.column_index;
                     cols.Add(tordalor_col);
@@ -174,7 +173,7 @@ public class tordalor_table_request : ICloneable
         int i = 0;
         foreach (string id in ids)
         {
-            cols.Add(new tordalor_table_column(i.ToString(), id, "", "L", DataInterfaces.Enums.DataColumnType.undefined));
+            cols.Add(new tordalor_table_column(i.ToString(), id, "", "L", DataInterfaces.Enums.DataColumnType.unknown));
             i++;
         }
         return cols.ToArray();
@@ -197,9 +196,9 @@ public class tordalor_table_request : ICloneable
             {
                 switch (column.type)
                 {
-                    case DataInterfaces.Enums.DataColumnType.undefined: continue;
-                    case DataInterfaces.Enums.DataColumnType.min: result.html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column, wos), get_column_align(column.align), column.get_wrap_html); continue;
-                    case DataInterfaces.Enums.DataColumnType.file_extension: result.html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_file_extension(item, column, wfes), get_column_align(column.align), column.get_wrap_html); continue;
+                    case DataInterfaces.Enums.DataColumnType.unknown: continue;
+                    case DataInterfaces.Enums.DataColumnType.html: result.html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column, wos), get_column_align(column.align), column.get_wrap_html); continue;
+                    case DataInterfaces.Enums.DataColumnType.system_extension: result.html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_file_extension(item, column, wfes), get_column_align(column.align), column.get_wrap_html); continue;
                     default: result.html += string.Format(@"<td{2}{3}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column.id, column.type), get_column_align(column.align), column.get_wrap_html); continue;
                 }
             }
@@ -242,15 +241,15 @@ public class tordalor_table_request : ICloneable
                         }
                         cell_html += @"<td class=""tbl_selector_body""><input type=""checkbox"" onclick=""check_row(arguments[0],this)""/></td>";
                         continue;
-                    case DataInterfaces.Enums.DataColumnType.ImageRelative:
-                    case DataInterfaces.Enums.DataColumnType.undefined:
+                    case DataInterfaces.Enums.DataColumnType.hidden:
+                    case DataInterfaces.Enums.DataColumnType.unknown:
                         if (cols_in_html == null)
                         {
                             if (cols.Find(delegate(tordalor_table_column x) { return x.db_column.Equals(column.db_column, StringComparison.CurrentCultureIgnoreCase); }) == null) { cols.Add(column); }
                         }
                         continue;
-                    case DataInterfaces.Enums.DataColumnType.min: cell_html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column, wos), get_column_align(column.align), column.get_wrap_html); continue;
-                    case DataInterfaces.Enums.DataColumnType.file_extension:
+                    case DataInterfaces.Enums.DataColumnType.html: cell_html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column, wos), get_column_align(column.align), column.get_wrap_html); continue;
+                    case DataInterfaces.Enums.DataColumnType.system_extension:
                     default: cell_html += string.Format(@"<td{2}{3}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column.id, column.type), get_column_align(column.align), column.get_wrap_html); continue;
                 }
             }
@@ -460,10 +459,10 @@ public class tordalor_table_request : ICloneable
             if (val.isNull) { return ""; }
             switch (type)
             {
-                case DataInterfaces.Enums.DataColumnType.Date: if (!val.isNull) { return val.asDateTime.ToString(ws_setting_roles.date_format); } return "";
-                case DataInterfaces.Enums.DataColumnType.Time: if (!val.isNull) { return val.asDateTime.ToString(ws_setting_roles.time_format); } return "";
-                case DataInterfaces.Enums.DataColumnType.Number: if (!val.isNull) { return val.asDouble.ToString("C2"); } return "";
-                case DataInterfaces.Enums.DataColumnType.Percentele: if (!val.isNull) { return (val.asDouble).ToString("P2"); } return "";
+                case DataInterfaces.Enums.DataColumnType.date: if (!val.isNull) { return val.asDateTime.ToString(ws_setting_roles.date_format); } return "";
+                case DataInterfaces.Enums.DataColumnType.time: if (!val.isNull) { return val.asDateTime.ToString(ws_setting_roles.time_format); } return "";
+                case DataInterfaces.Enums.DataColumnType.money: if (!val.isNull) { return val.asDouble.ToString("C2"); } return "";
+                case DataInterfaces.Enums.DataColumnType.percent: if (!val.isNull) { return (val.asDouble).ToString("P2"); } return "";
                 default: return ObjConvertor.JSSafetyStringLB(val.asString);
             }
         }

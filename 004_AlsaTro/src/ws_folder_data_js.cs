@@ -146,11 +146,11 @@ public class ws_folder_data_js {
           string column_title = data_column.GetTitle(lang);
           column_data.Add(column_title);
           switch (data_column.type) {
-            case DataColumnType.Button:
-            case DataColumnType.Combo:
+            case DataColumnType.html:
+            case DataColumnType.selector:
               break;
             default:
-              for (int j = 0; j < rows.rows; j++) {
+              for (int j = 0; j < rows.data.Length; j++) {
                 IDataConvertor value = get_value(rows.GetValue(j, column_index).asString, data_column.type);
                 column_data.Add(value.asJSSafetyString);
               }
@@ -171,7 +171,7 @@ public class ws_folder_data_js {
     } else {
       for (int i = this._system_column_count; i < rows.columns.Length; i++) {
         ws_column_type_result type = ws_folder_table_column.get_column_type(rows.columns[i].name);
-        for (int j = 0; j < rows.rows; j++) {
+        for (int j = 0; j < rows.data.Length; j++) {
           ObjConvertor value = get_value(((object[][])rows.data)[j][i] ,type.column_type);
           column_data.Add(value.asJSSafetyString);
         }
@@ -275,11 +275,11 @@ public class ws_folder_data_js {
           String column_title = resource_column.GetTitle(lang);
           column_data.Add(column_title);
           switch (resource_column.type) {
-            case DataColumnType.Button:
-            case DataColumnType.Combo:
+            case DataColumnType.html:
+            case DataColumnType.selector:
               break;
             default:
-              for (int i = 0; i < rows.rows; i++) {
+              for (int i = 0; i < rows.data.Length; i++) {
                 IDataConvertor value = get_value(rows.GetValue(i, column_index).asString, resource_column.type);
                 column_data.Add(value.asJSSafetyString);
               }
@@ -300,7 +300,7 @@ public class ws_folder_data_js {
     } else {
       for (int j = this._system_column_count; j < rows.columns.Length; j++) {
         ws_column_type_result type = ws_folder_table_column.get_column_type(rows.columns[j].name);
-        for (int i = 0; i < rows.rows; i++) {
+        for (int i = 0; i < rows.data.Length; i++) {
           ObjConvertor value = get_value(((object[][])rows.data)[i][j], type.column_type);
           column_data.Add(value.asJSSafetyString);
         }
@@ -375,8 +375,8 @@ public class ws_folder_data_js {
           column_data.Add(rs_column.GetTitle(lang));
 
           switch (rs_column.type) {
-            case DataColumnType.Button:
-            case DataColumnType.Combo:
+            case DataColumnType.html:
+            case DataColumnType.selector:
               break;
             default:
               for (int j = 0; j < rows.Length; j++) {
@@ -439,13 +439,13 @@ public class ws_folder_data_js {
     }
 
     switch (type) {
-      case DataColumnType.Date:
+      case DataColumnType.date:
         return new ObjConvertor(cellValue.asDateTime.ToString(ws_setting_roles.date_format));
-      case DataColumnType.Time:
+      case DataColumnType.time:
         return new ObjConvertor(cellValue.asDateTime.ToString(ws_setting_roles.time_format));
-      case DataColumnType.Number:
+      case DataColumnType.money:
         return new ObjConvertor(cellValue.asDouble.ToString("C2"));
-      case DataColumnType.Percentage:
+      case DataColumnType.percent:
         return new ObjConvertor(cellValue.asDouble.ToString("P2"));
       default:
         return cellValue;

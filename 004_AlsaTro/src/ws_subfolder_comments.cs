@@ -1,9 +1,6 @@
 using System;
 using DataInterfaces.Enums;
-using DataInterfaces.ProcParams;
-using DataInterfaces.ProcResults;
 using DataInterfaces.Data;
-using ParseSQL;
 
 public class ws_subfolder_comments
 {

@@ -138,7 +138,17 @@ namespace LicenseCore
 			{
 				ManagementObjectSearcher myObject =
 				new ManagementObjectSearcher("Select * from Win32_" + TableName);
-				foreach (ManagementObject obj in myObject.Get())
+				ManagementObjectCollection objects;
+				try
+				{
+					objects = myObject.Get();
+				}
+				catch (NotImplementedException)
+				{
+					// Mono has no WMI and throws here; that counts as no instances.
+					return "";
+				}
+				foreach (ManagementObject obj in objects)
 				{
 					try
 					{

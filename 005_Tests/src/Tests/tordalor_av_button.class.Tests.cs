@@ -22,8 +22,8 @@ namespace Tests
         IDatabaseParameters CreateParameterFields()
         {
             var database_parameters = new GFParameters();  
-            database_parameters.AddParameter("param1", DataValueType.String, "PN1");
-            database_parameters.AddParameter("param2", DataValueType.String, "PN2"); 
+            database_parameters.AddParameter("param1", DataValueType.text, "PN1");
+            database_parameters.AddParameter("param2", DataValueType.text, "PN2"); 
             return database_parameters;
         }
 

@@ -19,7 +19,7 @@ namespace Tests
             image.src = "{param}";
 
             GFParameters param = new GFParameters();
-            param.AddParameter("param", DataValueType.String, "changed");
+            param.AddParameter("param", DataValueType.text, "changed");
 
             DataObject data = new DataObject(param);
             GFParameters parameters = new GFParameters();
@@ -36,12 +36,12 @@ namespace Tests
             image.src = "{param}";
 
             GFParameters pm1 = new GFParameters();
-            pm1.AddParameter("param1", DataValueType.String, "param1");
+            pm1.AddParameter("param1", DataValueType.text, "param1");
             // This record has only "param1", so "{param}" cannot be filled from it.
             DataObject data = new DataObject(pm1);
             
             GFParameters p = new GFParameters();
-            p.AddParameter("param", DataValueType.String, "changed");
+            p.AddParameter("param", DataValueType.text, "changed");
             // The value here must come from the supplied parameters.
             var result = image.get_src_html(data,p);
 

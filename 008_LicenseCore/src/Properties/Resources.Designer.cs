@@ -407,5 +407,50 @@ namespace LicenseCore.Properties {
                 return ResourceManager.GetString("LicenseCore_License_License_XdaystoExpire", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error.
+        /// </summary>
+        internal static string LicenseCore_Error {
+            get {
+                return ResourceManager.GetString("LicenseCore_Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Generate license for ~PRODUCT~ Server.
+        /// </summary>
+        internal static string LicenseCore_GenerateServerDialog_Label {
+            get {
+                return ResourceManager.GetString("LicenseCore_GenerateServerDialog_Label", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select the folder to store the license in.
+        /// </summary>
+        internal static string LicenseCore_GenerateServerDialog_SelectDestDirectoryToStoreLic {
+            get {
+                return ResourceManager.GetString("LicenseCore_GenerateServerDialog_SelectDestDirectoryToStoreLic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter the fingerprint code.
+        /// </summary>
+        internal static string LicenseCore_GenerateServerDialog_EnterFingerPrint {
+            get {
+                return ResourceManager.GetString("LicenseCore_GenerateServerDialog_EnterFingerPrint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The fingerprint code is not valid.
+        /// </summary>
+        internal static string LicenseCore_GenerateServerDialog_FingerPrintNotValid {
+            get {
+                return ResourceManager.GetString("LicenseCore_GenerateServerDialog_FingerPrintNotValid", resourceCulture);
+            }
+        }
     }
 }

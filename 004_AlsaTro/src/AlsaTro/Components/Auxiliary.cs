@@ -60,7 +60,7 @@ namespace AlsaTro.Components
             if (result == null)
                 return lang_settings.default_language;
             else
-                return result.StringValue();
+                return result.StringValue(false);
         }
 
         public static string application_title
@@ -271,8 +271,8 @@ namespace AlsaTro.Components
                 // Each value is made safe for a JavaScript string literal before substitution, so
                 // the result can be embedded in script. A placeholder without a matching parameter
                 // makes GetParameter return null, and the StringValue call then throws.
-                string parval = parameters.GetParameter(pname).StringValue();
-                parval = parval.JSSafetyStringLB();
+                string parval = parameters.GetParameter(pname).StringValue(false);
+                parval = ObjConvertor.JSSafetyStringLB(parval);
                 result = GFResources.ReplaceParameter(result, pname, parval);
             }
             return result;
@@ -283,7 +283,7 @@ namespace AlsaTro.Components
             // instead of its value.
             if (item.name != null && item.name.IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0)
                 return "***";
-            return item.StringValue();
+            return item.StringValue(false);
         }
         public static void write_debug_message(string method, string action, string message)
         {
@@ -378,7 +378,7 @@ namespace AlsaTro.Components
             // The reply is wrapped in parentheses as a JavaScript object literal with
             // single-quoted strings, not strict JSON. The message is escaped so that quotes and
             // line breaks cannot end the literal early. state 2 marks an error.
-            return string.Format("({{state:2,error:'{0}'}})", message.JSSafetyStringLB());
+            return string.Format("({{state:2,error:'{0}'}})", ObjConvertor.JSSafetyStringLB(message));
         }
         /// <summary>
         /// Function returns JSON document of a standard not connected framework error
@@ -622,13 +622,13 @@ namespace AlsaTro.Components
                 // folder_title.
                 try
                 {
-                    string id = folder_id_param.StringValue();
+                    string id = folder_id_param.StringValue(false);
                     string roleFolder = xr["function"].AsString;
 
                     if (!string.IsNullOrEmpty(id) && !string.IsNullOrEmpty(roleFolder))
                     {
-                        IRoleFolder folder = elnotec.common_classes.setting.ws_setting_roles.instance[roleFolder].get_folder_by_id(id);
-                        result.AddParameter("folder_title", DataValueType.String, folder.get_title(xr.lang));
+                        IRoleFolder folder = elnotec.common_classes.setting.ws_setting_roles.get_instance()[roleFolder].get_folder_by_id(id);
+                        result.AddParameter("folder_title", DataValueType.text, folder.get_title(xr.lang));
                     }
                 }
                 catch
@@ -650,7 +650,7 @@ namespace AlsaTro.Components
         public static IDatabaseParameters get_system_variables(IFrameworkPrincipal vp, string ip, string lang)
         {
             List<IDatabaseParameter> par = new List<IDatabaseParameter>();
-            IDatabase database = SettingPathBuilder.default_database();
+            IDatabase database = SettingPathBuilder.default_database(null, null);
 
             NameValueCollection settings = ConfigurationManager.AppSettings;
             if (GFResources.globalParameters != null)
@@ -787,7 +787,7 @@ namespace AlsaTro.Components
                     if (value_title != null)
                     {
                         value_title.valueInterval = comp_c.value_interval;
-                        value_title.type = DataValueType.String;
+                        value_title.type = DataValueType.text;
                     }
                 }
                 if (comp is tordalor_av_listbox)

@@ -8,16 +8,15 @@ namespace AlsaTro.Components {
    // ActionWindow sjednocuje rozhraní všech actionWindow pro práci s fimi
    public interface IActionWindow {
       string name { get; set; }
-      string tag_name { get; }
+      string tag { get; }
       bool used_in_actions { get; }
-      List<tordalor_av_render_control> all_controls();
       /// <summary>
       /// select and action choose which data and which mode the window is prepared for.
       /// </summary>
       tordalor_av_window_prepared prepare(string default_tab, IDatabaseParameters sql_params, string select, string action, string[] visible_tabs, IDatabase database);
       /// <summary>
-      /// Parse problems are reported through the returned exception instead of being thrown.
+      /// Called on a prototype; it returns a new window parsed from the node.
       /// </summary>
-      Exception ParseXml(XmlNode input);
+      IActionWindow CreateObject(XmlNode node, IWindowComponent[] components);
    }
 }

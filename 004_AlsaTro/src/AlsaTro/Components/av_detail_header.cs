@@ -26,6 +26,7 @@ namespace AlsaTro.Components
         {
             ParseXml(node);
         }
+        public IActionWindow CreateObject(XmlNode node, IWindowComponent[] components) { return new av_detail_header(node); }
         public List<spsi_av_elements> controls { get { return _controls; } set { _controls = value; } }
         public List<tordalor_av_render_control> all_controls() { return null; }
         public string sql { get { return _sql; } set { _sql = value; } }
@@ -33,7 +34,7 @@ namespace AlsaTro.Components
         public string css { get { return _css; } set { _css = value; } }
         public string style { get { return _style; } set { _style = value; } }
         public string name { get { return _name; } set { _name = value; } }
-        public string tag_name { get { return "detailHeader"; } }
+        public string tag { get { return "detailHeader"; } }
         public bool used_in_actions { get { return false; } }
         public tordalor_av_window_prepared prepare(string default_tab, IDatabaseParameters sql_params, string select, string action, string[] visible_tabs, IDatabase database)
         {

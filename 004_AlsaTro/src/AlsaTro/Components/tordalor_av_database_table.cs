@@ -10,7 +10,6 @@ using DataInterfaces.Folders;
 using DataInterfaces.Implementations;
 using AlsaTro.Components;
 using AlsaTro.Resouces;
-using AlsaTro.Components.Data;
 using System.Web.UI;
 namespace AlsaTro.Components
 {

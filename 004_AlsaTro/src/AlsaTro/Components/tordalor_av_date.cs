@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using elnotec.common_classes;
-using AlsaTro.Components.Data;
 using DataInterfaces.Data;
 using System.Collections;
 using System.Web.UI.WebControls;
@@ -53,7 +52,7 @@ namespace AlsaTro.Components
             lang_item item = null;
             if (!string.IsNullOrEmpty(this.lang_id))
             {
-                item = AlsaTro.Resouces.GFResources.LANG_SETTINGS.get_title(lang, this.lang_id);
+                item = lang_settings.get_title(lang, this.lang_id);
             }
 
             if (item == null)

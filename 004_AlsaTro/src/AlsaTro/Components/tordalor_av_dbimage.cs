@@ -3,12 +3,9 @@ using System.Xml;
 using AlsaTro.Resouces;
 using DataInterfaces.Data;
 using System.Collections;
-using DataInterfaces.Database;
 using AlsaTro.Authentication;
-using AlsaTro.Components.Data;
 using AlsaTro;
 using System.Web;
-using Language;
 
 namespace AlsaTro.Components
 {

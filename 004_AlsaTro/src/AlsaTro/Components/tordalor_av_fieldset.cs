@@ -4,12 +4,9 @@ using System.Xml;
 using AlsaTro.Resouces;
 using DataInterfaces.Data;
 using System.Collections;
-using DataInterfaces.Database;
 using AlsaTro.Authentication;
-using AlsaTro.Components.Data;
 using AlsaTro;
 using System.Web;
-using Language;
 using System.Text.RegularExpressions;
 
 namespace AlsaTro.Components
@@ -104,7 +101,7 @@ namespace AlsaTro.Components
                 }
             }
 
-            elm.InnerText = GFResources.replace_params_in_string(legend_text, pars);
+            elm.InnerText = Auxiliary.replace_params_in_string(legend_text, pars);
             return elm.OuterXml;
         }
 

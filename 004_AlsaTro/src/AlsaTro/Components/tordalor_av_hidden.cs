@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using DataInterfaces.Data;
 using System.Collections;
-using DataInterfaces.Database;
 
 namespace AlsaTro.Components
 {

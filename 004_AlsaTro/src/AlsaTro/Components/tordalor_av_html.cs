@@ -6,12 +6,9 @@ using DataInterfaces.Data;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using DataInterfaces.Database;
 using AlsaTro.Authentication;
-using AlsaTro.Components.Data;
 using AlsaTro;
 using System.Web;
-using Language;
 
 namespace AlsaTro.Components
 {
@@ -74,7 +71,7 @@ namespace AlsaTro.Components
                 int ptx = (data != null && data.columns != null) ? Array.FindIndex(data.columns, x => x.name.Equals(par, StringComparison.CurrentCultureIgnoreCase)) : -1;
                 if (ptx > -1)
                 {
-                    IDatabaseParameter idb = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.Input, data.hasRows ? data.GetValue(0, ptx) : null);
+                    IDatabaseParameter idb = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.text, data.hasRows ? data.GetValue(0, ptx) : null);
 
                     output = GFResources.ReplaceParameter(output, par, idb, false);
                 }

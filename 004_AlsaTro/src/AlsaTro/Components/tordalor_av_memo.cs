@@ -3,7 +3,6 @@ using DataInterfaces.Data;
 using DataInterfaces.Enums;
 using System.Xml;
 using System.Collections;
-using AlsaTro.Language;
 using AlsaTro.Authentication;
 
 namespace AlsaTro.Components

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections;
 using DataInterfaces.Data;
 using DataInterfaces.Enums;
-using AlsaTro.Language;
 using AlsaTro.Authentication;
 
 namespace AlsaTro.Components

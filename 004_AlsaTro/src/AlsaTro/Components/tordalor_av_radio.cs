@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Collections;
-using AlsaTro.Language;
 using DataInterfaces.Data;
 using DataInterfaces.Enums;
 using AlsaTro.Authentication;

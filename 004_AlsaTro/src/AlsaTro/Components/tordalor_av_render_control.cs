@@ -2,7 +2,6 @@ using System;
 using DataInterfaces.Data;
 using DataInterfaces.Enums;
 using System.Collections;
-using AlsaTro.Language;
 using AlsaTro.Authentication;
 using System.Globalization;
 
@@ -168,22 +167,22 @@ namespace AlsaTro.Components
 
             switch (this._value_type)
             {
-                case DataValueType.Date:
-                case DataValueType.Datetime:
-                case DataValueType.Time:
+                case DataValueType.date:
+                case DataValueType.date_plus:
+                case DataValueType.date_minus:
                     // Dates use the configured date format in the current UI culture; VTime and
                     // VTimeF ignore the culture and use fixed 24-hour patterns.
                     if (!answer.isNull) return answer.asDateTime.ToString(elnotec.common_classes.setting.ws_setting_roles.date_format, CultureInfo.CurrentUICulture);
                     else return "";
-                case DataValueType.VTime:
+                case DataValueType.time:
                     if (!answer.isNull) return answer.asDateTime.ToString("HH:mm");
                     else return "";
-                case DataValueType.VTimeF:
+                case DataValueType.time_sec:
                     if (!answer.isNull) return answer.asDateTime.ToString("HH:mm:ss");
                     else return "";
-                case DataValueType.Number:
-                case DataValueType.Float:
-                case DataValueType.Money:
+                case DataValueType.number:
+                case DataValueType.double_number:
+                case DataValueType.money:
                     if (answer.isNull) return "";
                     else return answer.asDouble.ToString("C", CultureInfo.CurrentUICulture);
                 default:
@@ -285,7 +284,7 @@ namespace AlsaTro.Components
             return (input ?? "").Replace("\"", "&quot;").Replace("'", "&apos;");
         }
 
-        private string get_tooltip_html(AlsaTro.Language.lang_item lang_item)
+        private string get_tooltip_html(lang_item lang_item)
         {
             string tooltip = String.Empty;
 
@@ -308,7 +307,7 @@ namespace AlsaTro.Components
         /// </summary>
         /// <param name="lang_item">Объект перевода</param>
         /// <returns></returns>
-        protected virtual string get_requiered_text(AlsaTro.Language.lang_item lang_item)
+        protected virtual string get_requiered_text(lang_item lang_item)
         {
             // A null translated text falls back to the control's own text; an empty translated
             // text is kept.

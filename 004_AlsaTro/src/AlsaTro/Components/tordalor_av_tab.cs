@@ -5,7 +5,6 @@ using System.Collections;
 using AlsaTro.Resouces;
 using DataInterfaces.Resource;
 using DataInterfaces.Enums;
-using AlsaTro.Language;
 using AlsaTro.Authentication;
 
 namespace AlsaTro.Components
@@ -121,7 +120,7 @@ namespace AlsaTro.Components
             // для контрола значения, умерло добавление параметров в запрос
             if (!String.IsNullOrEmpty(resource_name))
             {
-                IResource select_for_up = GFResources.GetItem(resource_name);
+                object select_for_up = GFResources.GetItem(resource_name);
                 // The resource is cast to ISimple without a check, so a resource of another kind
                 // throws here.
                 d = ((ISimple)select_for_up).GetData(database, sql_params);

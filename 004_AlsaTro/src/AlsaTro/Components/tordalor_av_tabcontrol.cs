@@ -5,7 +5,6 @@ using DataInterfaces.Data;
 using AlsaTro.Resouces;
 using DataInterfaces.Resource;
 using DataInterfaces.Enums;
-using AlsaTro.Language;
 using AlsaTro.Authentication;
 
 namespace AlsaTro.Components

@@ -3,7 +3,6 @@ using DataInterfaces.Data;
 using System.Collections;
 using DataInterfaces.Resource;
 using System.Xml;
-using AlsaTro.Language;
 using AlsaTro.Authentication;
 
 namespace AlsaTro.Components

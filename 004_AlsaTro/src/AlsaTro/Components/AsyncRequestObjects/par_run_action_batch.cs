@@ -69,7 +69,7 @@ namespace AlsaTro.Components.AsyncRequestObjects {
          try {
             // Without a logged-in user the default database is used; the using keeps the
             // connection open until the after script has also been built.
-            using (IDatabase db = user != null ? user.Database : SettingPathBuilder.default_database()) {
+            using (IDatabase db = user != null ? user.Database : SettingPathBuilder.default_database(null, null)) {
                foreach (tordalor_a_batch b in batchs) {
                   Exception ex = b.ProcessBatch(db, sql_params);
                   if (ex != null) {
