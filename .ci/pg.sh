@@ -10,7 +10,8 @@ start)
     mkdir -p "$PGDATA"; [ "$(id -u)" = 0 ] && chown postgres "$PGDATA"
     as_pg "$bin/initdb -D $PGDATA -U postgres -A trust >/dev/null" || exit 1
   fi
-  as_pg "$bin/pg_ctl -D $PGDATA -o '-h 127.0.0.1 -p $PGPORT -k /tmp' -l $PGDATA/log -w start >/dev/null" || exit 1
+  as_pg "$bin/pg_ctl -D $PGDATA status >/dev/null" ||
+    as_pg "$bin/pg_ctl -D $PGDATA -o '-h 127.0.0.1 -p $PGPORT -k /tmp' -l $PGDATA/log -w start >/dev/null" || exit 1
   psql -U postgres -tAc "select 1 from pg_database where datname='alsatro'" | grep -q 1 || psql -U postgres -qc "create database alsatro" ;;
 stop)
   as_pg "$bin/pg_ctl -D $PGDATA -m fast -w stop >/dev/null" ;;

@@ -55,7 +55,7 @@ public class DatasetRequest
         List<object[]> data_rows = new List<object[]>();
         // Rows that are not arrays become null entries, and a null columns or rows array makes
         // ForEach throw.
-        Array.ForEach(rows, x => data_rows.Add(x as object[]));
+        Array.ForEach(rows, x => data_rows.Add(x is System.Collections.ArrayList ? ((System.Collections.ArrayList)x).ToArray() : x as object[]));
         result.data = data_rows.ToArray();
         result.columns = columns.ToArray();
         return result;

@@ -97,7 +97,7 @@ public class VyjadreniIdentity : IFrameworkIdentity
   public VyjadreniIdentity(HttpCookieCollection cookies, FormsIdentity user, DatabaseConnectionType connectionType)
       : this()
   {
-      this.userName = user.Name;
+      this.userName = ((IIdentity)user).Name;
 
       AuthenticateTicketString ticket = AuthenticateTicketString.FromTicket(user.Ticket.UserData);
 
@@ -108,7 +108,7 @@ public class VyjadreniIdentity : IFrameworkIdentity
 
       this.UseFixedUser = ticket.use_fixed_user;
 
-      this.authenticated = user.IsAuthenticated;
+      this.authenticated = ((IIdentity)user).IsAuthenticated;
 
       this.ActualRole = this.get_actual_role(cookies);
   }

@@ -100,7 +100,7 @@ public class par_get_sql_list : IRequestDecoder
                 int row = 0;
                 string json = "({state:1,data:[";
                 string names = "";
-                while (row++ < data.data.Length && row < ROWS)
+                while (row++ < data.data.Length && row <= ROWS)
                 {
                     string el = "";
                     for (int col = 0; col < data.names.Length; col++)

@@ -612,11 +612,10 @@ namespace DataInterfaces.Implementations
                 bw.Write(isNull);
                 if (!isNull)
                 {
-                    // The type group is the enum's numeric value divided by 10 and rounded up, so
-                    // values 1–10 form group 1, 11–20 group 2, and so on; 0 alone is group 0.
-                    // Example: a type numbered 23 gives Ceiling(2.3) = 3 and is written as a
-                    // 64-bit count.
-                    int tpgrp = (int)Math.Ceiling((int)type / 10d);
+                    // The type group is the enum's numeric value divided by 10, so 0–9 are
+                    // texts, 10–19 dates, 20–29 decimals, 30–39 counts, 40–49 booleans and 50–59
+                    // money.
+                    int tpgrp = (int)type / 10;
                     switch (tpgrp)
                     {
                         case (int)0:
@@ -685,7 +684,7 @@ namespace DataInterfaces.Implementations
                     // Must compute the same group as Serialize, and the case bodies must read
                     // exactly what the matching Serialize case wrote, or every later field is read
                     // out of step.
-                    int tpgrp = (int)Math.Ceiling((int)newp.type / 10d);
+                    int tpgrp = (int)newp.type / 10;
                     switch (tpgrp)
                     {
                         case (int)0:

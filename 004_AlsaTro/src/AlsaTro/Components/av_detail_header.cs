@@ -45,7 +45,7 @@ namespace AlsaTro.Components
                 if (obj is ISimple) data = (obj as ISimple).GetData(database, sql_params);
             }
             tordalor_av_window_prepared result = new tordalor_av_window_prepared();
-            foreach (var item in controls) result.Merge(item.html(action, true, default_tab, visible_tabs, data, new Hashtable(), sql_params, database));
+            foreach (var item in controls) result.Merge(item.html(action, true, default_tab, visible_tabs, data, Auxiliary.hashed_names(data.columns), sql_params, database));
             return result;
         }
         #endregion
