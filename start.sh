@@ -17,7 +17,7 @@ mkdir -p web/bin && cp 004_AlsaTro/bin/Debug/net48/*.dll web/bin/
 source .ci/pg.sh start
 sed -i "s#\"127.0.0.1:[0-9]*\"/>#\"127.0.0.1:$PGPORT\"/>#" web/web.config
 PGOPTIONS="-c client_min_messages=warning" psql -q -v ON_ERROR_STOP=1 -U postgres -d alsatro -f web/sql/demo.sql >/dev/null
-python3 -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >$run/smtp.log 2>&1 & echo $! >$run/smtp.pid
+python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >$run/smtp.log 2>&1 & echo $! >$run/smtp.pid
 LANG=cs_CZ.UTF-8 MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$PWD/web" \
   /socket=tcp:127.0.0.1:$FCGI_PORT >$run/fcgi.log 2>&1 & echo $! >$run/fcgi.pid
 cat >$run/nginx.conf <<CONF

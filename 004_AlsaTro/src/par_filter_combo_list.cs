@@ -130,7 +130,7 @@ public class par_filter_combo_list : IRequestDecoder
             }
 
             lang_item item_clear = lang_settings.get_title(Auxiliary.get_language(context, false), "sys_combo_item_clean");
-            results += string.Format(row_template, data.data.Length % 2 == 0 ? xr["cer"].AsString : xr["cor"].AsString,
+            results += string.Format(@"<tr class=""{0}"" data-id=""{1}""{2}><td nowrap>{3}</td></tr>", data.data.Length % 2 == 0 ? xr["cer"].AsString : xr["cor"].AsString,
                                     "", " data-terminator", item_clear != null ? item_clear.title : "...vymazat...");
 
             results += "</table>";

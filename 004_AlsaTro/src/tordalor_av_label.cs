@@ -83,7 +83,6 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
             result += string.Format(" href=\"{0}\"", href);
         if (!string.IsNullOrEmpty(target))
             result += string.Format(" target=\"{0}\"", target);
-        result += string.IsNullOrEmpty(_bound_element) ? "" : string.Format(" for=\"{0}\"", _bound_element);
         return result;
     }
     /// <summary>

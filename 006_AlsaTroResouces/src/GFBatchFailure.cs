@@ -78,7 +78,7 @@ namespace AlsaTro.Resouces
 					}
 					else
 					{
-						Message=_langs[lang]!=null?_langs[lang].ToString():"";
+						Message=_langs[lang]!=null?_langs[lang].ToString():Message;
 					}
 					return new SimpleReturn(new Exception(Message), "", parameters);
 				}

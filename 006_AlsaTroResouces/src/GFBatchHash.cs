@@ -114,7 +114,7 @@ namespace AlsaTro.Resouces
 		{
 			try
 			{
-				System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
+				System.Text.Encoding encoding = System.Text.Encoding.UTF8;
 				Byte[] bytes = encoding.GetBytes(text);
 				Byte[] checkSum;
 				switch((method ?? "sha1").ToLower())

@@ -188,7 +188,7 @@ namespace AlsaTro.Resouces
         {
             return Array.Find(instance._globalParameters, delegate(IGlobalParam x)
             {
-                return (x as IBase).id.Equals(name, StringComparison.InvariantCulture);
+                return (x as IBase).id.Equals(name, StringComparison.InvariantCultureIgnoreCase);
             });
         }
 

@@ -120,8 +120,7 @@ namespace AlsaTro.Components
                     }
                 }
             }
-            // The ul opened above is never closed before the div ends.
-            tab_control += "</div>\r\n";
+            tab_control += "</ul></div>\r\n";
 
             result.html = tab_control + result.html;
             return result;

@@ -232,8 +232,8 @@ namespace elnotec.common_classes.setting
                 // other settings keep their old values.
                 _user_script = "js/user_defined_functions.js";
                 _select_for_visible_tab = null;
-                _time_format = null;
-                _date_format = null;
+                _time_format = "dd.MM.yyyy HH:mm:ss";
+                _date_format = "dd.MM.yyyy";
                 Hashtable new_roles = new Hashtable();
                 // naparsovani setting.xml
 
