@@ -72,6 +72,10 @@ namespace Tests.DatabaseLayer
                 var o = Select(db, $"select qty, born from {Table} where name = 'ins'");
                 Assert.AreEqual(42, o.GetValue(0, "qty").asInteger);
                 Assert.AreEqual(new DateTime(2024, 5, 1), o.GetValue(0, "born").asDateTime);
+                // an empty typed value goes out as a database NULL
+                Assert.AreEqual(1, db.SafeProcessSQL($"insert into {Table}(name, qty) values(:name, :qty)",
+                    new Pars(("name", DataValueType.text, "empty"), ("qty", DataValueType.number, ""))).AffectedRows);
+                Assert.AreEqual(1L, db.ExecuteScalar($"select count(*) from {Table} where name = 'empty' and qty is null").asLong);
             }
         }
 

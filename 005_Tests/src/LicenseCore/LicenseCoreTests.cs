@@ -169,6 +169,11 @@ namespace Tests
                 if (dlg == null || !dlg.Visible) return;
                 if (box != null) { seen.Add("box:" + box.Text); box.Close(); return; }
                 seen.Add(string.Join("|", All(dlg).Where(c => c.Visible).Select(c => c.Text)));
+                // the panel in front fills the dialog, and none of its visible controls covers another
+                Control front = dlg.Controls[0];
+                List<Control> shown = front.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+                if (!front.Bounds.Contains(dlg.ClientRectangle) || shown.Any(a => shown.Any(b => a != b && a.Bounds.IntersectsWith(b.Bounds))))
+                    seen.Add("overlap:" + front.Name);
                 if (step > 4) { dlg.DialogResult = DialogResult.Abort; return; }
                 switch (step++)
                 {
@@ -191,6 +196,7 @@ namespace Tests
             StringAssert.Contains(all, "Reactivate LcMain");
             StringAssert.Contains(all, "Enter the licence code for LcDialog:");
             Assert.IsFalse(lic.IsLicenseActivated());
+            Assert.IsFalse(all.Contains("overlap:"), all);
         }
     }
 }

@@ -689,7 +689,7 @@ namespace DatabaseLayer.DB.PG
         internal static DbParameter _CreateParameter(string name, DataValueType type, object value)
         {
             DbParameter dbp;
-            dbp = new NpgsqlParameter(name, value);
+            dbp = new NpgsqlParameter(name, value ?? DBNull.Value);
             // DbType is set only for real values; null, DBNull or the text "null" leave the type
             // Npgsql inferred from the value.
             if (value != null && !(value is DBNull) && value.ToString().ToLower() != "null")
