@@ -346,15 +346,15 @@ namespace DatabaseLayer.DB.Mssql
 
         /// <summary>
         /// When the column list is empty or contains a star, the real column names are taken from a
-        /// one-row probe that runs the query against the server; this probe is built without the
-        /// transaction.
+        /// one-row probe that runs the query against the server; this probe runs in the current
+        /// transaction, if any.
         /// </summary>
         List<SQLColumn> ProcessSQLColumns(SQLParser parser, string sql)
         {
             var ret = new List<SQLColumn>();
             if (parser.columns == null || parser.columns.Length == 0 || Array.Exists(parser.columns, (x) => x.includeStar()))
             {
-                using (var comm = new SqlCommand(string.Format("select top 1 * from ({0}) as T", sql), this.connection))
+                using (var comm = new SqlCommand(string.Format("select top 1 * from ({0}) as T", sql), this.connection, this.transaction))
                 {
                     using (var reader = comm.ExecuteReader())
                     {
@@ -378,9 +378,9 @@ namespace DatabaseLayer.DB.Mssql
             var parser = new SQLParser(sql);
             var order_by = get_order_by_for_over(parser, sql);
             var sql_gen = parser.GetSqlCommand(true, false);
-            // BETWEEN is inclusive at both ends, so offset 1 with limit 10 selects rowNum 1 to 11,
-            // one row more than the OFFSET/FETCH form gives.
-            var inner = string.Format(@"select X.* from(select T.*, ROW_NUMBER() OVER( order by {0}) rowNum from ({1}) as T) as X where x.rownum between {2} and {3}", order_by, sql_gen, offset, offset + limit);
+            // BETWEEN is inclusive at both ends, so offset 1 with limit 10 selects rowNum 1 to 10,
+            // the same rows as the OFFSET/FETCH form gives.
+            var inner = string.Format(@"select X.* from(select T.*, ROW_NUMBER() OVER( order by {0}) rowNum from ({1}) as T) as X where x.rownum between {2} and {3}", order_by, sql_gen, offset, offset + limit - 1);
             return inner;
         }
         string get_2000_sql(string sql, int limit, int offset)
@@ -511,22 +511,23 @@ namespace DatabaseLayer.DB.Mssql
 
             //pokud nebylo spojení navázáno, bude navázáno   
             if (connection == null) { connection = new SqlConnection(conStr); }
+            bool opened = false;
             try
             {
-                connection.Open();
+                if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken) { connection.Open(); opened = true; }
                 return new SimpleReturn(connection.Database, false);
             }
             catch (Exception ex) { return new SimpleReturn(ex.Message); }
             finally
             {
-                // The connection is closed again only when this method left it open, so a check
-                // always ends with a closed connection.
+                // The connection is closed again only when this method opened it, so a connection
+                // that was already open stays open.
                 switch (connection.State)
                 {
                     case ConnectionState.Broken:
                     case ConnectionState.Closed:
                         break;
-                    default: connection.Close(); break;
+                    default: if (opened) { connection.Close(); } break;
                 }
             }
 
