@@ -68,6 +68,8 @@ namespace Oracle.DataAccess.Client
         public OracleCommand(string sql, OracleConnection connection) { this.connection = connection; inner = new OC.OracleCommand(sql, connection.inner); }
         /// <summary>Parameters as dbODAC adds them; handed to the inner command when it runs.</summary>
         public new List<DbParameter> Parameters { get; } = new List<DbParameter>();
+        /// <summary>Kept for dbODAC; the inner System.Data.OracleClient command always binds by name.</summary>
+        public bool BindByName { get; set; }
         public new OracleTransaction Transaction { get => transaction; set { transaction = value; inner.Transaction = value?.inner; } }
         public override string CommandText { get => inner.CommandText; set => inner.CommandText = value; }
         public override int CommandTimeout { get => inner.CommandTimeout; set => inner.CommandTimeout = value; }

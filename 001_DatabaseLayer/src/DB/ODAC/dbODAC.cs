@@ -128,8 +128,9 @@ namespace DatabaseLayer.DB.ODAC {
 
         public IDataSimpleReturn ProcessSQL(string sql) {
             try {
-                // Runs on the current connection without opening it, so it needs a connection
-                // already opened by an earlier call.
+                // Runs on the current connection, creating or opening it first when needed.
+                if (connection == null) connection = new OracleConnection(conStr);
+                if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken) connection.Open();
                 using (OracleCommand cmd = new OracleCommand(sql, connection)) {
                     if (InTransaction) cmd.Transaction = transaction;
                     int result = cmd.ExecuteNonQuery();
@@ -195,6 +196,7 @@ namespace DatabaseLayer.DB.ODAC {
             // skipped, and a ":name" at the very start of the text is never matched.
             string pattern = @"[^\:]:(?<par>\w+)";
             Hashtable parLst = new Hashtable();
+            cmd.BindByName = true;
             if (Regex.IsMatch(sql, pattern)) {
                 foreach (Match mPar in Regex.Matches(sql, pattern)) {
                     if (mPar.Success) {
@@ -205,9 +207,8 @@ namespace DatabaseLayer.DB.ODAC {
                             continue;
                         }
                         string parName = mPar.Groups["par"].Value;
-                        // Oracle binds by position by default, so each name is added only once, in
-                        // the order it first appears. A name used again later reuses nothing and
-                        // adds no second parameter.
+                        // The command binds by name, so each name is added only once, in the order
+                        // it first appears. A name used again later reuses the same parameter.
                         if (parLst.ContainsKey(parName)) {
                             continue;
                         }
@@ -395,9 +396,9 @@ namespace DatabaseLayer.DB.ODAC {
                     if (connection == null) {
                         connection = new OracleConnection(conStr);
                     }
-                    // Opens without checking the state, so it throws if the connection is already
-                    // open from an earlier call.
-                    connection.Open();
+                    // Opens only a closed or broken connection; one left open by an earlier call
+                    // is reused.
+                    if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken) connection.Open();
                 }
 
                 using (OracleCommand cmd = new OracleCommand(flds, connection)) {
@@ -428,9 +429,9 @@ namespace DatabaseLayer.DB.ODAC {
             if (connection == null) {
                 connection = new OracleConnection(conStr);
             }
-
+            bool opened = false;
             try {
-                connection.Open();
+                if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken) { connection.Open(); opened = true; }
                 return new SimpleReturn("OK, spojeno", false);
             } catch (Exception ex) {
                 return new SimpleReturn(ex.Message);
@@ -440,7 +441,7 @@ namespace DatabaseLayer.DB.ODAC {
                     case ConnectionState.Broken:
                         break;
                     default:
-                        connection.Close();
+                        if (opened) connection.Close();
                         break;
                 }
             }
