@@ -153,6 +153,10 @@ namespace DatabaseLayer.DB.Oracle
         {
             try
             {
+                if (connection == null)
+                    connection = new OracleConnection(conStr);
+                if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken)
+                    connection.Open();
                 using (OracleCommand command = InTransaction ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection))
                     return new SimpleReturn(command.ExecuteNonQuery());
             }
@@ -456,14 +460,15 @@ namespace DatabaseLayer.DB.Oracle
                     table, where);
 
                 // Inside a transaction the existing open connection is reused. Otherwise Open is
-                // called without checking the state first.
+                // called only when the connection is not already open.
                 if (!tao)
                 {
                     if (connection == null)
                     {
                         connection = new OracleConnection(conStr);
                     }
-                    connection.Open();
+                    if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken)
+                        connection.Open();
                 }
 
                 using (OracleCommand cmd = tao ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection))
@@ -508,9 +513,14 @@ namespace DatabaseLayer.DB.Oracle
             {
                 connection = new OracleConnection(conStr);
             }
+            bool opened = false;
             try
             {
-                connection.Open();
+                if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken)
+                {
+                    opened = true;
+                    connection.Open();
+                }
 
                 return new SimpleReturn("OK, spojeno", false);
             }
@@ -520,7 +530,7 @@ namespace DatabaseLayer.DB.Oracle
             }
             finally
             {
-                if (connection.State != ConnectionState.Closed && connection.State != ConnectionState.Broken)
+                if (opened && connection.State != ConnectionState.Closed && connection.State != ConnectionState.Broken)
                     connection.Close();
             }
         }
