@@ -28,7 +28,7 @@ namespace DataInterfaces.Implementations
         {
             // Uses invariant-culture case-insensitive matching, while the index lookup relies on
             // the current-culture ToLower.
-            return Array.Exists<IReaderColumn>(columns, x => x.name.Equals(column, StringComparison.InvariantCultureIgnoreCase));
+            return columns != null && Array.Exists<IReaderColumn>(columns, x => x.name.Equals(column, StringComparison.InvariantCultureIgnoreCase));
         }
 
         private System.Collections.Hashtable inner_columns = new System.Collections.Hashtable();
