@@ -315,14 +315,14 @@ namespace DataInterfaces.Implementations
                     decimal ndc;
                     if (decimal.TryParse(_value.ToString(), System.Globalization.NumberStyles.Currency, culture, out ndc))
                     {
-                        // Money is formatted with the current thread's culture currency pattern,
-                        // so it can include a currency symbol and grouping.
-                        return string.Format("{0:C}", ndc);
+                        // Money is formatted as a plain invariant number, without currency symbol
+                        // or grouping.
+                        return ndc.ToString(CultureInfo.InvariantCulture);
                     }
                     break;
                 case DataValueType.double_number:
                     if (value is double)
-                        return ((double)value).ToString();
+                        return ((double)value).ToString(CultureInfo.InvariantCulture);
                     double dbl;
                     if (double.TryParse(_value.ToString(), System.Globalization.NumberStyles.Any, culture, out dbl))
                     {
@@ -590,7 +590,7 @@ namespace DataInterfaces.Implementations
                 default:
                     // Arrays report TypeCode.Object, so byte arrays are detected here; other
                     // arrays and objects give unknown.
-                    if (tp.IsArray && Type.GetTypeCode(tp.BaseType) == TypeCode.Byte)
+                    if (tp.IsArray && Type.GetTypeCode(tp.GetElementType()) == TypeCode.Byte)
                     {
                         return DataValueType.byte_array;
                     }
@@ -770,9 +770,9 @@ namespace DataInterfaces.Implementations
                     break;
                 case DataValueType.date_plus:
                     DateTime? date2 = getAsDate();
-                    // The comparison includes the time of day, so a date-only value for today is
-                    // midnight and counts as earlier than now.
-                    if (!date2.HasValue || date2.Value.CompareTo(DateTime.Now) < 0)
+                    // The comparison is against the start of today, so any value from today on
+                    // passes.
+                    if (!date2.HasValue || date2.Value.CompareTo(DateTime.Today) < 0)
                         return langTitle(lang, "date_plus", "{0} musí být datum ve formátu dd.mm.yyyy mladší než je aktuální nebo aktuální");
                     _value = date2;
                     break;
@@ -950,10 +950,12 @@ namespace DataInterfaces.Implementations
                 {
                     foreach (var item in vals)
                     {
-                        // Splitting on '-' with empty entries removed means a negative bound like
-                        // "-5-3" splits into "5" and "3", losing the sign; text with three or more
-                        // parts is dropped.
-                        string[] subitem = item.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                        // The first '-' after the first character separates the bounds, so a
+                        // leading sign stays with its number, e.g. "-5--3" gives -5 and -3; empty
+                        // parts are dropped.
+                        string entry = item.Trim();
+                        int sep = entry.Length > 1 ? entry.IndexOf('-', 1) : -1;
+                        string[] subitem = (sep > 0 ? new string[] { entry.Substring(0, sep), entry.Substring(sep + 1) } : new string[] { entry }).Where(s => s.Length > 0).ToArray();
                         int n;
                         switch (subitem.Length)
                         {
