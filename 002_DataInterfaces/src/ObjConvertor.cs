@@ -37,7 +37,7 @@ public class ObjConvertor : DataInterfaces.Data.IDataConvertor
     /// </summary>
     public string asString { get { if (isNull) return string.Empty; else return result.ToString(); } }
 
-    public string asXMLSafe { get { return asString.Replace(">", "&gt;").Replace("<", "&lt;").Replace("\"", "&quot;"); } }
+    public string asXMLSafe { get { return asString.Replace("&", "&amp;").Replace(">", "&gt;").Replace("<", "&lt;").Replace("\"", "&quot;"); } }
 
     /// <summary>
     /// vraci NULL pokud je hodnota NULL

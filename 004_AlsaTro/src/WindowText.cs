@@ -124,9 +124,9 @@ using AlsaTro.Components;
             // depends on this flag.
             _isNull = String.IsNullOrEmpty(value);
 
-            // The value is HTML-attribute-encoded; the js string is always empty here, so
-            // placeholder {4} adds nothing.
-            tordalor_av_window_prepared result = new tordalor_av_window_prepared(String.Format(@"<input type=""{3}""{0}{1}{4} value=""{2}"" />", get_attributes_html(lang), get_additional_attributes(lang, read_only), HttpUtility.HtmlAttributeEncode(value), this.get_type_html, js), this);
+            // The value is already XML-safe, so only its quotes are escaped; the js string is always
+            // empty here, so placeholder {4} adds nothing.
+            tordalor_av_window_prepared result = new tordalor_av_window_prepared(String.Format(@"<input type=""{3}""{0}{1}{4} value=""{2}"" />", get_attributes_html(lang), get_additional_attributes(lang, read_only), safe_html_attribute(value), this.get_type_html, js), this);
             switch (value_type)
             {
                 // Money, Int and Double fields get the client-side numeric formatting initialiser;

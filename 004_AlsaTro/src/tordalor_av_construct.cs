@@ -280,7 +280,7 @@ public class tordalor_av_text : tordalor_av_render_control, spsi_av_elements
         tordalor_av_window_prepared ret = new tordalor_av_window_prepared(string.Format("<input type=\"{3}\"{0}{1}{4} value=\"{2}\" />"
             , get_attributes_html(lang)
             , get_additional_attributes(lang, read_only)
-            , System.Net.WebUtility.HtmlEncode(val)
+            , safe_html_attribute(val)
             , get_type_html
             , fill_param_post), this);
         switch (value_type)
