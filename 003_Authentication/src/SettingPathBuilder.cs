@@ -204,8 +204,10 @@ public class SettingPathBuilder
             case DatabaseConnectionType.MySql:
 
                 connection_string = "COMMANDTIMEOUT=0;MINPOOLSIZE=1;MAXPOOLSIZE=20;POOLING=True;";
-                connection_string += string.Format("USER ID={0};", usr_name);
-                connection_string += string.Format("PASSWORD={0};", usr_password);
+                DbConnectionStringBuilder cred_builder = new DbConnectionStringBuilder();
+                cred_builder["USER ID"] = usr_name ?? string.Empty;
+                cred_builder["PASSWORD"] = usr_password ?? string.Empty;
+                connection_string += cred_builder.ConnectionString + ";";
                 if (!string.IsNullOrEmpty(dtb_name))
                     connection_string += string.Format("DATABASE={0};", dtb_name);
 
