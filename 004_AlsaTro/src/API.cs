@@ -153,6 +153,9 @@ public class par_save_daw : IRequestDecoder
 					IDatabaseParameter par = save_window_parameters.GetParameter((rd.group ?? "").ToLower());
 					if (par !=  null)
 						chk = par.CheckValue(rd.value_type, null, lang);
+					if (!string.IsNullOrEmpty(chk))
+						return string.Format("({{state:0,elm:'{0}',message:{{message1:'{1}'}}}})",
+						 rd.name, string.Format(chk, rd.name));
 				}
 				else
 				{
@@ -925,7 +928,9 @@ public static class resource_folder_select_routines
 				s = s + string.Format("{1}({0})", filter, andWhere);
 			}
 
-			s = s + string.Format("\r\norder by {0}", GetOrderBy(sorted_by, sorted_direction));
+			string order_by = GetOrderBy(sorted_by, sorted_direction);
+			if (!string.IsNullOrEmpty(order_by))
+				s = s + string.Format("\r\norder by {0}", order_by);
 			return new resource_select_result(s, rs);
 		}
 		else
