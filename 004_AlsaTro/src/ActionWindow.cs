@@ -373,6 +373,8 @@ using DataInterfaces.Enums;
                                 // Any other element must name a registered container tag; a
                                 // non-matching name gives null and throws, which ends the parse
                                 // through the catch.
+                                if (node.NodeType != XmlNodeType.Element)
+                                    break;
                                 IWindowComponent control = Array.Find(UIComponents, x => (x is IWindowContainer) && x.tag.Equals(node.Name, StringComparison.CurrentCultureIgnoreCase));
                                 containers.Add((control as IWindowContainer).CreateObject(null, node, UIComponents));
                                 break;
