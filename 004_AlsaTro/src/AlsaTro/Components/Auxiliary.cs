@@ -223,7 +223,7 @@ namespace AlsaTro.Components
                         // The lookup uses the lower-cased name. A parameter that is not found
                         // reaches getParamValue as null and is wrapped as a null value.
                         var value = getParamValue(parameters.GetParameter(pname));
-                        result += string.Format("{0}: {1}; ", g.Value, value.asString);
+                        result += string.Format("{0}: {1}; ", g.Value, pname.IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0 ? "***" : value.asString);
                     }
                 }
             }
@@ -790,7 +790,7 @@ namespace AlsaTro.Components
                         value_title.type = DataValueType.text;
                     }
                 }
-                if (comp is tordalor_av_listbox)
+                else if (comp is tordalor_av_listbox)
                 {
                     tordalor_av_listbox comp_c = comp as tordalor_av_listbox;
                     IDatabaseParameter value_id = values.GetParameter(comp_c.name.ToLower() + "_id");
