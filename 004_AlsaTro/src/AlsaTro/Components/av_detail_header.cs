@@ -109,7 +109,7 @@ namespace AlsaTro.Components
         {
             tordalor_av_panel panel_model = new tordalor_av_panel(parent, panel);
             List<spsi_av_elements> item_list = new List<spsi_av_elements>();
-            parse_allowed_controls(panel_model, item_list, panel.FirstChild);
+            parse_allowed_controls(panel_model, item_list, panel);
             panel_model.controls = item_list.ToArray();
             return panel_model;
         }
@@ -146,7 +146,7 @@ namespace AlsaTro.Components
             {
                 table_cell.parse_xml(cell);
                 List<spsi_av_elements> item_list = new List<spsi_av_elements>();
-                parse_allowed_controls(table_cell, item_list, cell.FirstChild);
+                parse_allowed_controls(table_cell, item_list, cell);
                 table_cell.controls = item_list.ToArray();
             }
             return table_cell;
