@@ -31,16 +31,16 @@ namespace AlsaTro.Components
             if (string.IsNullOrEmpty(source)) return null;
             if (Regex.IsMatch(source, pattern, RegexOptions.IgnoreCase))
             {
-                if (row.error != null) if (row.columns == null || row.columns != null && row.columns.Length == 0) return source;
+                if (row == null || row.columns == null || row.columns.Length == 0) return source;
                 foreach (Match item in Regex.Matches(source, pattern, RegexOptions.IgnoreCase))
                 {
                     string col_name = item.Groups["prop"].Value;
                     IReaderColumn col = Array.Find(row.columns, x => x.name.Equals(col_name, StringComparison.CurrentCultureIgnoreCase));
                     if (col != null)
                     {
-                        ObjConvertor r = new ObjConvertor(((object[][])row.data)[0][col.index]);
+                        ObjConvertor r = new ObjConvertor(row.data == null || ((object[][])row.data).Length == 0 ? null : ((object[][])row.data)[0][col.index]);
                         string column_value = r.isNull ? "" : HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(r.asString));
-                        source = Regex.Replace(source, string.Format(@".{0}.", col_name), column_value.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                        source = Regex.Replace(source, string.Format(@"(\[|\{{|~){0}(\]|\}}|~)", Regex.Escape(col_name)), column_value.Replace("$", "$$"), RegexOptions.IgnoreCase);
                     }
                 }
             }
