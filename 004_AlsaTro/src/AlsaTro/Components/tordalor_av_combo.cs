@@ -124,8 +124,8 @@ namespace AlsaTro.Components
                 "class=\"{5}\" onclick=\"combo.create_cb_div({2});document.getElementById('{3}').focus();\"/>" +
                 "<input type=\"hidden\" id=\"{3}_id\" value=\"{6}\"/>" +
                 "</div>",
-                css, get_html_style, get_initilize_string, name, HttpUtility.HtmlAttributeEncode(get_db_value(ocerr, lowered_names, sql_params, lang) ?? ""), button_css, HttpUtility.HtmlAttributeEncode(get_code_value(ocerr, lowered_names) ?? ""), string.IsNullOrEmpty(button_style) ?
-                (!editable ? " disabled=\"disabled\"" : "") : string.Format("{1}style=\"{0}\" ", button_style, !editable ? " disabled=\"disabled\"" : "")), this);
+                css, get_html_style + (read_only && type.ToLower() != "cb" ? " readonly=\"true\"" : ""), get_initilize_string, name, safe_html_attribute(get_db_value(ocerr, lowered_names, sql_params, lang)), button_css, HttpUtility.HtmlAttributeEncode(get_code_value(ocerr, lowered_names) ?? ""), string.IsNullOrEmpty(button_style) ?
+                (!editable || read_only ? " disabled=\"disabled\"" : "") : string.Format("{1}style=\"{0}\" ", button_style, !editable || read_only ? " disabled=\"disabled\"" : "")), this);
         }
         public void parse_xml(XmlNode combo)
         {
