@@ -312,7 +312,7 @@ namespace AlsaTro.Components
                     }
                 }
             }
-            if (container_data.error != null)
+            if (container_data != null && container_data.error != null)
             {
                 result.error = container_data.error.Message;
                 return result;
@@ -446,14 +446,19 @@ namespace AlsaTro.Components
             return new tordalor_av_database_table(parent_element)
             {
                 parameters = Array.ConvertAll<tordalor_av_database_table_param, tordalor_av_database_table_param>(parameters, new Converter<tordalor_av_database_table_param, tordalor_av_database_table_param>(x => (tordalor_av_database_table_param)x.Clone())),
+                name = name,
+                css = css,
+                style = style,
                 specialSource = specialSource,
                 select_row = select_row,
                 select = select,
+                structured = structured,
                 system_column = system_column,
                 font_size = font_size,
                 font_weight = font_weight,
                 font_family = font_family,
                 required = required,
+                required_text = required_text,
                 table = table.Clone() as tordalor_table_request
             };
         }
