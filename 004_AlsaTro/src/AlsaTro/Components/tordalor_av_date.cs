@@ -106,7 +106,7 @@ namespace AlsaTro.Components
             string result = "";
             result += (string.IsNullOrEmpty(this.button_css)) ? "" : string.Format(" class=\"{0}\"", this.button_css);
             result += (string.IsNullOrEmpty(this.button_style)) ? "" : string.Format(" style=\"{0}\"", this.button_style);
-            if (this.editable || !read_only)
+            if (this.editable && !read_only)
             {
                 result += string.Format("onclick=\"show_calendar({{input:'{0}'{1}{2},align:'{3}'{4}}});\"",
                                         this.name,
