@@ -155,9 +155,9 @@ namespace AlsaTro.Components
 
             return "" +
                 "var tab_pars={" +
-                    String.Format("css_s:'ds_tab_selected',css_n:'ds_tab_normal',tab_list:[{0}]," +
+                    String.Format("css_s:'{2}',css_n:'{3}',tab_list:[{0}]," +
                                                                    "onselect:{{{1}}}",
-                                                                   names, onselects) +
+                                                                   names, onselects, this.css_tab_selected ?? "ds_tab_selected", this.css_tab_normal ?? "ds_tab_normal") +
                 "};" + //конец parameter - tab_pars
                 // основная функция открытия закладки
                 "function show_tab(a){" +
