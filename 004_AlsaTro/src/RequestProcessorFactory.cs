@@ -27,18 +27,17 @@ public class RequestProcessorFactory
     public static void Init()
     {
        Auxiliary.write_debug_message("RequestProcessFactory", "Init()", "*** starts factory initialization ***");
-        initialized = false;
         lock (locker)
         {
             if (initialized) return;//only first time
             try
             {
                 //create instance
-                instance = new RequestProcessorFactory();
+                RequestProcessorFactory newInstance = new RequestProcessorFactory();
                 //get decoder list
-                instance.decoder_list = new List<IRequestDecoder>();
+                newInstance.decoder_list = new List<IRequestDecoder>();
                 //scan this assembly for decoder classes
-                Assembly thisAssembly = instance.GetType().Assembly;
+                Assembly thisAssembly = newInstance.GetType().Assembly;
 
                 Type TDecoder = typeof(IRequestDecoder);
 
@@ -56,13 +55,14 @@ public class RequestProcessorFactory
                             {
                                 sb.AppendFormat("|{0,-45}|{1,10}|\r\n", s, inst.directToStream());
                             }
-                            instance.decoder_list.Add(inst);
+                            newInstance.decoder_list.Add(inst);
                         }
                     }
                 sb.AppendLine("|*********************************************|**********|");
 
                 Auxiliary.write_debug_message(sb.ToString(),false);
 
+                instance = newInstance;
                 initialized = true;
             }
             catch (Exception ex)
@@ -84,7 +84,7 @@ public class RequestProcessorFactory
             RequestProcessorFactory.Init();
 
         IRequestDecoder rd = null;
-        if (instance.decoder_list != null)
+        if (instance != null && instance.decoder_list != null)
         {
             rd = instance.decoder_list.Find(x => Array.Exists(x.action, xa => xa.Equals(action, StringComparison.InvariantCultureIgnoreCase)));
             if (rd != null)
