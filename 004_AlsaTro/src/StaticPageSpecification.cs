@@ -558,6 +558,8 @@ public class tordalor_a_check
                 if (idx > -1 && idx < data.names.Length)
                 {
                     // Only the first row of the select result is compared.
+                    if (data.data.Length == 0)
+                        continue;
                     ObjConvertor val = new ObjConvertor(data.data[0][idx]);
 
                     string sql_testing_value = !string.IsNullOrEmpty(cond.value) ? cond.value : AlsaTro.Components.Auxiliary.replace_params_in_string(cond.field, parameters);
@@ -642,6 +644,8 @@ public class tordalor_a_check
 
             if (idx > -1 && idx < data.names.Length)
             {
+                if (data.data.Length == 0)
+                    return new tordalor_a_message("Select pro CHECK nevrací žádná data!").javascript(parameters);
                 ObjConvertor val = new ObjConvertor(data.data[0][idx]);
                 //najít proměnnou, proti které se testuje
                 string sql_testing_value = !string.IsNullOrEmpty(cond.value) ? cond.value == "null" ? "" : cond.value : AlsaTro.Components.Auxiliary.replace_params_in_string(cond.field, parameters, true);
