@@ -85,24 +85,23 @@ public class WindowButton : WindowRenderControl, IWindowComponent
             return null;
         if (Regex.IsMatch(js, patern, RegexOptions.IgnoreCase))
         {
-            // A row with an error and no columns cannot supply values, so the script is returned
+            // A missing row or a row without columns cannot supply values, so the script is returned
             // with its placeholders untouched.
-            if (row.error != null && (row.columns == null || (row.columns != null && row.columns.Length == 0)))
+            if (row == null || row.columns == null || row.columns.Length == 0)
                 return js;
             foreach (Match x in Regex.Matches(js, patern, RegexOptions.IgnoreCase))
             {
                 string col_name = x.Groups["prop"].Value;
                 // Placeholder names that match no column are left in the script as written.
                 IReaderColumn c = Array.Find(row.columns, y => y.name.Equals(col_name, StringComparison.CurrentCultureIgnoreCase));
-                if (c != null)
+                if (c != null && row.data != null && ((object[][])row.data).Length > 0)
                 {
                     ObjConvertor p = new ObjConvertor(((object[][])row.data)[0][c.index]);
                     // A null value becomes an empty string; other values are escaped for
                     // JavaScript and then for an HTML attribute.
                     string col_value = p.isNull ? "" : safe_html_attribute(ObjConvertor.JSSafetyStringLB(p.asString ?? ""));
-                    // The pattern matches any single character on each side of the name, so "[id]"
-                    // is replaced, but so would be "xidx" anywhere else in the script.
-                    js = Regex.Replace(js, string.Format(@".{0}.", col_name), m => col_value, RegexOptions.IgnoreCase);
+                    // Only the placeholder text itself, such as "[id]", is replaced.
+                    js = Regex.Replace(js, Regex.Escape(x.Value), m => col_value, RegexOptions.IgnoreCase);
                 }
             }
         }
