@@ -354,12 +354,14 @@ public class WindowCombo : WindowRenderControl, IWindowComponent
         string lang = Auxiliary.get_language(sql_params);
         string text_value = safe_html_attribute(get_db_value(ocerr, sql_params, lang) ?? "");
         string code_value = safe_html_attribute(get_code_value(ocerr, sql_params) ?? "");
+        string editable_attr = type.ToLower() == "cb" ? "" : get_editable_html(read_only);
+        bool button_disabled = !editable || read_only;
         // {4} fills both data-text and value, so both start as the same text. The button format
         // places the disabled attribute after the style, with no space before "class".
         return new tordalor_av_window_prepared(
-            string.Format("<div style=\"position:relative;\"><input autocomplete=\"off\" data-text=\"{4}\" data-id=\"{6}\" class=\"{0}\"{1} onkeyup=\"return combo.key_up_check({2});\" type=\"text\" id=\"{3}\" value=\"{4}\"/><input type=\"button\" {7}class=\"{5}\" onclick=\"combo.create_cb_div({2});document.getElementById('{3}').focus();\"/><input type=\"hidden\" id=\"{3}_id\" value=\"{6}\"/></div>",
-            css, get_html_style, get_initilize_string, name, text_value, button_css, code_value, string.IsNullOrEmpty(button_style) ? (!editable ? " disabled=\"disabled\"" : "") : string.Format("{1}style=\"{0}\" ", button_style,
-                !editable ? " disabled=\"disabled\"" : "")), this);
+            string.Format("<div style=\"position:relative;\"><input autocomplete=\"off\" data-text=\"{4}\" data-id=\"{6}\" class=\"{0}\"{1}{8} onkeyup=\"return combo.key_up_check({2});\" type=\"text\" id=\"{3}\" value=\"{4}\"/><input type=\"button\" {7}class=\"{5}\" onclick=\"combo.create_cb_div({2});document.getElementById('{3}').focus();\"/><input type=\"hidden\" id=\"{3}_id\" value=\"{6}\"/></div>",
+            css, get_html_style, get_initilize_string, name, text_value, button_css, code_value, string.IsNullOrEmpty(button_style) ? (button_disabled ? " disabled=\"disabled\"" : "") : string.Format("{1}style=\"{0}\" ", button_style,
+                button_disabled ? " disabled=\"disabled\"" : ""), editable_attr), this);
     }
 
     public IWindowComponent CreateObject(IWindowComponent parent, XmlNode input)
