@@ -203,6 +203,11 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
         wdt.font_weight = this.font_weight;
         wdt.font_family = this.font_family;
         wdt.required = this.required;
+        wdt.structured = this.structured;
+        wdt.name = this.name;
+        wdt.css = this.css;
+        wdt.style = this.style;
+        wdt.required_text = this.required_text;
 
         wdt.table = this.table.Clone() as tordalor_table_request;
 
