@@ -68,7 +68,7 @@ public class WindowDate : WindowRenderControl, IWindowComponent
         attrs += string.IsNullOrEmpty(button_style) ? "" : string.Format(" style=\"{0}\"", button_style);
 
 
-        if (this.editable || !read_only)
+        if (this.editable && !read_only)
             attrs += string.Format("onclick=\"show_calendar({{input:'{0}'{1}{2},align:'{3}'{4}}});\"",
                 name,
                 shift_x.HasValue ? string.Format(",shiftX:{0}",shift_x.Value) : "",
