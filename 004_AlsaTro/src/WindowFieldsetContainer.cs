@@ -54,7 +54,7 @@ public class WindowFieldsetContainer : IWindowContainer, IWindowComponent
         if (!string.IsNullOrEmpty(lang_id))
         {
             lang_item li = lang_settings.get_title(lang, lang_id);
-            pure = li.title;
+            if (li != null) pure = li.title;
         }
 
         if (!string.IsNullOrEmpty(pure) && Regex.IsMatch(pure, @"[\[|\{](?<param>\w+)[\]|\}]|[:|@](?<param>\w+)"))
@@ -69,7 +69,7 @@ public class WindowFieldsetContainer : IWindowContainer, IWindowComponent
             }
         }
         
-        xleg.InnerText = AlsaTro.Components.Auxiliary.replace_params_in_string(legend, pars);
+        xleg.InnerText = AlsaTro.Components.Auxiliary.replace_params_in_string(pure, pars);
         return xleg.OuterXml;
     }
 

@@ -77,7 +77,7 @@ namespace AlsaTro.Components
 
             if (!string.IsNullOrEmpty(lang_id))
             {
-                legend_text = lang_settings.get_title(lang, lang_id).title;
+                legend_text = lang_settings.get_title(lang, lang_id)?.title ?? legend_text;
             }
 
             if (!String.IsNullOrEmpty(legend_text) && System.Text.RegularExpressions.Regex.IsMatch(legend_text, @"[\[|\{](?<param>\w+)[\]|\}]|[:|@](?<param>\w+)"))
