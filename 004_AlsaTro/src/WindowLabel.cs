@@ -115,8 +115,9 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
                 for (int i = 0; i < ws_setting_roles.system_columns.Length; i++)
                 {
                     ws_system_column sc = ws_setting_roles.system_columns[i];
-                    if (Array.Exists(ocerr.columns, x => (sc.name.Equals(x.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase))))
-                        path[i] = ocerr.GetValue(0, i).value;
+                    int col_index = Array.FindIndex(ocerr.columns, x => (sc.name.Equals(x.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase)));
+                    if (col_index >= 0)
+                        path[i] = ocerr.GetValue(0, col_index).value;
                 }
 
                 ws_object_definition ws_object_def = ws_object_settings.get_instance().get_object(path);
