@@ -93,7 +93,7 @@ public class WindowLayoutContainer : IWindowContainer, IWindowComponent, ISqlHol
         IDataConvertor value = ocerr.GetValue(0, visibility_column);
         if (value.isNull) return true;
 
-        c = ocerr.GetValue(0, value.asInteger);
+        c = value;
 
         foreach (string visv in this.visibility_value)
             if (visv.ToLower() == c.asString.ToLower()) return true;
