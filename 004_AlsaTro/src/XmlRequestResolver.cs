@@ -142,7 +142,7 @@ public class XmlRequestResolver : ArrayList
             {
                 // A key already taken as a parameter is skipped, so the first value wins among
                 // keys that differ only in case.
-                if (pars.Exists(delegate(tordalor_av_action_value x) { return x.column_name.Equals(key, StringComparison.CurrentCultureIgnoreCase); }))
+                if (key == null || pars.Exists(delegate(tordalor_av_action_value x) { return x.column_name.Equals(key, StringComparison.CurrentCultureIgnoreCase); }))
                 {
                     continue;
                 }
@@ -165,6 +165,7 @@ public class XmlRequestResolver : ArrayList
         // Form fields are read after the query string, so a form action replaces a query action.
         foreach (string key in request.Form.AllKeys)
         {
+            if (key == null) continue;
             switch (key.ToLower())
             {
                 case "action":
