@@ -89,9 +89,9 @@ public class WindowRenderControl
             case DataValueType.decimal_number_plus:
             case DataValueType.decimal_number_minus:
                 if (v.isNull) return "";
-                // Decimals are written as currency in the current UI culture, e.g. 1234.5 under
-                // cs-CZ gives "1 234,50 Kč".
-                return v.asDouble.ToString("C", CultureInfo.CurrentUICulture);
+                // Decimals are written as plain numbers in the current UI culture, e.g. 1234.5 under
+                // cs-CZ gives "1234,5".
+                return v.asDouble.ToString(CultureInfo.CurrentUICulture);
         }
         // Other types use asXMLSafe so the value can sit inside HTML markup.
         return v.isNull ? "" : v.asXMLSafe;
@@ -459,13 +459,11 @@ public class WindowTabControlContainer : IWindowContainer, IWindowComponent
     }
 
     /// <summary>
-    /// Nested tab controls are built as WindowLayoutContainer, not as this class.
+    /// Nested tab controls are built as this class.
     /// </summary>
     public IWindowContainer CreateObject(IWindowComponent parent, XmlNode node, IWindowComponent[] available)
     {
-        WindowLayoutContainer temp = new WindowLayoutContainer(parent);
-        temp.parse_xml(node, available);
-        return temp;
+        return new WindowTabControlContainer(parent, node, available);
     }
 
     public WindowTabControlTab[] tabs
@@ -533,9 +531,10 @@ public class WindowTabControlContainer : IWindowContainer, IWindowComponent
                 }
             }
         }
-        // The script uses the fixed class names ds_tab_selected and ds_tab_normal, not
-        // css_tab_selected and css_tab_normal, so the styling can change after the first click.
-        string res = string.Format("var tab_pars={{css_s:'ds_tab_selected',css_n:'ds_tab_normal',tab_list:[{0}],onselect:{{{1}}}}};",tablist,onselect);
+        // The script uses css_tab_selected and css_tab_normal, falling back to the fixed class
+        // names ds_tab_selected and ds_tab_normal when they are not set.
+        string res = string.Format("var tab_pars={{css_s:'{2}',css_n:'{3}',tab_list:[{0}],onselect:{{{1}}}}};",tablist,onselect,
+            css_tab_selected ?? "ds_tab_selected", css_tab_normal ?? "ds_tab_normal");
 
         res += "function show_tab(a){";
         // The container name is put into getElementById, so a container with no name makes
