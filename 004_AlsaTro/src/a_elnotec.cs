@@ -40,7 +40,7 @@ public class tordalor_generic_column_miner<T> where T : wsi_fillable_object
     {
         // get if array contains column object
         tordalor_property_column_keeper obj = property_list[column.ToLower()] as tordalor_property_column_keeper;
-        return new ObjConvertor(obj != null ? obj.property.GetValue(row, null) : null);
+        return new ObjConvertor(obj != null && obj.property != null ? obj.property.GetValue(row, null) : null);
     }
     public tordalor_table_column this[string index]
     {
@@ -397,7 +397,7 @@ public class tordalor_table_generic_request<T> where T : wsi_fillable_object
         {
             string par_values = "";
             foreach (string par_id in row.column_id)
-                par_values += string.Format("{0}{1}:\\'{2}\\'", string.IsNullOrEmpty(par_values) ? "" : ",", par_id.ToLower(), s_c_m.get_value(item, par_id).asString);
+                par_values += string.Format("{0}\\'{1}\\':\\'{2}\\'", string.IsNullOrEmpty(par_values) ? "" : ",", tordalor_table_request.js_attr_escape(par_id.ToLower()), tordalor_table_request.js_attr_escape(s_c_m.get_value(item, par_id).asString));
             if (!string.IsNullOrEmpty(par_values))
                 par_values = string.Format("({{{0}}})", par_values);
             ret += string.Format("<tr{0} class=\"{1}\">", row_click_html(par_values), index++ % 2 == 0 ? row.even : row.odd);

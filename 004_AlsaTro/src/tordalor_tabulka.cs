@@ -396,11 +396,27 @@ public class tordalor_table_request : ICloneable
             if (!position.isNull)
             {
                 ObjConvertor val = new ObjConvertor(values[position.asInteger]);
-                if (use_double_apos) { parameter += (string.Format(@"{0}{1}:\'{2}\'", (string.IsNullOrEmpty(parameter) ? "" : ","), col.title.ToLower(), val.asString)); }
+                if (use_double_apos) { parameter += (string.Format(@"{0}{1}:\'{2}\'", (string.IsNullOrEmpty(parameter) ? "" : ","), col.title.ToLower(), js_attr_escape(val.asString))); }
                 else { parameter += (string.Format(@"{0}{1}:'{2}'", (string.IsNullOrEmpty(parameter) ? "" : ","), col.title.ToLower(), val.asString)); }
             }
         }
         return parameter;
+    }
+    // Escapes each character other than a letter, digit, '_' or space as \\uXXXX, for a value
+    // inside a JS string in an HTML attribute that is itself inside a JS string.
+    internal static string js_attr_escape(string value)
+    {
+        if (value == null)
+            return "";
+        StringBuilder sb = new StringBuilder();
+        foreach (char c in value)
+        {
+            if (char.IsLetterOrDigit(c) || c == '_' || c == ' ')
+                sb.Append(c);
+            else
+                sb.AppendFormat("\\\\u{0:x4}", (int)c);
+        }
+        return sb.ToString();
     }
     private string row_dbl_click_html(tordalor_table_column[] id_columns, Hashtable names, object[] values)
     {
