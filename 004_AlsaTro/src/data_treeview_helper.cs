@@ -103,8 +103,7 @@ public class data_treeview_helper {
 
 		// Linking runs after all rows are read, so a parent may come after its child; a child
 		// whose parent id is absent stays a root.
-		foreach(string item in id_values.Keys) {
-			ws_treeview_value value = id_values[item] as ws_treeview_value;
+		foreach(ws_treeview_value value in nodes.ToList()) {
 			if(!string.IsNullOrEmpty(value.parent_id)) {
 				object pid = id_values[value.parent_id];
 				if(pid != null) {
