@@ -76,7 +76,7 @@ namespace elnotec.common_classes.setting {
       if (default_extension == null)
         return null;
       if (_extensions.Length == 0) return null;
-      return _extensions[0];
+      return default_extension;
     }
   }
 }
