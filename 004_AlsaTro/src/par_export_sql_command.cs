@@ -102,11 +102,11 @@ public class par_export_sql_command : IRequestDecoder
                 else if (data.value is Int32)
                     row += string.Format("{1}{0}", sparams.delimiter, data.asInteger);
                 else if (data.value is double)
-                    row += string.Format("{1}{0}", sparams.delimiter, data.asDouble.ToString("9.9"));
+                    row += string.Format("{1}{0}", sparams.delimiter, data.asDouble.ToString());
                 else
                 {
                     string sData = extract_value(data.asString);
-                    row += string.Format("\"{1}\"{0}", sparams.delimiter, sData);
+                    row += string.Format("\"{1}\"{0}", sparams.delimiter, sData.Replace("\"", "\"\""));
                 }
             }
             result += string.Format("{0}{1}", (string.IsNullOrEmpty(result) ? "" : "\r\n"), row);
@@ -138,6 +138,8 @@ public class par_export_sql_command : IRequestDecoder
     {
         //takes innerHTML (first from regex selection) or value parameter (second from regex selection) from input such as:
         //<span class="price" title="INV-DUC_44444444444-147274895127 - 1200000.00" value="1200000.00">1 200 000,00 Kč</span>
+        // Text that does not start with a tag is plain text and is kept as it is.
+        if (!Regex.IsMatch(input, @"^\s*<[A-Za-z]")) return input;
 
         Regex testedReg = new Regex(@">(?<value_innerhtml>.*?)<|(<.*?)(value|title)=""(?<value_text>.*?)""", RegexOptions.IgnoreCase);
 
