@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using DataInterfaces.Authentication;
 using DataInterfaces.Implementations;
 using DataInterfaces.Enums;
@@ -151,7 +152,7 @@ public class par_filter_combo_list : IRequestDecoder
         xmlConverter filter = xr["search"];
         if (filter.IsNull) return true;
 
-        return value.asString.ToLower().Contains(filter.AsString.ToLower());
+        return CultureInfo.InvariantCulture.CompareInfo.IndexOf(value.asString, filter.AsString, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) >= 0;
     }
 
     #endregion
