@@ -31,7 +31,7 @@ public class tordalor_a_export_sql_command : spsi_a_executable
                     _delimiter = attr.Value;
                     break;
                 case "codepage":
-                    _text_codepage = attr.Value;
+                    text_codepage = attr.Value;
                     break;
                 case "ext":
                 case "extension":
