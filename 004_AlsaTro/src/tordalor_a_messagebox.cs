@@ -53,13 +53,13 @@ public class tordalor_a_messagebox : spsi_a_executable
                     buttons = attribute.Value;
                     break;
                 case "okclick":
-                    okclick = ObjConvertor.JSSafetyString(attribute.Value);
+                    okclick = attribute.Value;
                     break;
                 case "yesclick":
-                    yesclick = ObjConvertor.JSSafetyString(attribute.Value);
+                    yesclick = attribute.Value;
                     break;
                 case "noclick":
-                    noclick = ObjConvertor.JSSafetyString(attribute.Value);
+                    noclick = attribute.Value;
                     break;
             }
         }
@@ -199,19 +199,19 @@ public class tordalor_a_messagebox : spsi_a_executable
         if (!string.IsNullOrEmpty(okclick))
         {
             message += string.Format("{0}ok_click:'{1}'", (message != "") ? "," : "",
-                Auxiliary.replace_params_in_string(okclick, parameters));
+                ObjConvertor.JSSafetyStringLB(Auxiliary.replace_params_in_string(okclick, parameters)));
         }
 
         if (!string.IsNullOrEmpty(yesclick))
         {
             message += string.Format("{0}yes_click:'{1}'", (message != "") ? "," : "",
-                Auxiliary.replace_params_in_string(yesclick, parameters));
+                ObjConvertor.JSSafetyStringLB(Auxiliary.replace_params_in_string(yesclick, parameters)));
         }
 
         if (!string.IsNullOrEmpty(noclick))
         {
             message += string.Format("{0}no_click:'{1}'", (message != "") ? "," : "",
-                Auxiliary.replace_params_in_string(noclick, parameters));
+                ObjConvertor.JSSafetyStringLB(Auxiliary.replace_params_in_string(noclick, parameters)));
         }
 
         message += string.Format("{0}zindex:510", (message != "") ? "," : "");
