@@ -107,7 +107,7 @@ public class tordalor_a_refresh_tab : IActionAfter
         if (!string.IsNullOrEmpty(batch_variable_name))
         {
             ObjConvertor value = new ObjConvertor(parameters.GetParameter(batch_variable_name.ToLower()).RequiredTypeValue());
-            run_script += string.Format("({{column:'{0}',value:'{1}'}});", table_column_name, value.asString);
+            run_script += string.Format("({{column:'{0}',value:'{1}'}});", table_column_name, ObjConvertor.JSSafetyStringLB(value.asString));
         }
         else
         {
