@@ -82,7 +82,7 @@ public class tordalor_a_upload: spsi_a_executable {
 	public string javascript(IDatabaseParameters parameters) {
 		// Only the foreign key value, label and texts get parameter substitution; the other values
 		// go into the script as written and are not escaped.
-		return string.Format("top.prepare_action_upload({{upn:'{0}',table:'{1}',fkn:'{2}',fkv:'{3}',action:'{4}',blbn:'{5}', upx:'{6}',lbln:'{7}',txts:'{8}'}});", urls, _dest_table, foreign_key_name, Auxiliary.replace_params_in_string(foreign_key_value, parameters), this.action.name, _blob_name, url_prefix, Auxiliary.replace_params_in_string(_label_name, parameters), Auxiliary.replace_params_in_string(texts, parameters));
+		return string.Format("top.prepare_action_upload({{upn:'{0}',table:'{1}',fkn:'{2}',fkv:'{3}',action:'{4}',blbn:'{5}', upx:'{6}',lbln:'{7}',txts:'{8}'}});", urls, _dest_table, foreign_key_name, HttpUtility.JavaScriptStringEncode(Auxiliary.replace_params_in_string(foreign_key_value, parameters)), this.action.name, _blob_name, url_prefix, HttpUtility.JavaScriptStringEncode(Auxiliary.replace_params_in_string(_label_name, parameters)), HttpUtility.JavaScriptStringEncode(Auxiliary.replace_params_in_string(texts, parameters)));
 	}
 
 	public string blob_name {
