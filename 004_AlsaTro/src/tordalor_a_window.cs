@@ -244,7 +244,7 @@ public class tordalor_a_window:spsi_a_executable {
 		string reval = "open_action_window({";
 		reval += string.Format("name:'{0}'", window_name);
 		reval += string.Format(",select:'{0}'", select_for_insert);
-		reval += string.Format(",title:'{0}'", Auxiliary.replace_params_in_string(title, parameters));
+		reval += string.Format(",title:'{0}'", ObjConvertor.JSSafetyString(Auxiliary.replace_params_in_string(title, parameters)));
 		reval += string.Format(",width:{0}", width);
 		reval += string.Format(",height:{0}", height);
 		reval += string.Format(",show_footer:{0}", _show_footer ? "true" : "false");
@@ -279,7 +279,7 @@ public class tordalor_a_window:spsi_a_executable {
 			}
 		}
 		if(!string.IsNullOrEmpty(on_close)) {
-			// Only on_close is escaped for the quoted string, after parameter substitution.
+			// on_close is escaped for the quoted string, after parameter substitution.
 			reval += string.Format(",on_close:'{0}'", ObjConvertor.JSSafetyString(Auxiliary.replace_params_in_string(on_close, parameters)));
 		}
 		if(!string.IsNullOrEmpty(default_tab)) {
