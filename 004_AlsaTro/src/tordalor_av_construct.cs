@@ -524,9 +524,8 @@ public class tordalor_av_window : IActionWindow, spsi_av_elements
             if (!string.IsNullOrEmpty(tt.oncheck))
             {
                 // A tab check that returns undefined counts as true, so only an explicit false
-                // fails validation. Because of operator precedence this evaluates as
-                // (result&&r1!=undefined)?r1:true, so an earlier failure is overridden to true.
-                ret += string.Format("f1=function(){{{0}}};r1=f1();result=result&&r1!=undefined?r1:true;", tt.oncheck);
+                // fails validation. An earlier failure is kept.
+                ret += string.Format("f1=function(){{{0}}};r1=f1();result=result&&(r1!=undefined?r1:true);", tt.oncheck);
             }
         }
         if (!string.IsNullOrEmpty(ret))
