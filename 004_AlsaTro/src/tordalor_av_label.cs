@@ -127,10 +127,10 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
                     var systemcolumn = elnotec.common_classes.setting.ws_setting_roles.system_columns[i];
 
                     // The name check ignores case and uses GetUnifiedName. The value is read from
-                    // column index i of row 0, so it is correct only when the row's columns follow
-                    // the system_columns order.
-                    if (Array.Exists(ocerr.columns, p => systemcolumn.name.Equals(p.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase)))
-                        objectid[i] = ocerr.GetValue(0, i).value;
+                    // row 0 at the index of the column whose name matches.
+                    var col = Array.FindIndex(ocerr.columns, p => systemcolumn.name.Equals(p.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase));
+                    if (col > -1)
+                        objectid[i] = ocerr.GetValue(0, col).value;
 
                 }
                 var ws_object_def = ws_object_settings.get_instance().get_object(objectid);
