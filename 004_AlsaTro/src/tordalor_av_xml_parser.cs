@@ -643,7 +643,7 @@ public class tordalor_av_xml_parser
                             if (!cols.Exists(x => x.name.Equals(cNode.Name, StringComparison.InvariantCultureIgnoreCase)))
                             {
                                 XmlAttribute type = cNode != null && cNode.Attributes != null ? cNode.Attributes["type"] : null;
-                                DataInterfaces.Implementations.ReaderColumn col = new DataInterfaces.Implementations.ReaderColumn(cols.Count + 1, cNode.Name, type != null ? type.Value : "");
+                                DataInterfaces.Implementations.ReaderColumn col = new DataInterfaces.Implementations.ReaderColumn(cols.Count, cNode.Name, type != null ? type.Value : "");
                                 cols.Add(col);
                             }
                             vals.Add(AlsaTro.Components.Auxiliary.get_cdata_section(cNode));
