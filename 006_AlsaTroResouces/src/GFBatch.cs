@@ -111,13 +111,15 @@ namespace AlsaTro.Resouces
 				}
 				else
 				{
-		    		if(newNode.Name==GFResources.selectedDatabaseType)
+		    		if(newNode.Name==GFResources.selectedDatabaseType && newNode.FirstChild!=null)
 		    		{
 		    			//zvlnitř databázového bloku musí existovat odpovídající typ DB a pak pokračujem s tělem bloku
 		    			newNode=newNode.FirstChild;
 		    			continue;
 		    		}
 				}
+				while (newNode.NextSibling == null && newNode.ParentNode != null && newNode.ParentNode != node)
+					newNode = newNode.ParentNode;
 				newNode = newNode.NextSibling;
 			}
 			instance._actions = loads.ToArray();
