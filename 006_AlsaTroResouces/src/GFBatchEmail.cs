@@ -211,6 +211,10 @@ namespace AlsaTro.Resouces
                 IDataObject o_email = null;
                 IDataObject o_attachment = null;
                 o_email = __ProcessDataObject(database, this._select_for_email, parameters);
+                if (o_email.error != null)
+                {
+                    throw o_email.error;
+                }
 
                 // The attachment query runs once, before the row loop. Every e-mail therefore
                 // carries the same attachment set, and its placeholders see only the incoming
