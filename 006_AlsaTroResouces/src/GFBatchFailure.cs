@@ -70,7 +70,7 @@ namespace AlsaTro.Resouces
 				{
 
 					GFResources.WriteMessage("Condition has been satisfied, FAILURE has been called","GFBatchFailure.Process","INFO",true);
-					Message=langs["cze"].ToString();
+					Message=langs["cze"]!=null?langs["cze"].ToString():"";
 					if(!string.IsNullOrEmpty(langId))
 					{
 						lang_item item=lang_settings.get_title(lang,langId);
