@@ -170,7 +170,8 @@ namespace AlsaTro.Resouces
             }
             else
             {
-                var temp = (values != null ? values.ToString() : "").Split(new char[] { ',', ';' });
+                var text = values != null ? values.ToString() : "";
+                var temp = text.Length == 0 ? new string[0] : text.Split(new char[] { ',', ';' });
                 switch (array.type)
                 {
                     case DataValueType.number:
@@ -481,6 +482,7 @@ namespace AlsaTro.Resouces
                 catch (Exception e)
                 {
                     GFResources.WriteMessage(e.Message, "GFBatchInsertArray.find_id_in_data_object", "ERROR", true);
+                    throw;
                 }
             }
             else
@@ -496,6 +498,7 @@ namespace AlsaTro.Resouces
                 catch (Exception e)
                 {
                     GFResources.WriteMessage(e.Message, "GFBatchInsertArray.find_id_in_data_object", "ERROR", true);
+                    throw;
                 }
             }
             return -1;
