@@ -167,15 +167,15 @@ namespace AlsaTro.Resouces
         /// <returns>String v XML syntaxi</returns>
         public String GetXML()
         {
-            // Child actions are concatenated and wrapped in a single CDATA section. On reload this
-            // becomes one text child, so nested element actions come back as text.
+            // Child actions are written as their own elements, so CreateObject reads them back the
+            // same way.
             String _actions = "";
             foreach (IBatchAction action in this.actions)
             {
                 _actions += action.GetXML();
             }
 
-            return String.Format(@"<{0} objectArrayVariable=""{1}""{3}><![CDATA[{2}]]></{0}>",
+            return String.Format(@"<{0} objectArrayVariable=""{1}""{3}>{2}</{0}>",
                 this.TAG,
                 this.variableName,
                 _actions,
