@@ -196,17 +196,17 @@ namespace AlsaTro.Resouces
             string titleX = "<col";
 
             if (!string.IsNullOrEmpty(_name))
-                titleX += string.Format(" dbColumn=\"{0}\"", _name);
+                titleX += string.Format(" dbColumn=\"{0}\"", System.Security.SecurityElement.Escape(_name));
             if ( id.HasValue)
                 titleX += string.Format(" dbColumnId=\"{0}\"", id.Value);
             if ( !string.IsNullOrEmpty(exportName))
-                titleX += string.Format(" exportColumn=\"{0}\"", exportName);
+                titleX += string.Format(" exportColumn=\"{0}\"", System.Security.SecurityElement.Escape(exportName));
             if ( exportId.HasValue)
                 titleX += string.Format(" exportColumnId=\"{0}\"", exportId.Value);
             if ( !string.IsNullOrEmpty(title))
-                titleX += string.Format(" title=\"{0}\"", title);
+                titleX += string.Format(" title=\"{0}\"", System.Security.SecurityElement.Escape(title));
             if ( !string.IsNullOrEmpty(langId))
-                titleX += string.Format(" langId=\"{0}\"", langId);
+                titleX += string.Format(" langId=\"{0}\"", System.Security.SecurityElement.Escape(langId));
             if ( width.HasValue)
                 titleX += string.Format(" width=\"{0}\"", width.Value);
             if ( maxWidth.HasValue)
