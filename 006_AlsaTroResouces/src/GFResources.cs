@@ -399,7 +399,7 @@ namespace AlsaTro.Resouces
                             break;
                     }
                 }
-                if (fnd != null && !modules.ContainsKey(res))
+                if (fnd != null && !modules.ContainsKey(res.ToLower()))
                     modules.Add(res.ToLower(), fnd);
             }
             foreach (IBatch b in batch_list)
@@ -491,7 +491,7 @@ namespace AlsaTro.Resouces
         internal static string __ReplaceParameter(string input, string name, string replacement)
         {
             string regex = @"(\[|\{|\~)(" + name + @")(\]|\}|\~)";
-            return Regex.Replace(input, regex, replacement??"", RegexOptions.IgnoreCase);
+            return Regex.Replace(input, regex, (replacement??"").Replace("$", "$$"), RegexOptions.IgnoreCase);
         }
 
         /// <summary>
@@ -558,6 +558,7 @@ namespace AlsaTro.Resouces
                 {
                     source = __ReplaceParameter(source, search_item, gp.text);
                     param_list.RemoveAll(delegate(string x) { return x.Equals(gp.id, StringComparison.CurrentCultureIgnoreCase); });
+                    i--;
                     foreach (string gpPar in ReadReplaceableParameters(gp.text))
                         if (string.IsNullOrEmpty(param_list.Find(delegate(string x) { return x.Equals(gpPar, StringComparison.CurrentCultureIgnoreCase); })))
                             param_list.Add(gpPar);
