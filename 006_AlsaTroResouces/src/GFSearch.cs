@@ -126,7 +126,8 @@ namespace AlsaTro.Resouces
                 if (gpar != null)
                 {
                     data = GFResources.__ReplaceParameter(data, par, gpar.text);
-                    param_list.RemoveAll(x => x.Equals(gpar.id, StringComparison.CurrentCultureIgnoreCase));
+                    if (param_list.RemoveAll(x => x.Equals(gpar.id, StringComparison.CurrentCultureIgnoreCase)) > 0)
+                        i--;
 
                     foreach (var gparPar in GFResources.ReadReplaceableParameters(gpar.text))
                         if ( string.IsNullOrEmpty(param_list.Find(x => x.Equals(gparPar, StringComparison.CurrentCultureIgnoreCase))) )
@@ -209,7 +210,7 @@ namespace AlsaTro.Resouces
                     string reg = @"(\[|\{)SEARCH(\}|\])";
                     if (Regex.IsMatch(sql, reg, RegexOptions.IgnoreCase))
                     {
-                        return Regex.Replace(sql, reg, search, RegexOptions.IgnoreCase);
+                        return Regex.Replace(sql, reg, search.Replace("$", "$$"), RegexOptions.IgnoreCase);
                     }
                     else
                         return sql;
@@ -265,7 +266,8 @@ namespace AlsaTro.Resouces
                                 id = atr.Value;
                                 break;
                             case "system":
-                                system = XmlConvert.ToBoolean(atr.Value);
+                                try { system = XmlConvert.ToBoolean(atr.Value); }
+                                catch (FormatException) { GFResources.WriteMessage(String.Format("invalid system attribute [{0}]: {1}", id, atr.Value), "GFSearch.ParseXML", "GFSearch", true); }
                                 break;
                         }
 
