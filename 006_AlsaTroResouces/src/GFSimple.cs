@@ -118,7 +118,8 @@ namespace AlsaTro.Resouces
                                 id = attr.Value;
                                 break;
                             case "system":
-                                system = XmlConvert.ToBoolean(attr.Value);
+                                try { system = XmlConvert.ToBoolean(attr.Value); }
+                                catch (FormatException) { system = false; }
                                 break;
                         }
                     }
