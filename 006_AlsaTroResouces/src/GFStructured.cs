@@ -278,7 +278,7 @@ namespace AlsaTro.Resouces
 
             if (!string.IsNullOrEmpty(where) || string.IsNullOrEmpty(sqlHelper[(int)splitSqlParts.__countSelect].merged))
             {
-                command = "select count(*)\r\n" + sqlHelper[(int)splitSqlParts.__from].merged + "\r\n" + sqlHelper[(int)splitSqlParts.__where].merged;
+                command = "select count(*)\r\n" + sqlHelper[(int)splitSqlParts.__from].merged + "\r\n" + (string.IsNullOrEmpty((sqlHelper[(int)splitSqlParts.__where].merged ?? "").Trim()) ? "" : test_where_fraze(sqlHelper[(int)splitSqlParts.__where].merged.Trim()));
 
                 List<string> tf = new List<string>(sqlHelper[(int)splitSqlParts.__from].replaceableParams);
                 List<string> params_list = new List<string>(sqlHelper[(int)splitSqlParts.__from].databaseParams);
@@ -333,13 +333,20 @@ namespace AlsaTro.Resouces
 
             if (string.IsNullOrEmpty(sqlHelper[(int)splitSqlParts.__countSelect].regular))
             {
-                command = "select count(*)";
+                command = "select count(*)\r\n";
                 string from = sqlHelper[(int)splitSqlParts.__from].merged;
                 foreach (var replacable in sqlHelper[(int)splitSqlParts.__from].replaceableParams)
                 {
                     from = GFResources.ReplaceParameter(from, replacable, parameters.GetParameter(replacable));
                 }
                 command += from;
+                string sw = sqlHelper[(int)splitSqlParts.__where].merged;
+                foreach (var replacable in sqlHelper[(int)splitSqlParts.__where].replaceableParams)
+                {
+                    sw = GFResources.ReplaceParameter(sw, replacable, parameters.GetParameter(replacable));
+                }
+                if (!string.IsNullOrEmpty((sw ?? "").Trim()))
+                    command += "\r\n" + test_where_fraze(sw.Trim());
             }
             else
             {
@@ -353,14 +360,14 @@ namespace AlsaTro.Resouces
             string w2 = where;
             if (!string.IsNullOrEmpty(w2))
             {
-                List<string> additionalProps = GFResources._readDatabaseParameters(w2);
+                List<string> additionalProps = GFResources.ReadReplaceableParameters(w2);
                 w2 = GFResources.GetMergedData(w2, additionalProps);
 
                 foreach (var replacable in additionalProps)
                 {
                     w2 = GFResources.ReplaceParameter(w2, replacable, parameters.GetParameter(replacable));
                 }
-                w2 = " and " + w2;
+                w2 = (string.IsNullOrEmpty(new RegExp.parser.SQLParser(command).where) ? " where " : " and ") + w2;
             }
 
             return command + w2;
@@ -427,7 +434,7 @@ namespace AlsaTro.Resouces
             if (!string.IsNullOrEmpty(this.count))
                 sb.AppendFormat("\r\n\t<{0}><![CDATA[\r\n{1}\r\n\t]]></{0}>", "count", this.count);
 
-            return string.Format("<{0} name=\"{1}{4}\">{2}{3}</{0}>", TAG, this.id, string.IsNullOrEmpty(this.comment) ? "" : "\r\n\t<!--" + this.comment + "-->\r\n", sb.ToString(), this.system ? " system=\"true\"" : "");
+            return string.Format("<{0} name=\"{1}\"{4}>{2}{3}</{0}>", TAG, this.id, string.IsNullOrEmpty(this.comment) ? "" : "\r\n\t<!--" + this.comment + "-->\r\n", sb.ToString(), this.system ? " system=\"true\"" : "");
         }
 
         public IBase CreateObject(XmlNode sql)
