@@ -263,9 +263,9 @@ public class lang_item
                 if (!process) continue;
             }
             object val = prop.GetValue(this, null);
-            // Null values are left out entirely. Values are written without escaping or CDATA, so
-            // text containing < or & produces invalid XML.
-            if (val != null) ret.AppendFormat("<{0}>{1}</{0}>", propName, val.ToString());
+            // Null values are left out entirely. Values are written as escaped XML text, without
+            // CDATA.
+            if (val != null) ret.AppendFormat("<{0}>{1}</{0}>", propName, System.Security.SecurityElement.Escape(val.ToString()));
         }
 
         ret.AppendFormat("</{0}>", language.ToLower());
@@ -417,8 +417,8 @@ public class lang_settings
         if (!title_list.Contains(id)) title_list.Add(id);
         for (XmlNode row = title.FirstChild; row != null; row = row.NextSibling)
         {
-            // Every child node, including whitespace or comment nodes, becomes an item here,
-            // because no node type is checked.
+            // Only element children become items; comments and other nodes are skipped.
+            if (row.NodeType != XmlNodeType.Element) continue;
             lang_item item = new lang_item(row.Name.ToLower(), row);
             // The key is "<language>_<id>", for example "cze_save" for a title named save with a
             // cze child. A second child with the same language under one title, or a repeated
