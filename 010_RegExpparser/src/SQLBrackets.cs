@@ -35,8 +35,8 @@ namespace RegExp.parser
         {
             string inp = input;
             Stack<int> brackets = new Stack<int>();
-            // Parentheses inside quoted strings are counted too; an unmatched ')' makes Pop throw
-            // on an empty stack, and unmatched '(' are silently dropped.
+            // Parentheses inside quoted strings are counted too; an unmatched ')' is skipped,
+            // and unmatched '(' are silently dropped.
             int b = inp.IndexOfAny("()".ToCharArray());
             int offset = 0;
             int maxLevel = 0;
@@ -51,6 +51,8 @@ namespace RegExp.parser
 
                         break;
                     case ')':
+                        if (brackets.Count == 0)
+                            break;
                         int first = brackets.Pop();
                         int last=offset + b;
                         // Level is the stack depth after the pop, e.g. in "f(g(x))" the inner pair
