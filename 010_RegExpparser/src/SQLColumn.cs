@@ -42,8 +42,8 @@ namespace RegExp.parser
         public string ProcessSQLAlias()
         {
             var tmp = alias ?? name;
-            if (tmp.IndexOf(' ') > -1 || (!string.IsNullOrEmpty(this.pre_bracket) && !string.IsNullOrEmpty(this.post_bracket)))
-                return string.Format("{0}{1}{2}", pre_bracket, alias, post_bracket);
+            if (tmp != null && (tmp.IndexOf(' ') > -1 || (!string.IsNullOrEmpty(this.pre_bracket) && !string.IsNullOrEmpty(this.post_bracket))))
+                return string.Format("{0}{1}{2}", pre_bracket, tmp, post_bracket);
             else
                 return alias;
             
@@ -72,7 +72,7 @@ namespace RegExp.parser
 
         public bool includeStar()
         {
-            return !isBracket && name.Contains("*");
+            return !isBracket && (name ?? input ?? "").Contains("*");
         }
 
         
