@@ -38,8 +38,8 @@ namespace RegExp.parser
             while (open > -1 && guard<10000)
             {
                 // A doubled quote is skipped as one quote character; a quote at the end of the
-                // string makes open + 1 out of range.
-                if (inp[open + 1] == '\'')  //quotation just encountered
+                // string has no following character to check.
+                if (open + 1 < inp.Length && inp[open + 1] == '\'')  //quotation just encountered
                 {
                     open = inp.IndexOf('\'', open + 2);
                     continue;
