@@ -156,10 +156,10 @@ namespace Vyjadrovani.WebControl
                 return sql;
             }
             // An empty sort leaves sql unchanged.
-            if (sort != string.Empty)
+            if (!string.IsNullOrEmpty(sort))
             {
                 //regularni vyraz ktery najde order by, a nasleduji hodnotu a pripadne slovo desc asc
-                string regex = @"(order)\s+(by)\s+(\[?\w+\]?)?(\s+(asc|desc))?(((\,){1}\s*(\[)?(\w|\.)+(\])?){1,1}(\s+(asc|desc))?)*";
+                string regex = @"(order)\s+(by)\s+([\w\.\[\]]+)?(\s+(asc|desc))?(((\,){1}\s*(\[)?(\w|\.)+(\])?){1,1}(\s+(asc|desc))?)*";
                 //najde se order by
                 if (Regex.IsMatch(sql, regex, RegexOptions.IgnoreCase))
                 {
@@ -622,7 +622,7 @@ namespace Vyjadrovani.WebControl
                         ObjConvertor value = getRawParamValue(val);
                         // Replaces every occurrence of this tag regardless of case, and a null
                         // value becomes an empty string.
-                        to_string = Regex.Replace(to_string, string.Format(@"\{0}{1}\{2}", ibr, v_tag, obr), value.isNull ? "" : value.asString, RegexOptions.IgnoreCase);
+                        to_string = Regex.Replace(to_string, string.Format(@"\{0}{1}\{2}", ibr, v_tag, obr), value.isNull ? "" : value.asString.Replace("$", "$$"), RegexOptions.IgnoreCase);
                     }
                 }
             }
