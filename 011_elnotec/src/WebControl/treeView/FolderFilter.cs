@@ -480,7 +480,7 @@ namespace WebControl.treeView
 
         /// <summary>
         /// Null input means the dialog has not been submitted yet, so items with a default value
-        /// act as filters, using the "pn" exact-match mode.
+        /// act as filters, using the "pn" exact-match mode, or the default as both bounds for a date.
         /// </summary>
         private FilterProcessItem[] ProcessFilteredItems(string filter, IDatabaseParameters pars)
         {
@@ -494,7 +494,7 @@ namespace WebControl.treeView
                 {
                     IDatabaseParameter dbpar=filteritem.default_value(pars);
                     if (dbpar != null && !dbpar.isNull)
-                        fpi.Add(new FilterProcessItem(filteritem.column_name, dbpar.StringValue(false), "pn", filteritem.type));
+                        fpi.Add(new FilterProcessItem(filteritem.column_name, dbpar.StringValue(false), filteritem.type == FolderFilterItemType.Date ? dbpar.StringValue(false) : "pn", filteritem.type));
                 }
 
                 //vratim, jak se ma
