@@ -204,6 +204,11 @@ namespace WebControl.treeView
             }
         }
 
+        private static string escape_js(string s)
+        {
+            return (s ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
+        }
+
         public string GetJson()
         {
             // A separator item serializes only as {empty:true}, and its other attributes are
@@ -212,9 +217,9 @@ namespace WebControl.treeView
                 return "{empty:true}";
             else
             {
-                var item_str = string.Format("{{name:'{0}',enabled:true", name);
+                var item_str = string.Format("{{name:'{0}',enabled:true", escape_js(name));
                 if (!string.IsNullOrEmpty(title))
-                    item_str += string.Format(", title:'{0}'", title);
+                    item_str += string.Format(", title:'{0}'", escape_js(title));
                 if (!string.IsNullOrEmpty(click))
                     item_str += string.Format(", onclick:\"{0}\"", click.Replace("'","'").Replace("\"","\\\""));
                 if (!string.IsNullOrEmpty(icon))
