@@ -291,6 +291,7 @@ namespace elnotec.common_classes.setting
           string pri_key = Vyjadrovani.WebControl.Auxiliary.RijndaelPrivateKey();
           string sentmsg = Vyjadrovani.WebControl.Auxiliary.DecryptStringFromBytes(Vyjadrovani.WebControl.Auxiliary.hexToByte(msg), Vyjadrovani.WebControl.Auxiliary.hexToByte(sid), Vyjadrovani.WebControl.Auxiliary.hexToByte(pri_key));
           folder = new ws_role_folder();
+          folder.is_virtual = true;
           byte[] buffer = Convert.FromBase64String(sentmsg);
           using (MemoryStream m = new MemoryStream(buffer))
           {
@@ -344,9 +345,8 @@ namespace elnotec.common_classes.setting
             b.Write(this.id);
             IStructured str = structured_command();
             b.Write(str != null ? str.id : "");
-            // This call needs a structured command; if none is found it throws a
-            // NullReferenceException.
-            DataInterfaces.Data.IDatabaseParameter[] parameters = str.GetAllParameters();
+            // Without a structured command no parameters are written.
+            DataInterfaces.Data.IDatabaseParameter[] parameters = str != null ? str.GetAllParameters() : new DataInterfaces.Data.IDatabaseParameter[0];
             List<DataInterfaces.Data.IDatabaseParameter> actualParams = new List<IDatabaseParameter>();
             foreach (DataInterfaces.Data.IDatabaseParameter par in parameters)
             {
