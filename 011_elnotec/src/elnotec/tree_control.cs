@@ -142,9 +142,9 @@ namespace elnotec
             // make_node_selected remembers the previous selection and its css before switching, so
             // the old anchor can be restored to normal.
             script.Append("function make_node_selected(a){\r\nif (a=='') a= undefined;if (selected_node.value!=a){if (selected_node.value!=undefined){selected_node.last_value=selected_node.value;selected_node.last_css=selected_node.css;}selected_node.value = a;");
-            // Stores the selection and css in a hidden field named ClientID plus _sv through
-            // setValue; the values are fixed when the page renders.
-            script.AppendFormat("\r\nvar dtr= document.getElementById('{0}');setValue('{0}_sv','{1};{2}');", this.ClientID, selected_id, selected_css);
+            // Looks up the tree element; after the anchors are updated, the selection and css are
+            // stored in a hidden field named ClientID plus _sv through setValue.
+            script.AppendFormat("\r\nvar dtr= document.getElementById('{0}');", this.ClientID);
             script.AppendLine("var alst = dtr.getElementsByTagName('a');for(var i = 0; i<alst.length;i++){var anc=alst[i];var hr = anc.href;if (hr){");
             // Anchors are matched by the quoted id inside their href, for example ('abc'), which
             // is the form get_href_string writes.
@@ -153,7 +153,7 @@ namespace elnotec
             // The second class word of the newly selected anchor is kept as its folder css so it
             // survives the swap to the selected class.
             script.AppendLine("else if (rxa.test(hr)){var css_spl = anc.className.split(' ');selected_node.css=css_spl[1];anc.className=selected_node.css_s+' '+selected_node.css;}}");
-            script.AppendLine("anc=hr=null;}dtr=alst=null;}}");
+            script.AppendLine("anc=hr=null;}setValue('" + this.ClientID + "_sv',(selected_node.value==undefined?'':selected_node.value)+';'+(selected_node.css||''));dtr=alst=null;}}");
             // Attaches the parent map to top.selected_node, so it needs a selected_node in the
             // topmost window.
             script.AppendFormat("top.selected_node.tree={{{0}}};",__get_tree_nodes(_user_role != null ? _user_role.folders : null));
@@ -417,7 +417,7 @@ namespace elnotec
                     ret.AppendFormat("<li>\r\n" +
                                             "{0}\r\n" +
                                             "{1}\r\n" +
-                                            "</li>", tmp_a, create_node(folder.folders, false, folder.collapsed));
+                                            "</li>", tmp_a, create_node(folder.folders, false, folder.collapsed && ws_setting_roles.collapsible));
                 }
                 else
                 {
