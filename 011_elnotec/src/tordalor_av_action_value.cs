@@ -152,7 +152,7 @@ public class tordalor_av_action_value : ICloneable
             {
                 foreach (string s in items)
                 {
-                    string[] interval_value = s.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] interval_value = s.Split(new char[] { '-' }, StringSplitOptions.None);
 
                     switch (interval_value.Length)
                     {
@@ -336,10 +336,17 @@ public class tordalor_av_action_value : ICloneable
         get
         {
             if (this.user_param)
-                return string.Format("{{name:'{0}',value:'{1}',type:'{2}'}}", this.column_name, this.asStringWithoutQuots, tordalor_av_action_value.convert_type_to_string(parameter.type));
+                return string.Format("{{name:'{0}',value:'{1}',type:'{2}'}}", this.column_name, js_escape(this.asStringWithoutQuots), tordalor_av_action_value.convert_type_to_string(parameter.type));
             else
                 return "";
         }
+    }
+
+    private static string js_escape(string s)
+    {
+        if (s == null) return "";
+        return s.Replace("\\", "\\\\").Replace("'", "\\u0027").Replace("\"", "\\u0022").Replace("\r", "\\r").Replace("\n", "\\n")
+            .Replace("<", "\\u003c").Replace(">", "\\u003e").Replace("&", "\\u0026");
     }
 
     public static tordalor_av_action_value Empty
@@ -410,6 +417,7 @@ public class tordalor_av_action_value : ICloneable
                             }
                             catch
                             {
+                                bw.Write(0);
                             }
                             break;
                     };
@@ -494,6 +502,11 @@ public class tordalor_av_action_value : ICloneable
     /// <returns>sklonovany objekt</returns>
     public object Clone()
     {
-        return new tordalor_av_action_value(this.column_name, this.type, this._value);
+        tordalor_av_action_value clone = new tordalor_av_action_value(this.column_name, this.type, this._value);
+        clone._user_param = this._user_param;
+        clone._system_column = this._system_column;
+        clone._max_length = this._max_length;
+        clone.check_interval_values = this.check_interval_values;
+        return clone;
     }
 }
