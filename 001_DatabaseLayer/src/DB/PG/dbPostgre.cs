@@ -333,10 +333,9 @@ namespace DatabaseLayer.DB.PG
                     {
                         this.connection = new NpgsqlConnection(this.conStr);
                     }
-                    // Open is called unconditionally outside a transaction, so a connection left
-                    // open by another call makes this throw, and the error is returned as a
-                    // message.
-                    this.connection.Open();
+                    // Opens only a closed or broken connection; one left open by an earlier call
+                    // is reused.
+                    if (this.connection.State == ConnectionState.Closed || this.connection.State == ConnectionState.Broken) this.connection.Open();
                 }
                 using (NpgsqlCommand command = _itrans ? new NpgsqlCommand(strSQL, this.connection, this.transaction) : new NpgsqlCommand(strSQL, connection))
                 {
@@ -370,9 +369,10 @@ namespace DatabaseLayer.DB.PG
             {
                 this.connection = new NpgsqlConnection(conStr);
             }
+            bool opened = false;
             try
             {
-                this.connection.Open();
+                if (this.connection.State == ConnectionState.Closed || this.connection.State == ConnectionState.Broken) { this.connection.Open(); opened = true; }
                 // Any query proves the server responds; this catalog view exists in every
                 // PostgreSQL database and returns its name.
                 object res = this.ExecuteScalar("select * from information_schema.information_schema_catalog_name");
@@ -384,14 +384,15 @@ namespace DatabaseLayer.DB.PG
             }
             finally
             {
-                // The connection is closed after the test unless it is already closed or broken.
+                // The connection is closed again only when this method opened it, so a connection
+                // that was already open stays open.
                 switch (this.connection.State)
                 {
                     case ConnectionState.Closed:
                     case ConnectionState.Broken:
                         break;
                     default:
-                        this.connection.Close();
+                        if (opened) this.connection.Close();
                         break;
                 }
             }
