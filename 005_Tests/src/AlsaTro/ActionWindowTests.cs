@@ -23,21 +23,25 @@ namespace Tests.AlsaTroRequests
             {
                 string file = Path.Combine(Path.GetTempPath(), "alsatro-test-windows.xml");
                 File.Copy(Site.Web + "settings/windows.xsd", Path.ChangeExtension(file, ".xsd"), true);
-                File.WriteAllText(file, @"<windows><window name=""w_t"">
+                File.WriteAllText(file, @"<windows><window name=""w_t"" oncheck=""return false;"">
   <layout name=""l1""><table name=""tb""><row><cell><label name=""lb"" text=""Jméno"" for=""nm""/></cell><cell><text name=""nm"" dbColumn=""nm""/></cell></row></table>
     <button name=""ok"" text=""Uložit"" onclick=""save();""/></layout>
-  <tabControl name=""tc""><tab name=""t1"" title=""První""><text name=""a""/></tab><tab name=""t2"" title=""Druhý""><label name=""b"" text=""B""/></tab></tabControl>
+  <tabControl name=""tc""><tab name=""t1"" title=""První"" oncheck=""return true;""><text name=""a""/><text name=""q"" dbColumn=""q""/></tab><tab name=""t2"" title=""Druhý""><label name=""b"" text=""B""/></tab></tabControl>
 </window></windows>");
                 try
                 {
                     var pars = new GFParameters();
                     pars.AddParameter("nm", DataValueType.text, "Jan");
-                    return tordalor_av_windows.get_instance(file)["w_t"].prepare("t1", pars, null, "I", new[] { "t1" }, null).html;
+                    pars.AddParameter("q", DataValueType.text, "A & <B>");
+                    var w = tordalor_av_windows.get_instance(file)["w_t"];
+                    return w.prepare("t1", pars, null, "I", new[] { "t1" }, null).html + ((tordalor_av_window)w).check_script(new[] { "t1" });
                 }
                 finally { tordalor_av_windows.get_instance(SettingPathBuilder.WindowsPath); }
             });
             foreach (string part in new[] {
                 "<div id=\"l1\"><table\r\n id=\"tb\">", "<td><label id=\"lb\" for=\"nm\">Jméno</label></td>", "<td><input type=\"text\" id=\"nm\" style=\"\" autocomplete=\"off\" value=\"Jan\" /></td>",
+                "<input type=\"text\" id=\"q\" style=\"\" autocomplete=\"off\" value=\"A &amp; &lt;B&gt;\" />",
+                "result=result&& f1();f1=function(){return true;};r1=f1();result=result&&(r1!=undefined?r1:true);",
                 "<input type=\"button\" id=\"ok\" value=\"Uložit\" onclick=\"save();\"/></div>",
                 "<div id=\"tc\"><ul class=\"\"><li><a id=\"at1\" class=\"\" href=\"javascript:show_tab('t1');\">První</a></li></ul></div>",
                 "<div style=\"display:block;\" id=\"t1\"><input type=\"text\" id=\"a\"" })

@@ -118,6 +118,32 @@ namespace Tests.AlsaTroResouces
                 Assert.AreEqual(m == "none" ? "616263" : DemoSite.AbcDigests[m], p.GetParameter(m).StringValue(false).ToLower(), m);
         }
 
+        // A structure's count keeps its stored where, with or without the keyword, and adds the filter with its placeholders filled.
+        [TestMethod]
+        public void StructureCountKeepsItsWhereAndAddsTheFilter()
+        {
+            var x = new XmlDocument();
+            x.LoadXml("<structure name='s_cnt'><select>select id</select><from>from customers</from><where>active</where></structure>");
+            var s = (GFStructured)GFResources.CreateObject("structure", x.DocumentElement);
+            var p = Pars(("c", DataValueType.text, "Praha"));
+            Assert.AreEqual(Scalar("select count(*) from customers where active"), s.GetCount(db, null, p).asString);
+            Assert.AreEqual(Scalar("select count(*) from customers where active and city = 'Praha'"), Scalar(s.GetCountCommand("city = {c}", p)));
+        }
+
+        // Actions after a database block stay in the batch; an object array process saves its actions so they load back.
+        [TestMethod]
+        public void BatchKeepsItsActionsThroughBlocksAndSaving()
+        {
+            var x = new XmlDocument();
+            x.LoadXml("<batch name='b_x'><postgre><action>select 1</action></postgre><mssql><action>bad</action></mssql><action>select 2</action>" +
+                "<objectArrayProcess objectArrayVariable='items'><action><![CDATA[select 3]]></action></objectArrayProcess></batch>");
+            var b = (IBatch)GFResources.CreateObject("batch", x.DocumentElement);
+            CollectionAssert.AreEqual(new[] { "select 1", "select 2" }, b.actions.OfType<GFBatchAction>().Select(a => a.action.Trim()).ToArray());
+            x.LoadXml("<batch name='b_y'>" + b.actions.OfType<GFBatchObjectArrayProcess>().Single().GetXML() + "</batch>");
+            var back = ((IBatch)GFResources.CreateObject("batch", x.DocumentElement)).actions.OfType<GFBatchObjectArrayProcess>().Single();
+            Assert.AreEqual("select 3", ((GFBatchAction)back.actions.Single()).action.Trim());
+        }
+
         [TestMethod]
         public void ItemsBatchSyncsTheOrderItemsAndMarksTheOrderedProducts()
         {

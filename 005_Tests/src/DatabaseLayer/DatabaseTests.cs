@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using DatabaseLayer.DB;
 using DatabaseLayer.DB.PG;
 using DataInterfaces.Data;
@@ -87,6 +89,9 @@ namespace Tests.DatabaseLayer
                 Assert.IsFalse(db.StartTransaction().IsError);
                 db.SafeProcessSQL($"insert into {Table}(name) values(:name)", new Pars(("name", DataValueType.text, "rb")));
                 Assert.AreEqual(1L, db.ExecuteScalar($"select count(*) from {Table} where name = 'rb'").asLong);
+                // a connection test on the open connection leaves the transaction running
+                Assert.IsFalse(db.TestConnection().IsError);
+                Assert.AreEqual(1L, db.ExecuteScalar($"select count(*) from {Table} where name = 'rb'").asLong);
                 Assert.IsFalse(db.Rollback().IsError);
                 Assert.IsFalse(db.InTransaction);
                 Assert.AreEqual(0L, db.ExecuteScalar($"select count(*) from {Table} where name = 'rb'").asLong);
@@ -110,6 +115,23 @@ namespace Tests.DatabaseLayer
         {
             using (var db = Open())
                 Assert.AreEqual(4, new DataObject(db.SafeSelectToReader("select generate_series(1, 10) n", 3, 4, new Pars()), new Pars()).GetValue(0, 0).asInteger);
+        }
+
+        // SQL text of a parameter is invariant under the program's Czech culture; checks take today and negative bounds.
+        [TestMethod]
+        public void ParameterTextAndChecksUnderCzechCulture()
+        {
+            var old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+            try
+            {
+                Assert.AreEqual("1234.5", new DatabaseParameter("m", DataValueType.money, "1234,5").StringValue(false));
+                Assert.AreEqual("1.5", new DatabaseParameter("d", DataValueType.double_number, 1.5).StringValue(false));
+                Assert.AreEqual(DataValueType.byte_array, new DatabaseParameter("b", new byte[] { 1 }).type);
+                Assert.IsNull(new DatabaseParameter("t", DataValueType.text, DateTime.Today).CheckValue(DataValueType.date_plus, null, "cze"));
+                Assert.IsNull(new DatabaseParameter("n", DataValueType.text, "-4") { valueInterval = "0; -5--3" }.CheckValue(DataValueType.number, null, "cze"));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = old; }
         }
 
         [TestMethod]

@@ -30,6 +30,13 @@ namespace Tests.RegExpparser
         }
 
         [TestMethod]
+        public void BracketOrQuoteInsideLiteralParses()
+        {
+            Assert.AreEqual("where  x = ')'", new SQLParser("select a from t where x = ')'").where);
+            Assert.AreEqual("'a'", new SQLParser("select 'a'from t").columns.Single().input);
+        }
+
+        [TestMethod]
         public void KeywordInsideIdentifierIsNoClause()
         {
             var p = new SQLParser("select valid_from from t where x = 1");

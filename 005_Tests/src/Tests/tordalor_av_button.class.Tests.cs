@@ -72,6 +72,12 @@ namespace Tests
                 var result = button.html("I", false, "", new string[] { }, data, posun, database_parameters, null);
                 // Both placeholders are replaced and their brackets and braces are removed.
                 Assert.AreEqual("<input type=\"button\" onclick=\"change('PN1',PN2)\"/>", result.html);
+                // Only the placeholder is replaced, not the name inside another word; a record
+                // without rows gives empty values.
+                button.onclick = ("xparam1x('[param1]')");
+                Assert.AreEqual("<input type=\"button\" onclick=\"xparam1x('PN1')\"/>", button.html("I", false, "", new string[] { }, data, posun, database_parameters, null).html);
+                data.data = new object[0][];
+                Assert.AreEqual("<input type=\"button\" onclick=\"xparam1x('')\"/>", button.html("I", false, "", new string[] { }, data, posun, database_parameters, null).html);
             }
             catch (System.Exception e)
             {

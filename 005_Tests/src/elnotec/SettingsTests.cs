@@ -104,6 +104,7 @@ namespace Tests.elnotec
             Assert.AreEqual("customer_id", c.name);
             Assert.AreEqual(DataValueType.number, c.type);
             Assert.AreEqual("2", c.StringValue(false));
+            StringAssert.StartsWith(((ws_role_folder)f).SerializeClientId(back), "¤");
         }
     }
 }
