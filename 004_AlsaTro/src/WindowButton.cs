@@ -94,9 +94,9 @@ public class WindowButton : WindowRenderControl, IWindowComponent
                 string col_name = x.Groups["prop"].Value;
                 // Placeholder names that match no column are left in the script as written.
                 IReaderColumn c = Array.Find(row.columns, y => y.name.Equals(col_name, StringComparison.CurrentCultureIgnoreCase));
-                if (c != null && row.data != null && ((object[][])row.data).Length > 0)
+                if (c != null && row.data != null && row.data.Length > 0)
                 {
-                    ObjConvertor p = new ObjConvertor(((object[][])row.data)[0][c.index]);
+                    ObjConvertor p = new ObjConvertor(row.data[0][c.index]);
                     // A null value becomes an empty string; other values are escaped for
                     // JavaScript and then for an HTML attribute.
                     string col_value = p.isNull ? "" : safe_html_attribute(ObjConvertor.JSSafetyStringLB(p.asString ?? ""));
@@ -123,7 +123,7 @@ public class WindowButton : WindowRenderControl, IWindowComponent
             string[] key = null;
             if (row != null)
             {
-                if (row.data != null && ((object[][])row.data).Length > 0)
+                if (row.data != null && row.data.Length > 0)
                 {
                     // key is always null at this point, so the key is always built from the system
                     // columns the row contains.
@@ -132,7 +132,7 @@ public class WindowButton : WindowRenderControl, IWindowComponent
                         List<string> k = new List<string>();
                         foreach (ws_system_column c in elnotec.common_classes.setting.ws_setting_roles.system_columns)
                             if (row.ContainsColumn(c.name))
-                                k.Add(row.GetValue(((object[][])row.data).Length - 1, c.name).asString);
+                                k.Add(row.GetValue(row.data.Length - 1, c.name).asString);
                         key = k.ToArray();
                     }
                     

@@ -59,7 +59,7 @@ public class WindowRenderControl
         if (row == null || db_column == null) return "";
         // An empty or missing data set gives an empty value, so every field renders blank on
         // insert forms.
-        if ((object[][])row.data == null || (object[][])row.data != null && ((object[][])row.data).Length == 0) return "";
+        if (row.data == null || row.data != null && row.data.Length == 0) return "";
 
         IDataConvertor v = null;
         // A column that is not in the record is looked up among the parameters, which lets a

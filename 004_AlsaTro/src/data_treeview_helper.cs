@@ -86,8 +86,8 @@ public class data_treeview_helper {
 		Hashtable id_values = new Hashtable();
 		int index = 0; //index uzlu je potřebný pro přiřazení barvičky
 
-		if((object[][])cursor.data != null && cursor.error == null) {
-			foreach(object[] data in (object[][])cursor.data) {
+		if(cursor.data != null && cursor.error == null) {
+			foreach(object[] data in cursor.data) {
 				ObjConvertor id = new ObjConvertor(data[0]);
 				ObjConvertor text = new ObjConvertor(data[1]);
 				ObjConvertor parent_id = new ObjConvertor(data[2]);

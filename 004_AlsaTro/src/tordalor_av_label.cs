@@ -116,7 +116,7 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
         // the title of the object found from the system columns of the first row.
         if (!string.IsNullOrEmpty(db_column) && db_column.ToLower() == "systemobjecttitle")
         {
-            if (ocerr != null && (object[][])ocerr.data != null && ((object[][])ocerr.data).Length > 0)
+            if (ocerr != null && ocerr.data != null && ocerr.data.Length > 0)
             {
                 // objectid has one slot per system column, in the same order. A slot stays null
                 // when the row has no column of that name.
@@ -169,7 +169,7 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
             return false;
         // Only the first row is checked. With no rows, the column lookup below gives null, and the
         // label then counts as empty unless get_value turns null into a non-empty string.
-        object[] row = cursor.data.Length > 0 ? ((object[][])cursor.data)[0] : new object[0];
+        object[] row = cursor.data.Length > 0 ? cursor.data[0] : new object[0];
 
         // lowered_names is keyed by lower-case column names, so the configured name is lowered
         // before the lookup. A missing column gives -1 and a null value.

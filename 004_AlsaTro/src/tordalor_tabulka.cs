@@ -226,7 +226,7 @@ public class tordalor_table_request : ICloneable
         List<tordalor_table_column> cols = new List<tordalor_table_column>(get_column_ids(row.column_id));
         tordalor_table_column[] cols_in_html = null; //jestli je to použito tak obsazuji cols a používám pouze je nikoliv sloupce z třídy
         int[] choice_key_indexes = get_choice_key_indexes(rows.names);
-        foreach (object[] item in (object[][])rows.data)
+        foreach (object[] item in rows.data)
         {
             string cell_html = "";
             foreach (tordalor_table_column column in columns)

@@ -172,7 +172,7 @@ public class ws_folder_data_js {
       for (int i = this._system_column_count; i < rows.columns.Length; i++) {
         ws_column_type_result type = ws_folder_table_column.get_column_type(rows.columns[i].name);
         for (int j = 0; j < rows.data.Length; j++) {
-          ObjConvertor value = get_value(((object[][])rows.data)[j][i] ,type.column_type);
+          ObjConvertor value = get_value(rows.data[j][i] ,type.column_type);
           column_data.Add(value.asJSSafetyString);
         }
         ws_folder_table_column column3 = new ws_folder_table_column(i, rows.columns[i].name, request.font_definition, column_data.ToArray());
@@ -301,7 +301,7 @@ public class ws_folder_data_js {
       for (int j = this._system_column_count; j < rows.columns.Length; j++) {
         ws_column_type_result type = ws_folder_table_column.get_column_type(rows.columns[j].name);
         for (int i = 0; i < rows.data.Length; i++) {
-          ObjConvertor value = get_value(((object[][])rows.data)[i][j], type.column_type);
+          ObjConvertor value = get_value(rows.data[i][j], type.column_type);
           column_data.Add(value.asJSSafetyString);
         }
         ws_folder_table_column temp_column = new ws_folder_table_column(j

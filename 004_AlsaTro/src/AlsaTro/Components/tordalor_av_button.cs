@@ -38,7 +38,7 @@ namespace AlsaTro.Components
                     IReaderColumn col = Array.Find(row.columns, x => x.name.Equals(col_name, StringComparison.CurrentCultureIgnoreCase));
                     if (col != null)
                     {
-                        ObjConvertor r = new ObjConvertor(row.data == null || ((object[][])row.data).Length == 0 ? null : ((object[][])row.data)[0][col.index]);
+                        ObjConvertor r = new ObjConvertor(row.data == null || row.data.Length == 0 ? null : row.data[0][col.index]);
                         string column_value = r.isNull ? "" : HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(r.asString));
                         source = Regex.Replace(source, string.Format(@"(\[|\{{|~){0}(\]|\}}|~)", Regex.Escape(col_name)), column_value.Replace("$", "$$"), RegexOptions.IgnoreCase);
                     }
@@ -53,12 +53,12 @@ namespace AlsaTro.Components
             if (!string.IsNullOrEmpty(css_image))
             {
                 string[] sp_keys = null;
-                if (row != null && row.data != null && ((object[][])row.data).Length != 0)
+                if (row != null && row.data != null && row.data.Length != 0)
                 {
                     if (sp_keys == null || sp_keys.Length == 0)
                     {
                         List<string> list = new List<string>();
-                        foreach (var item in ws_setting_roles.system_columns) if (row.ContainsColumn(item.name)) list.Add(row.GetValue(((object[][])row.data).Length - 1, item.name).asString);
+                        foreach (var item in ws_setting_roles.system_columns) if (row.ContainsColumn(item.name)) list.Add(row.GetValue(row.data.Length - 1, item.name).asString);
                         sp_keys = list.ToArray();
                     }
                     ws_object_definition obj_def = ws_object_settings.get_instance().get_object(sp_keys);

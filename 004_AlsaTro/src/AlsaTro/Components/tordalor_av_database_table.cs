@@ -201,14 +201,14 @@ namespace AlsaTro.Components
             ws_folder_table_column[] cols = ws_folder_data_js.get_colum_array(lang,
                                                                                 columns,
                                                                                 resource_columns,
-                                                                                (object[][])ocerr.data,
+                                                                                ocerr.data,
                                                                                 _table.font_definition);
             code += _table.create_table_columns(new ws_folder_table_columns(cols));
 
             code += "tbl.draw_body_table('";
             create_table_body_result rch = _table.create_table_body(selection,
                                                                     lowered_names,
-                                                                    (object[][])ocerr.data);
+                                                                    ocerr.data);
             code += rch.html;
 
             code += "');";
@@ -432,11 +432,11 @@ namespace AlsaTro.Components
             ws_folder_table_column[] cols = ws_folder_data_js.get_colum_array(lang,
                                                                                 rows.columns,
                                                                                 resource_columns,
-                                                                                (object[][])rows.data,
+                                                                                rows.data,
                                                                                 this.table.font_definition);
             result += _table.create_table_columns(new ws_folder_table_columns(cols));
             result += "tbl.draw_body_table('";
-            result += _table.create_table_body(selection, container_lowered_names, (object[][])rows.data).html;
+            result += _table.create_table_body(selection, container_lowered_names, rows.data).html;
             result += "');";
             return result;
         }
