@@ -217,11 +217,11 @@ public class WindowButton : WindowRenderControl, IWindowComponent
         return b;
     }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = Auxiliary.get_language(sql_params);
         return new tordalor_av_window_prepared(string.Format("<input type=\"button\"{0}{1}{2}/>",
-            get_attributes_html(lang), get_button_css_html(ocerr), get_db_value(ocerr, sql_params, lang)), this);
+            get_attributes_html(lang), get_button_css_html(row), get_db_value(row, sql_params, lang)), this);
     }
 
     /// <summary>

@@ -164,11 +164,11 @@ public class WindowCheck : WindowRenderControl, IWindowComponent
         return res;
     }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = Auxiliary.get_language(sql_params);
         return new tordalor_av_window_prepared(
-            string.Format("<input type=\"checkbox\"{0}{1}{2}/>", get_attributes_html(lang, read_only), get_db_value(ocerr, sql_params, lang), onclick_html), this,
+            string.Format("<input type=\"checkbox\"{0}{1}{2}/>", get_attributes_html(lang, read_only), get_db_value(row, sql_params, lang), onclick_html), this,
             get_default_value_script(action));
     }
 

@@ -247,12 +247,12 @@ public class WindowCombo : WindowRenderControl, IWindowComponent
     /// The code is read from the first row's db_code column. When the data has no such column, the
     /// request parameter of the same name is used instead.
     /// </summary>
-    private string get_code_value(IDataObject ocerr, IDatabaseParameters pars)
+    private string get_code_value(IDataObject row, IDatabaseParameters pars)
     {
         // A missing data object or an unset db_code gives an empty code rather than an error.
-        if (ocerr == null || db_code == null)
+        if (row == null || db_code == null)
             return "";
-        IDataConvertor y = ocerr.GetValue(0, db_code);
+        IDataConvertor y = row.GetValue(0, db_code);
         if (y == null)
         {
             IDatabaseParameter p = pars.GetParameter(db_code);
@@ -349,11 +349,11 @@ public class WindowCombo : WindowRenderControl, IWindowComponent
         }
     }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = Auxiliary.get_language(sql_params);
-        string text_value = safe_html_attribute(get_db_value(ocerr, sql_params, lang) ?? "");
-        string code_value = safe_html_attribute(get_code_value(ocerr, sql_params) ?? "");
+        string text_value = safe_html_attribute(get_db_value(row, sql_params, lang) ?? "");
+        string code_value = safe_html_attribute(get_code_value(row, sql_params) ?? "");
         string editable_attr = type.ToLower() == "cb" ? "" : get_editable_html(read_only);
         bool button_disabled = !editable || read_only;
         // {4} fills both data-text and value, so both start as the same text. The button format

@@ -59,11 +59,11 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
     public bool control_for_edit { get { return required; } }
     public IWindowComponent parent_element { get { return _parent_element; } set { _parent_element = value; } }
 
-    string javascript_code(Pair selection, IDataObject ocerr, IStructuredDataColumn[] resource_columns, string lang)
+    string javascript_code(Pair selection, IDataObject row, IStructuredDataColumn[] resource_columns, string lang)
     {
-        if (ocerr == null || ocerr.error != null) return "";
+        if (row == null || row.error != null) return "";
 
-        DataInterfaces.Data.IReaderColumn[] columns = ocerr == null ? new DataInterfaces.Implementations.ReaderColumn[0] : ocerr.columns;
+        DataInterfaces.Data.IReaderColumn[] columns = row == null ? new DataInterfaces.Implementations.ReaderColumn[0] : row.columns;
 
         string c = "";
 
@@ -75,12 +75,12 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
         c += string.Format(@"function ASP_TABLE(){{");
         c += _table.create_table_definition();
 
-        ws_folder_table_column[] cols = ws_folder_data_js.get_colum_array(lang, columns, resource_columns, ocerr.data, _table.font_definition);
+        ws_folder_table_column[] cols = ws_folder_data_js.get_colum_array(lang, columns, resource_columns, row.data, _table.font_definition);
 
         c += _table.create_table_columns(new ws_folder_table_columns(cols));
 
         c += string.Format(@"tbl.draw_body_table('");
-        create_table_body_result data = _table.create_table_body(selection, Auxiliary.hashed_names(columns), ocerr.data);
+        create_table_body_result data = _table.create_table_body(selection, Auxiliary.hashed_names(columns), row.data);
         c += data.html;
         c += string.Format(@"');table_resize();");
         c += data.code;

@@ -81,9 +81,9 @@ public class WindowDate : WindowRenderControl, IWindowComponent
     protected override string get_attributes_html(string lang) {
         return base.get_attributes_html(lang);
     }
-    protected override string get_db_value(IDataObject ocerr, IDatabaseParameters pars, string lang)
+    protected override string get_db_value(IDataObject row, IDatabaseParameters pars, string lang)
     {
-        string r = base.get_db_value(ocerr, pars, lang);
+        string r = base.get_db_value(row, pars, lang);
         return string.IsNullOrEmpty(r) ? "" : string.Format(" value=\"{0}\"", r);
     }
     public override string js_control(string lang)
@@ -102,14 +102,14 @@ public class WindowDate : WindowRenderControl, IWindowComponent
     public WindowDate(IWindowComponent parent, XmlNode node) : this(parent) { parse_xml(node); }
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs,
-        DataInterfaces.Data.IDataObject ocerr, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
+        DataInterfaces.Data.IDataObject row, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
         tordalor_av_window_prepared spawp = new tordalor_av_window_prepared("<table cellpadding=\"0\" cellspacing=\"0\"><tr>", this);
         spawp.html += "<td>";
         
-        spawp.html += string.Format("<input type=\"text\"{0}{1}{2}", get_attributes_html(lang), get_db_value(ocerr, sql_params, lang),get_editable_html(read_only));
+        spawp.html += string.Format("<input type=\"text\"{0}{1}{2}", get_attributes_html(lang), get_db_value(row, sql_params, lang),get_editable_html(read_only));
 
         spawp.html += "</td>";
 

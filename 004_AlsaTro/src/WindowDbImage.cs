@@ -33,15 +33,15 @@ public class WindowDbImage : WindowRenderControl, IWindowComponent
     public WindowDbImage(IWindowComponent parent, XmlNode node) : this(parent) { parse_xml(node); }
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs,
-        DataInterfaces.Data.IDataObject ocerr, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
+        DataInterfaces.Data.IDataObject row, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
-        string file = prepare_file(sql_params, ocerr);
+        string file = prepare_file(sql_params, row);
 
         return new tordalor_av_window_prepared(string.Format("<image{0}{1} />",get_attributes_html(lang),get_src_html(file??src)), this);
     }
-    string prepare_file(DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDataObject ocerr)
+    string prepare_file(DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDataObject row)
     {
         return null;
     }

@@ -35,17 +35,17 @@ public class WindowFieldsetContainer : IWindowContainer, IWindowComponent
     public string legend { get { return _legend; } set { _legend = value; } }
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs,
-        DataInterfaces.Data.IDataObject ocerr, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
+        DataInterfaces.Data.IDataObject row, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         tordalor_av_window_prepared spawp = new tordalor_av_window_prepared();
 
-        foreach (IWindowComponent ic in controls) spawp.Merge(ic.html(action, read_only, default_tab, visible_tabs, ocerr, sql_params, database));
+        foreach (IWindowComponent ic in controls) spawp.Merge(ic.html(action, read_only, default_tab, visible_tabs, row, sql_params, database));
 
-        spawp.html = string.Format("<fieldset{0}>{1}{2}</fieldset>", get_attributes_html(lang), get_legend_html(lang,sql_params,ocerr), spawp.html);
+        spawp.html = string.Format("<fieldset{0}>{1}{2}</fieldset>", get_attributes_html(lang), get_legend_html(lang,sql_params,row), spawp.html);
         return spawp;
     }
-    string get_legend_html(string lang, DataInterfaces.Data.IDatabaseParameters pars, IDataObject ocerr)
+    string get_legend_html(string lang, DataInterfaces.Data.IDatabaseParameters pars, IDataObject row)
     {
         XmlDocument xml = new XmlDocument();
         XmlElement xleg = xml.CreateElement("legend");
@@ -64,7 +64,7 @@ public class WindowFieldsetContainer : IWindowContainer, IWindowComponent
             {
                 if (!match.Groups["param"].Success) continue;
                 string replace = match.Groups["param"].Value;
-                if (ocerr != null && ocerr.hasRows && ocerr.ContainsColumn(replace)) pure = pure.Replace(match.Value, ocerr.GetValue(0, replace).asString);
+                if (row != null && row.hasRows && row.ContainsColumn(replace)) pure = pure.Replace(match.Value, row.GetValue(0, replace).asString);
                 else if (pars.ContainsKey(replace)) pure = pure.Replace(match.Value, pars.GetParameter(replace).StringValue(false));
             }
         }

@@ -17,12 +17,12 @@ public class WindowHidden : WindowRenderControl, IWindowComponent
     public bool control_for_edit { get { return true; } }
     public IWindowComponent parent_element { get; set; }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr,
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row,
         IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         return new tordalor_av_window_prepared(string.Format("<input type=\"hidden\"{0} value=\"{1}\"{2} />", 
-            get_attributes_html(lang), text ?? get_db_value(ocerr, sql_params, lang), (!string.IsNullOrWhiteSpace(method))?string.Format("data-method=\"{0}\"",method): ""), this);
+            get_attributes_html(lang), text ?? get_db_value(row, sql_params, lang), (!string.IsNullOrWhiteSpace(method))?string.Format("data-method=\"{0}\"",method): ""), this);
     }
 
     string _text;

@@ -24,12 +24,12 @@ public class WindowHtml : IWindowComponent
 
     public string name { get; set; }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
         tordalor_av_window_prepared spawp = new tordalor_av_window_prepared();
-        spawp.html = string.Format("{0}", rpis(text, sql_params, ocerr));
+        spawp.html = string.Format("{0}", rpis(text, sql_params, row));
 
         return spawp;
     }

@@ -104,20 +104,20 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
         }
     }
 
-    protected override string get_db_value(IDataObject ocerr, IDatabaseParameters pars, string lang)
+    protected override string get_db_value(IDataObject row, IDatabaseParameters pars, string lang)
     {
         if (!String.IsNullOrEmpty(db_column) && db_column.ToLower() == "systemobjecttitle")
         {
-            if (ocerr != null && ocerr.data != null && ocerr.data.Length > 0)
+            if (row != null && row.data != null && row.data.Length > 0)
             {
                 // create identifier and find title
                 object[] path = new object[ws_setting_roles.system_columns.Length];
                 for (int i = 0; i < ws_setting_roles.system_columns.Length; i++)
                 {
                     ws_system_column sc = ws_setting_roles.system_columns[i];
-                    int col_index = Array.FindIndex(ocerr.columns, x => (sc.name.Equals(x.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase)));
+                    int col_index = Array.FindIndex(row.columns, x => (sc.name.Equals(x.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase)));
                     if (col_index >= 0)
-                        path[i] = ocerr.GetValue(0, col_index).value;
+                        path[i] = row.GetValue(0, col_index).value;
                 }
 
                 ws_object_definition ws_object_def = ws_object_settings.get_instance().get_object(path);
@@ -129,7 +129,7 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
         else
         {
             string s = text(lang);
-            return String.IsNullOrEmpty(s) ? base.get_db_value(ocerr, pars, lang) : s;
+            return String.IsNullOrEmpty(s) ? base.get_db_value(row, pars, lang) : s;
         }
     }
 
@@ -143,10 +143,10 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
 
     #region Prevodniky
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
-        this._isNull = this.get_is_empty(ocerr);
+        this._isNull = this.get_is_empty(row);
  
         string html_tag = "span";
         if (!string.IsNullOrEmpty(bound_element))
@@ -155,7 +155,7 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
             html_tag = "a";
         
         return new tordalor_av_window_prepared(
-            String.Format("<{2}{0}>{1}</{2}>", get_attributes_html(lang_id), this.get_db_value(ocerr, sql_params, lang_id), html_tag),
+            String.Format("<{2}{0}>{1}</{2}>", get_attributes_html(lang_id), this.get_db_value(row, sql_params, lang_id), html_tag),
             this);
     }
 

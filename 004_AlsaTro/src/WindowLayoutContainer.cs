@@ -81,16 +81,16 @@ public class WindowLayoutContainer : IWindowContainer, IWindowComponent, ISqlHol
 
     public string scrollable_name { get { return scrollable ? String.Format("sda_{0}", name) : null; } }
 
-    internal bool is_row_visible(IDataObject ocerr, IDatabaseParameters pars)
+    internal bool is_row_visible(IDataObject row, IDatabaseParameters pars)
     {
-        if ((ocerr == null) || String.IsNullOrEmpty(visibility_column) || (visibility_value == null)
+        if ((row == null) || String.IsNullOrEmpty(visibility_column) || (visibility_value == null)
             || ((visibility_value != null) && (visibility_value.Length == 0)))
             return true;
 
         IDataConvertor c = new ObjConvertor((object)null);
         // resolve visibility column name;
 
-        IDataConvertor value = ocerr.GetValue(0, visibility_column);
+        IDataConvertor value = row.GetValue(0, visibility_column);
         if (value.isNull) return true;
 
         c = value;

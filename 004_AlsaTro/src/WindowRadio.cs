@@ -56,9 +56,9 @@ public class WindowRadio : WindowRenderControl, IWindowComponent
     /// <summary>
     /// vrati value atribut, pokud vystih
     /// </summary>
-    protected override string get_db_value(IDataObject ocerr, IDatabaseParameters pars, string lang)
+    protected override string get_db_value(IDataObject row, IDatabaseParameters pars, string lang)
     {
-        string s = base.get_db_value(ocerr, pars, lang);
+        string s = base.get_db_value(row, pars, lang);
 
         if(String.IsNullOrEmpty(value))
             return "";
@@ -97,11 +97,11 @@ public class WindowRadio : WindowRenderControl, IWindowComponent
         get { return String.IsNullOrEmpty(onclick) ? "" : string.Format(" onclick=\"{0}\"", onclick); }
     }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
-        return new tordalor_av_window_prepared(string.Format("<input type=\"radio\"{0}{1} name=\"{2}\"{3}{4}/>", get_attributes_html(lang_id), this.get_db_value(ocerr, sql_params, lang_id), group, onclick_html, get_editable_html(read_only)), this);
+        return new tordalor_av_window_prepared(string.Format("<input type=\"radio\"{0}{1} name=\"{2}\"{3}{4}/>", get_attributes_html(lang_id), this.get_db_value(row, sql_params, lang_id), group, onclick_html, get_editable_html(read_only)), this);
     }
     #endregion
 

@@ -115,10 +115,10 @@ using AlsaTro.Components;
                 return result != "" ? String.Format(@" style=""{0}""", result) : "";
             }
         }
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
         {
             String lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
-            String value = get_db_value(ocerr, sql_params, lang);
+            String value = get_db_value(row, sql_params, lang);
             string js = "";
             // Must be set before get_attributes_html builds the markup, because the style it emits
             // depends on this flag.

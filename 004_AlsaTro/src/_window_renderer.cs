@@ -218,10 +218,10 @@ public class WindowTabControlTab : WindowRenderControl, ISqlHolder
 
     public WindowTabControlContainer parent_element { get;private set; }
 
-    private tordalor_av_window_prepared inner_html(string action,bool read_only,string default_tab, string[] visible_tabs,IDataObject ocerr,IDatabaseParameters sql_params,IDatabase database)
+    private tordalor_av_window_prepared inner_html(string action,bool read_only,string default_tab, string[] visible_tabs,IDataObject row,IDatabaseParameters sql_params,IDatabase database)
     {
         tordalor_av_window_prepared result = new tordalor_av_window_prepared();
-        IDataObject local_ocerr = ocerr;
+        IDataObject tab_row = row;
         string table_name = string.Empty;
         // Action "u" loads data through select_for_update, while "i" and "s" use
         // select_for_insert; any other action, or an empty resource name, keeps the record passed
@@ -243,12 +243,12 @@ public class WindowTabControlTab : WindowRenderControl, ISqlHolder
             // The resource is cast with "as", so a name that does not resolve to an ISimple gives
             // null and the next call throws.
             ISimple iSimpleResource = GFResources.GetItem(table_name) as ISimple;
-            local_ocerr = iSimpleResource.GetData(database, sql_params);
+            tab_row = iSimpleResource.GetData(database, sql_params);
         }
 
         // A load error goes into the result instead of stopping the render, and the controls are
         // still rendered against the returned data.
-        if (local_ocerr.error != null) result.error = local_ocerr.error.Message;
+        if (tab_row.error != null) result.error = tab_row.error.Message;
         bool tab_is_visible = false;
 
         // A null visible_tabs list hides the tab; it then renders nothing, not even its controls.
@@ -266,11 +266,11 @@ public class WindowTabControlTab : WindowRenderControl, ISqlHolder
         
         // A tab that is not listed returns an empty result, but its data was still loaded above.
         if (!tab_is_visible) return result;
-        foreach (IWindowComponent component in _controls) result.Merge(component.html(action, read_only, default_tab, visible_tabs, local_ocerr, sql_params, database));
+        foreach (IWindowComponent component in _controls) result.Merge(component.html(action, read_only, default_tab, visible_tabs, tab_row, sql_params, database));
         return result;
     }
 
-    public tordalor_av_window_prepared parametrized_html(string action,bool read_only,string default_tab,string[] visible_tabs,IDataObject ocerr,IDatabaseParameters sql_params,IDatabase database)
+    public tordalor_av_window_prepared parametrized_html(string action,bool read_only,string default_tab,string[] visible_tabs,IDataObject row,IDatabaseParameters sql_params,IDatabase database)
     {
         // Only the tab whose name equals default_tab (case-sensitive) starts visible; every other
         // tab div is written with display:none and is shown later by the generated show_tab
@@ -287,7 +287,7 @@ public class WindowTabControlTab : WindowRenderControl, ISqlHolder
         t_style = string.Format("display:{0};{1}", show ? "block" : "none", t_style);
         // The inner content is built before the wrapper, so errors and other merged data from
         // child controls are kept and only html is replaced.
-        tordalor_av_window_prepared res = inner_html(action,read_only,default_tab,visible_tabs,ocerr,sql_params,database);
+        tordalor_av_window_prepared res = inner_html(action,read_only,default_tab,visible_tabs,row,sql_params,database);
 
         res.html = string.Format("<div{0}{1}{2}>{3}</div>",
             string.IsNullOrEmpty(t_style) ? "" : string.Format(" style=\"{0}\"", t_style),
@@ -472,7 +472,7 @@ public class WindowTabControlContainer : IWindowContainer, IWindowComponent
         set { _tabs.Clear(); _tabs.AddRange(value); }
     }
 
-    public tordalor_av_window_prepared html(string action,bool read_only,string default_tab,string[] visible_tabs,IDataObject ocerr,IDatabaseParameters sql_params,IDatabase database)
+    public tordalor_av_window_prepared html(string action,bool read_only,string default_tab,string[] visible_tabs,IDataObject row,IDatabaseParameters sql_params,IDatabase database)
     {
         tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
@@ -490,7 +490,7 @@ public class WindowTabControlContainer : IWindowContainer, IWindowComponent
             {
                 if (item.name.Equals(tab, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    result.Merge(item.parametrized_html(action, read_only, default_tab, visible_tabs, ocerr, sql_params, database));
+                    result.Merge(item.parametrized_html(action, read_only, default_tab, visible_tabs, row, sql_params, database));
                     // The link id is "a" plus the tab name; show_tab relies on this prefix to tell
                     // the selected link from the others.
                     tab_div += string.Format("<li><a id=\"a{0}\" class=\"{1}\" href=\"javascript:show_tab('{0}');\">{2}</a></li>"
@@ -656,13 +656,13 @@ public class WindowTableContainer : WindowRenderControl, IWindowContainer, IWind
         }
     }
 
-    public tordalor_av_window_prepared html(string action,bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action,bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
         foreach (WindowTableRow item in rows)
-            result.Merge(item.html(action, read_only, default_tab, visible_tabs, ocerr, sql_params, database));
+            result.Merge(item.html(action, read_only, default_tab, visible_tabs, row, sql_params, database));
 
         // Rows are rendered before the table tag is built so that merged errors from the cells are
         // kept; the col elements come before the rows.
@@ -776,7 +776,7 @@ public class WindowTableCell : WindowRenderControl
     /// Cells hold other controls and have no value of their own; rendering a cell never calls this
     /// method.
     /// </summary>
-    protected override string get_db_value(IDataObject ocerr, IDatabaseParameters pars, string lang)
+    protected override string get_db_value(IDataObject row, IDatabaseParameters pars, string lang)
     {
         throw new NotSupportedException("this property is not supported in this element!");
     }
@@ -792,13 +792,13 @@ public class WindowTableCell : WindowRenderControl
         get { return _table_row; }
     }
 
-    public tordalor_av_window_prepared html(string action,bool read_only,string default_tab,string[] visible_tabs, IDataObject ocerr, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action,bool read_only,string default_tab,string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
         foreach (IWindowComponent item in _controls)
-            result.Merge(item.html(action, read_only, default_tab, visible_tabs, ocerr, sql_params, database));
+            result.Merge(item.html(action, read_only, default_tab, visible_tabs, row, sql_params, database));
         result.html = string.Format("<td{0}>{1}</td>", 
             this.get_attributes_html(lang), result.html);
         return result;
@@ -949,10 +949,10 @@ public class WindowTableRow : WindowRenderControl
         return res;
     }
 
-    internal bool is_row_visible(IDataObject ocerr, IDatabaseParameters pars)
+    internal bool is_row_visible(IDataObject row, IDatabaseParameters pars)
     {
         // Rows with no visibility rule, no rule values or no record are always shown.
-        if (ocerr == null || string.IsNullOrEmpty(_visibility_column) || _visibility_value == null ||(_visibility_value != null && _visibility_value.Length == 0))
+        if (row == null || string.IsNullOrEmpty(_visibility_column) || _visibility_value == null ||(_visibility_value != null && _visibility_value.Length == 0))
           return true;
         
         string val = null;
@@ -960,9 +960,9 @@ public class WindowTableRow : WindowRenderControl
 
         // The record column wins over a parameter of the same name; if neither exists, the value
         // is null.
-        if (ocerr.ContainsColumn(visibility_column))
+        if (row.ContainsColumn(visibility_column))
         {
-            IDataConvertor val_db = ocerr.GetValue(0, visibility_column);
+            IDataConvertor val_db = row.GetValue(0, visibility_column);
             val_is_null = val_db.isNull;
             val = val_db.asString;
         }

@@ -34,7 +34,7 @@ public class tordalor_av_table_cell : tordalor_av_render_control, spsi_av_elemen
 	private spsi_av_elements[] _controls = new spsi_av_elements[0];
 
     public tordalor_av_table_cell(tordalor_av_table_row row) { _parent_element = row; }
-    protected override string get_db_value(IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters pars, string lang)
+    protected override string get_db_value(IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters pars, string lang)
     {
         // Cells hold no database value, so a call here always throws.
         throw new NotSupportedException("this property is not supported in this element!");
@@ -42,14 +42,14 @@ public class tordalor_av_table_cell : tordalor_av_render_control, spsi_av_elemen
 
     public bool control_for_edit { get { return true; } }
     public spsi_av_elements parent_element { get { return _parent_element; } }
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         tordalor_av_window_prepared ret = new tordalor_av_window_prepared();
 
         foreach (spsi_av_elements ll in _controls)
         {
-            ret.Merge(ll.html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database));
+            ret.Merge(ll.html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database));
         }
         // Child html is merged first and then wrapped, so the td tag encloses the html of all
         // child controls in order.
@@ -134,9 +134,9 @@ public class tordalor_av_table_row : tordalor_av_render_control, spsi_av_element
     /// named, at least one value is listed, and the column appears in lowered_names. If any is
     /// missing the row stays visible.
     /// </summary>
-    internal bool is_row_visible(DataInterfaces.Data.IDataObject ocerr, System.Collections.Hashtable lowered_names)
+    internal bool is_row_visible(DataInterfaces.Data.IDataObject row, System.Collections.Hashtable lowered_names)
     {
-        if (ocerr == null
+        if (row == null
             || lowered_names == null
             || string.IsNullOrEmpty(_visibility_column)
             || _visibility_value == null
@@ -146,7 +146,7 @@ public class tordalor_av_table_row : tordalor_av_render_control, spsi_av_element
         // row 0 of the data object.
         ObjConvertor vis_oc = new ObjConvertor(lowered_names[visibility_column.ToLower()]);
         if (vis_oc.isNull) { return true; }
-        data = ocerr.GetValue(0, vis_oc.asInteger);
+        data = row.GetValue(0, vis_oc.asInteger);
         // The comparison ignores case, so visibilityValue="A,b" matches a column value of "a" or
         // "B".
         foreach (string vv in visibility_value) { if (vv.ToLower() == data.asString.ToLower()) { return true; } }
@@ -156,15 +156,15 @@ public class tordalor_av_table_row : tordalor_av_render_control, spsi_av_element
     public bool control_for_edit { get { return false; } }
     public spsi_av_elements parent_element { get { return _parent_element; } }
 
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, DataInterfaces.Data.IDataObject ocerr, System.Collections.Hashtable lowered_names, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, DataInterfaces.Data.IDataObject row, System.Collections.Hashtable lowered_names, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         tordalor_av_window_prepared ret = new tordalor_av_window_prepared();
         // A hidden row yields an empty result with no html, scripts or components.
-        if (!is_row_visible(ocerr, lowered_names)) { return ret; }
+        if (!is_row_visible(row, lowered_names)) { return ret; }
         foreach (tordalor_av_table_cell cc in cells)
         {
-            ret.Merge(cc.html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database));
+            ret.Merge(cc.html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database));
         }
         ret.html = string.Format("<tr{0}>{1}</tr>",
             get_attributes_html(lang),
@@ -268,10 +268,10 @@ public class tordalor_av_text : tordalor_av_render_control, spsi_av_elements
             return style == "" ? "" : string.Format(" style=\"{0}\"", style);
         }
     }
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
-        string val = get_db_value(ocerr, lowered_names, sql_params, lang);
+        string val = get_db_value(row, lowered_names, sql_params, lang);
         string fill_param_post = "";
         // _isNull is set before the style is built below, so get_style_html reflects the current
         // value. It is instance state and is overwritten on every render.
@@ -546,7 +546,7 @@ public class tordalor_av_window : IActionWindow, spsi_av_elements
     public tordalor_av_window_prepared prepare(string default_tab, DataInterfaces.Data.IDatabaseParameters sql_params, string select, string action, string[] visible_tabs, DataInterfaces.Data.IDatabase database)
     {
         string sel = "";
-        DataInterfaces.Data.IDataObject ocerr = null;
+        DataInterfaces.Data.IDataObject row = null;
         System.Collections.Hashtable low_names;
         string a = (action ?? "").ToLower();
         switch (a)
@@ -558,14 +558,14 @@ public class tordalor_av_window : IActionWindow, spsi_av_elements
         }
         if (string.IsNullOrEmpty(sel))
         {
-            ocerr = new DataInterfaces.Implementations.DataObject(sql_params);
+            row = new DataInterfaces.Implementations.DataObject(sql_params);
         }
         else
         {
             DataInterfaces.Resource.ISimple gp_item = AlsaTro.Resouces.GFResources.GetItem(sel) as DataInterfaces.Resource.ISimple;
             if (gp_item != null)
             {
-                ocerr = gp_item.GetData(database, sql_params);
+                row = gp_item.GetData(database, sql_params);
             }
             else
             {
@@ -576,16 +576,16 @@ public class tordalor_av_window : IActionWindow, spsi_av_elements
         }
         // Column names are hashed only when the query succeeded; after an error the empty table
         // makes every control fall back to its no-data behaviour.
-        low_names = ocerr.error == null ? AlsaTro.Components.Auxiliary.hashed_names(ocerr.columns) : new System.Collections.Hashtable();
+        low_names = row.error == null ? AlsaTro.Components.Auxiliary.hashed_names(row.columns) : new System.Collections.Hashtable();
 
-        tordalor_av_window_prepared ret = new tordalor_av_window_prepared(ocerr.error != null ? ocerr.error.Message : string.Empty);
+        tordalor_av_window_prepared ret = new tordalor_av_window_prepared(row.error != null ? row.error.Message : string.Empty);
         // Resets the client-side action settings, with an empty def_chks, for this action on every
         // prepare.
         ret.script += string.Format("top.global_settings.actions={{{0}:{{def_chks:{{}}}}}};", action);
 
         foreach (spsi_av_elements area in areas)
         {
-            ret.Merge(area.html(action, read_only, default_tab, visible_tabs, ocerr, low_names, sql_params, database));
+            ret.Merge(area.html(action, read_only, default_tab, visible_tabs, row, low_names, sql_params, database));
         }
         return ret;
     }

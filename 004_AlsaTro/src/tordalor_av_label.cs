@@ -105,18 +105,18 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
     /// <summary>
     /// vrací text aktuální pozice, pokud je db_column enabled, jinak vrací text z atributu text
     /// </summary>
-    /// <param name="ocerr"></param>
+    /// <param name="row"></param>
     /// <param name="lowered_names"></param>
     /// <param name="pars"></param>
     /// <param name="lang"></param>
     /// <returns></returns>
-    protected override string get_db_value(IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters pars, string lang)
+    protected override string get_db_value(IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters pars, string lang)
     {
         // "systemobjecttitle" is matched without regard to case. It replaces the label text with
         // the title of the object found from the system columns of the first row.
         if (!string.IsNullOrEmpty(db_column) && db_column.ToLower() == "systemobjecttitle")
         {
-            if (ocerr != null && ocerr.data != null && ocerr.data.Length > 0)
+            if (row != null && row.data != null && row.data.Length > 0)
             {
                 // objectid has one slot per system column, in the same order. A slot stays null
                 // when the row has no column of that name.
@@ -128,9 +128,9 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
 
                     // The name check ignores case and uses GetUnifiedName. The value is read from
                     // row 0 at the index of the column whose name matches.
-                    var col = Array.FindIndex(ocerr.columns, p => systemcolumn.name.Equals(p.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase));
+                    var col = Array.FindIndex(row.columns, p => systemcolumn.name.Equals(p.GetUnifiedName(), StringComparison.InvariantCultureIgnoreCase));
                     if (col > -1)
-                        objectid[i] = ocerr.GetValue(0, col).value;
+                        objectid[i] = row.GetValue(0, col).value;
 
                 }
                 var ws_object_def = ws_object_settings.get_instance().get_object(objectid);
@@ -152,7 +152,7 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
             var x = text(lang);
             if (!string.IsNullOrEmpty(x))
                 return x;
-            return base.get_db_value(ocerr, lowered_names, pars, lang);
+            return base.get_db_value(row, lowered_names, pars, lang);
 
         }
     }
@@ -207,17 +207,17 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
     /// <param name="read_only">pro label se ignoruje</param>
     /// <param name="default_tab">pro label se ignoruje</param>
     /// <param name="visible_tabs">pro label se ignoruje</param>
-    /// <param name="ocerr"></param>
+    /// <param name="row"></param>
     /// <param name="sql_params"></param>
     /// <param name="lowered_names"></param>
     /// <param name="database"></param>
     /// <returns></returns>
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
     {
         var lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         // _isNull must be set before get_attributes_html runs, because get_css_html reads it to
         // choose between css_empty and css.
-        this._isNull = get_is_empty(ocerr, lowered_names);
+        this._isNull = get_is_empty(row, lowered_names);
 
         string tagName = "span";
 
@@ -230,7 +230,7 @@ public class tordalor_av_label : tordalor_av_render_control, spsi_av_elements
         if (!string.IsNullOrEmpty(href))
             tagName = "a";
 
-        return new tordalor_av_window_prepared(string.Format("<{2}{0}>{1}</{2}>", get_attributes_html(lang),get_db_value(ocerr, lowered_names, sql_params, lang),tagName),this);
+        return new tordalor_av_window_prepared(string.Format("<{2}{0}>{1}</{2}>", get_attributes_html(lang),get_db_value(row, lowered_names, sql_params, lang),tagName),this);
     }
 
     private string _check_empty_column;

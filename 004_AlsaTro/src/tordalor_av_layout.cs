@@ -80,14 +80,14 @@ public class tordalor_av_layout : tordalor_av_placeable_area, spsi_av_select_hol
     /// <summary>
     /// vrací true, pokud se má element zobrazit. Pokud není kriterium zadané, nebo je popsáno chybně, je tato funkce z důvodu zpětné kompatibility true.
     /// </summary>
-    /// <param name="ocerr"></param>
+    /// <param name="row"></param>
     /// <param name="lowered_names"></param>
     /// <returns></returns>
-    internal bool is_row_visible(IDataObject ocerr, Hashtable lowered_names)
+    internal bool is_row_visible(IDataObject row, Hashtable lowered_names)
     {
         // Returns true (visible) when there is no data, no name map, no column, or no values. This
         // keeps older forms without the setting working.
-        if (ocerr == null || lowered_names == null || string.IsNullOrEmpty(_visibility_column) || _visibility_value == null || (_visibility_value != null && _visibility_value.Length == 0))
+        if (row == null || lowered_names == null || string.IsNullOrEmpty(_visibility_column) || _visibility_value == null || (_visibility_value != null && _visibility_value.Length == 0))
             return true;
 
         IDataConvertor dataConvertor = new ObjConvertor((Exception)null);
@@ -100,7 +100,7 @@ public class tordalor_av_layout : tordalor_av_placeable_area, spsi_av_select_hol
 
         // Only row 0 is tested. The comparison ignores case, and the layout is visible when any
         // value in the list matches.
-        dataConvertor = ocerr.GetValue(0, row_index.asInteger);
+        dataConvertor = row.GetValue(0, row_index.asInteger);
 
         foreach (var value in visibility_value)
         {

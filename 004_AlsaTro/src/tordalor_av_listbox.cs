@@ -277,12 +277,12 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
     /// <param name="read_only"></param>
     /// <param name="default_tab"></param>
     /// <param name="visible_tabs"></param>
-    /// <param name="ocerr"></param>
+    /// <param name="row"></param>
     /// <param name="sql_params"></param>
     /// <param name="lowered_names"></param>
     /// <param name="database"></param>
     /// <returns></returns>
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
     {
         string result = "";
         var lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
@@ -315,7 +315,7 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
             result += string.Format("<tr><td valign=\"top\" style=\"height:100%;\" >", this.name);
             result += string.Format("<select id=\"{0}_selection\" style=\"width:100%;height:100%;border-collapse:collapse\" size=\"2\" >", this.name);
 
-            // In this branch the options come from the initial select's result, not from ocerr.
+            // In this branch the options come from the initial select's result, not from row.
             // The lowered_names map belongs to the parent rows.
             result += get_db_value(res, lowered_names, sql_params, lang);
 
@@ -334,7 +334,7 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
             // Without an initial select, the options come from the rows passed in by the parent,
             // shown as a multi-select list.
             result += string.Format("<select id=\"{0}_selection\" multiple {1}{2}>", this.name, get_attributes_html(lang),this.get_size_html);
-            result += get_db_value(ocerr, lowered_names, sql_params, lang);
+            result += get_db_value(row, lowered_names, sql_params, lang);
             result += "</select>";
         }
         return new tordalor_av_window_prepared(result, this);

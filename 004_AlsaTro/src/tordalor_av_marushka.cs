@@ -142,12 +142,12 @@ public class tordalor_av_marushka : tordalor_av_render_control, spsi_av_elements
     /// <param name="read_only"></param>
     /// <param name="default_tab"></param>
     /// <param name="visible_tabs"></param>
-    /// <param name="ocerr"></param>
+    /// <param name="row"></param>
     /// <param name="sql_params"></param>
     /// <param name="lowered_names"></param>
     /// <param name="database"></param>
     /// <returns></returns>
-    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+    public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, System.Collections.Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
     {
         var lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         spsi_av_elements parent = this.parent_element;
@@ -171,7 +171,7 @@ public class tordalor_av_marushka : tordalor_av_render_control, spsi_av_elements
 
 
         // When a query_param_select resource is found, its rows supply the query parameters.
-        // Otherwise the parent rows (ocerr) are used.
+        // Otherwise the parent rows (row) are used.
         if (res != null)
         {
             pars = res.GetData(database, sql_params);
@@ -179,7 +179,7 @@ public class tordalor_av_marushka : tordalor_av_render_control, spsi_av_elements
         }
         else
         {
-            return new tordalor_av_window_prepared(string.Format("<iframe id=\"{0}\"{1}{2}></iframe>", frame_name, get_attributes_html(lang), give_marushka_string(tab, ocerr)), this);
+            return new tordalor_av_window_prepared(string.Format("<iframe id=\"{0}\"{1}{2}></iframe>", frame_name, get_attributes_html(lang), give_marushka_string(tab, row)), this);
         }
     }
     /// <summary>

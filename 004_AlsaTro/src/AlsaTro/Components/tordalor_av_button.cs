@@ -92,10 +92,10 @@ namespace AlsaTro.Components
         public bool control_for_edit { get { return false; } }
         public spsi_av_elements parent_element { get { return _parent_element; } }
         public bool disabled { get { return _disabled; } set { _disabled = value; } }
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
-            return new tordalor_av_window_prepared(string.Format("<input type=\"button\"{0}{1}{2}/>", get_attributes_html(lang), get_button_css_html(ocerr), get_db_value(ocerr, lowered_names, sql_params, lang)), this);
+            return new tordalor_av_window_prepared(string.Format("<input type=\"button\"{0}{1}{2}/>", get_attributes_html(lang), get_button_css_html(row), get_db_value(row, lowered_names, sql_params, lang)), this);
         }
         public void parse_xml(XmlNode button)
         {

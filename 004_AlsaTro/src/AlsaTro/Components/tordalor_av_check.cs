@@ -48,11 +48,11 @@ namespace AlsaTro.Components
             }
             return result;
         }
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
             return new tordalor_av_window_prepared(string.Format("<input type=\"checkbox\"{0}{1}{2}/>", get_attributes_html(lang, read_only),
-                get_db_value(ocerr, lowered_names, sql_params, lang), onclick_html
+                get_db_value(row, lowered_names, sql_params, lang), onclick_html
                 ), this, get_default_value_script(action)
                 );
         }

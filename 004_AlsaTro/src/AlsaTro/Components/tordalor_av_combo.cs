@@ -61,12 +61,12 @@ namespace AlsaTro.Components
         public bool show_clear_item { get { return _show_clear_item; } set { _show_clear_item = value; } }
         public List<tordalor_av_combo_item> items { get { return _items; } set { _items = value; } }
         public int search_minimal_character_count { get { return _search_minimal_character_count; } set { _search_minimal_character_count = value; } }
-        private string get_code_value(IDataObject ocerr, Hashtable lowered_names)
+        private string get_code_value(IDataObject row, Hashtable lowered_names)
         {
-            if (ocerr == null || lowered_names == null || db_code == null) return "";
+            if (row == null || lowered_names == null || db_code == null) return "";
             ObjConvertor code_column = new ObjConvertor(lowered_names[db_code.ToLower()]);
             if (code_column.isNull) return "";
-            IDataConvertor code_value = ocerr.GetValue(0, code_column.asInteger);
+            IDataConvertor code_value = row.GetValue(0, code_column.asInteger);
             return code_value.isNull ? "" : code_value.asString;
         }
         public override string js_control(string lang)
@@ -114,7 +114,7 @@ namespace AlsaTro.Components
                 return res;
             }
         }
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
             return new tordalor_av_window_prepared(string.Format("<div style=\"position:relative;\">" +
@@ -124,7 +124,7 @@ namespace AlsaTro.Components
                 "class=\"{5}\" onclick=\"combo.create_cb_div({2});document.getElementById('{3}').focus();\"/>" +
                 "<input type=\"hidden\" id=\"{3}_id\" value=\"{6}\"/>" +
                 "</div>",
-                css, get_html_style + (read_only && type.ToLower() != "cb" ? " readonly=\"true\"" : ""), get_initilize_string, name, safe_html_attribute(get_db_value(ocerr, lowered_names, sql_params, lang)), button_css, HttpUtility.HtmlAttributeEncode(get_code_value(ocerr, lowered_names) ?? ""), string.IsNullOrEmpty(button_style) ?
+                css, get_html_style + (read_only && type.ToLower() != "cb" ? " readonly=\"true\"" : ""), get_initilize_string, name, safe_html_attribute(get_db_value(row, lowered_names, sql_params, lang)), button_css, HttpUtility.HtmlAttributeEncode(get_code_value(row, lowered_names) ?? ""), string.IsNullOrEmpty(button_style) ?
                 (!editable || read_only ? " disabled=\"disabled\"" : "") : string.Format("{1}style=\"{0}\" ", button_style, !editable || read_only ? " disabled=\"disabled\"" : "")), this);
         }
         public void parse_xml(XmlNode combo)

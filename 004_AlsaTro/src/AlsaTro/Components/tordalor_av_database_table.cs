@@ -183,16 +183,16 @@ namespace AlsaTro.Components
         private spsi_av_elements _parent_element;
 
         private string javascript_code(Pair selection,
-                                        IDataObject ocerr,
+                                        IDataObject row,
                                         Hashtable lowered_names,
                                         IStructuredDataColumn[] resource_columns,
                                         string lang)
         {
-            if (ocerr == null || ocerr.error != null)
+            if (row == null || row.error != null)
             {
                 return "";
             }
-            IReaderColumn[] columns = (ocerr != null) ? ocerr.columns : new ReaderColumn[0];
+            IReaderColumn[] columns = (row != null) ? row.columns : new ReaderColumn[0];
             string code = "";
             code += "var tbl;";
             code += string.Format("var global_params={{sysobj:null,template:'{0}'}};", name);
@@ -201,14 +201,14 @@ namespace AlsaTro.Components
             ws_folder_table_column[] cols = ws_folder_data_js.get_colum_array(lang,
                                                                                 columns,
                                                                                 resource_columns,
-                                                                                ocerr.data,
+                                                                                row.data,
                                                                                 _table.font_definition);
             code += _table.create_table_columns(new ws_folder_table_columns(cols));
 
             code += "tbl.draw_body_table('";
             create_table_body_result rch = _table.create_table_body(selection,
                                                                     lowered_names,
-                                                                    ocerr.data);
+                                                                    row.data);
             code += rch.html;
 
             code += "');";

@@ -128,12 +128,12 @@ namespace AlsaTro.Components
             return base.get_attributes_html(lang);
         }
 
-        protected override string get_db_value(IDataObject ocerr,
+        protected override string get_db_value(IDataObject row,
                                                 Hashtable lowered_names,
                                                 IDatabaseParameters pars,
                                                 string lang)
         {
-            string dval = base.get_db_value(ocerr, lowered_names, pars, lang);
+            string dval = base.get_db_value(row, lowered_names, pars, lang);
             if (!string.IsNullOrEmpty(dval))
             {
                 return string.Format(" value=\"{0}\"", dval);
@@ -170,7 +170,7 @@ namespace AlsaTro.Components
                                             bool read_only,
                                             string default_tab,
                                             string[] visible_tabs,
-                                            IDataObject ocerr,
+                                            IDataObject row,
                                             Hashtable lowered_names,
                                             IDatabaseParameters sql_params,
                                             IDatabase database)
@@ -180,7 +180,7 @@ namespace AlsaTro.Components
             result.html += "<td>";
             result.html += string.Format("<input type=\"text\"{0}{1}{2}",
                                         get_attributes_html(lang),
-                                        get_db_value(ocerr, lowered_names, sql_params, lang),
+                                        get_db_value(row, lowered_names, sql_params, lang),
                                         get_editable_html(read_only));
             result.html += "</td>";
 

@@ -65,18 +65,18 @@ namespace AlsaTro.Components
                                             bool read_only,
                                             string default_tab,
                                             string[] visible_tabs,
-                                            IDataObject ocerr,
+                                            IDataObject row,
                                             Hashtable lowered_names,
                                             IDatabaseParameters sql_params,
                                             IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
-            string file = prepare_file(sql_params, ocerr);
+            string file = prepare_file(sql_params, row);
 
             return new tordalor_av_window_prepared(string.Format("<image{0}{1} />", get_attributes_html(lang), get_src_html(file ?? this.src)), this);
         }
 
-        private string prepare_file(IDatabaseParameters sql_params, IDataObject ocerr)
+        private string prepare_file(IDatabaseParameters sql_params, IDataObject row)
         {
             return null;
         }

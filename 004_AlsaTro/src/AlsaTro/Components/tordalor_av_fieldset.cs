@@ -43,7 +43,7 @@ namespace AlsaTro.Components
                                                     bool read_only,
                                                     string default_tab,
                                                     string[] visible_tabs,
-                                                    IDataObject ocerr,
+                                                    IDataObject row,
                                                     Hashtable lowered_names,
                                                     IDatabaseParameters sql_params,
                                                     IDatabase database)
@@ -56,19 +56,19 @@ namespace AlsaTro.Components
                                             read_only,
                                             default_tab,
                                             visible_tabs,
-                                            ocerr,
+                                            row,
                                             lowered_names,
                                             sql_params,
                                             database));
             }
             result.html = string.Format(@"<fieldset{0}>{1}{2}</fieldset>",
                                         get_attributes_html(lang),
-                                        get_legend_html(lang, sql_params, ocerr),
+                                        get_legend_html(lang, sql_params, row),
                                         result.html);
             return result;
         }
 
-        private string get_legend_html(string lang, IDatabaseParameters pars, IDataObject ocerr)
+        private string get_legend_html(string lang, IDatabaseParameters pars, IDataObject row)
         {
             XmlDocument doc = new XmlDocument();
             XmlElement elm = doc.CreateElement("legend");
@@ -88,9 +88,9 @@ namespace AlsaTro.Components
                     {
                         string item = match.Groups["param"].Value;
 
-                        if (ocerr != null && ocerr.hasRows && ocerr.ContainsColumn(item))
+                        if (row != null && row.hasRows && row.ContainsColumn(item))
                         {
-                            legend_text = legend_text.Replace(match.Value, ocerr.GetValue(0, item).asString);
+                            legend_text = legend_text.Replace(match.Value, row.GetValue(0, item).asString);
                         }
 
                         else if (pars.ContainsKey(item))

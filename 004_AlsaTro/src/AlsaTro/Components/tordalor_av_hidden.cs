@@ -32,7 +32,7 @@ namespace AlsaTro.Components
                                             bool read_only,
                                             string default_tab,
                                             string[] visible_tabs,
-                                            IDataObject ocerr,
+                                            IDataObject row,
                                             Hashtable lowered_names,
                                             IDatabaseParameters sql_params,
                                             IDatabase database)
@@ -40,7 +40,7 @@ namespace AlsaTro.Components
             string lang = Auxiliary.get_language(sql_params);
 
             string s = string.Format("<input type=\"hidden\"{0} value=\"{1}\"{2} />", get_attributes_html(lang),
-                (text ?? get_db_value(ocerr, lowered_names, sql_params, lang)),
+                (text ?? get_db_value(row, lowered_names, sql_params, lang)),
                 (!string.IsNullOrWhiteSpace(method)) ? string.Format("data-method=\"{0}\"", method) : "");
 
             return new tordalor_av_window_prepared(s, this);

@@ -41,13 +41,13 @@ namespace AlsaTro.Components
                                                     bool read_only,
                                                     string default_tab,
                                                     string[] visible_tabs,
-                                                    IDataObject ocerr,
+                                                    IDataObject row,
                                                     Hashtable lowered_names,
                                                     IDatabaseParameters sql_params,
                                                     IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
-            string html = string.Format(@"{0}", rpis(text, sql_params, ocerr));
+            string html = string.Format(@"{0}", rpis(text, sql_params, row));
             tordalor_av_window_prepared result = new tordalor_av_window_prepared() { html = html };
             return result;
         }

@@ -71,13 +71,13 @@ namespace AlsaTro.Components
                                             bool read_only,
                                             string default_tab,
                                             string[] visible_tabs,
-                                            IDataObject ocerr,
+                                            IDataObject row,
                                             Hashtable lowered_names,
                                             IDatabaseParameters sql_params,
                                             IDatabase database)
         {
             string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
-            return new tordalor_av_window_prepared(string.Format("<image{0}{1}{2} />", get_attributes_html(lang), get_src_html(ocerr, sql_params), get_additional_atrs()), this);
+            return new tordalor_av_window_prepared(string.Format("<image{0}{1}{2} />", get_attributes_html(lang), get_src_html(row, sql_params), get_additional_atrs()), this);
         }
 
         private object get_additional_atrs()

@@ -32,7 +32,7 @@ namespace AlsaTro.Components
         /// <param name="lowered_names">Имена колонок</param>
         /// <param name="params">Параметры запроса</param>
         /// <returns>Готовый для вывода текст</returns>
-        public override tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public override tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
 
@@ -41,7 +41,7 @@ namespace AlsaTro.Components
             tordalor_av_window_prepared result = new tordalor_av_window_prepared();
             foreach (spsi_av_elements e in this.controls)
             {
-                result.Merge(e.html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database));
+                result.Merge(e.html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database));
             }
 
             // The wrapper is applied after merging, which replaces the merged html with the same

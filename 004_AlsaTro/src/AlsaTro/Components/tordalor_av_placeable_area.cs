@@ -62,7 +62,7 @@ namespace AlsaTro.Components
         /// <param name="lowered_names">Имена колонок</param>
         /// <param name="params">Параметры запроса</param>
         /// <returns>Готовый для вывода текст</returns>
-        public virtual tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public virtual tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             // The base area cannot render itself; a subclass that reaches this without overriding
             // html throws.

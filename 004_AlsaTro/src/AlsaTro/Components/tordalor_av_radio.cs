@@ -64,10 +64,10 @@ namespace AlsaTro.Components
         /// <param name="row_id">Номер ряда</param>
         /// <param name="pars">Параметры</param>
         /// <returns></returns>
-        protected override string get_db_value(IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters pars, string lang)
+        protected override string get_db_value(IDataObject row, Hashtable lowered_names, IDatabaseParameters pars, string lang)
         {
             // The base value is read first, even when this radio has no value of its own.
-            string result = base.get_db_value(ocerr, lowered_names, pars, lang);
+            string result = base.get_db_value(row, lowered_names, pars, lang);
 
             // A radio without its own value renders no value or checked attribute at all.
             if (String.IsNullOrEmpty(this.value)) return "";
@@ -126,14 +126,14 @@ namespace AlsaTro.Components
         /// <param name="lowered_names">Имена колонок</param>
         /// <param name="params">Параметры запроса</param>
         /// <returns>Готовый для вывода текст</returns>
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
 
             return new tordalor_av_window_prepared(
                 String.Format("<input type=\"radio\"{0}{1} name=\"{2}\"{3}{4}/>",
                     get_attributes_html(lang),
-                    get_db_value(ocerr, lowered_names, sql_params, lang),
+                    get_db_value(row, lowered_names, sql_params, lang),
                     group,
                     this.onclick_html,
                     this.get_editable_html(read_only)),

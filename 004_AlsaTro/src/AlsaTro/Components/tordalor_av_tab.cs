@@ -94,11 +94,11 @@ namespace AlsaTro.Components
         /// Renders the tab's children, first swapping in the tab's own query result when one is
         /// configured for the action.
         /// </summary>
-        private tordalor_av_window_prepared inner_html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        private tordalor_av_window_prepared inner_html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
-            IDataObject d = ocerr;
+            IDataObject d = row;
             Hashtable ln = lowered_names;
             string resource_name = string.Empty;
 
@@ -165,18 +165,18 @@ namespace AlsaTro.Components
         /// <param name="lowered_names">Имена колонок</param>
         /// <param name="params">Параметры запроса</param>
         /// <returns>Готовый для вывода текст</returns>
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
 
-            tordalor_av_window_prepared result = inner_html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database);
+            tordalor_av_window_prepared result = inner_html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database);
 
             result.html = String.Format("<div{0}>{1}</div>", get_attributes_html(lang), result.html);
 
             return result;
         }
 
-        public tordalor_av_window_prepared parametrized_html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared parametrized_html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             // Only the tab whose name equals default_tab exactly (case-sensitive) starts shown.
             bool visible = (default_tab == this.name) ? true : false;
@@ -195,7 +195,7 @@ namespace AlsaTro.Components
             dv = String.Format("display:{0};{1}", visible ? "block" : "none", dv);
 
 
-            tordalor_av_window_prepared result = inner_html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database);
+            tordalor_av_window_prepared result = inner_html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database);
             // Unlike html, the tooltip and maxlength from the base attributes are not emitted
             // here, only style, id and class.
             result.html = String.Format("<div{0}{1}{2}>{3}</div>",

@@ -90,7 +90,7 @@ namespace AlsaTro.Components
         #region Отрисовка HTML
 
         // Функция рисует HTML по таблице
-        public override tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public override tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
@@ -109,7 +109,7 @@ namespace AlsaTro.Components
                 {
                     if (t.name.Equals(v, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        result.Merge(t.parametrized_html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database));
+                        result.Merge(t.parametrized_html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database));
                         // Each header link id is "a" plus the tab name; show_tab relies on this
                         // prefix to pick the selected header.
                         tab_control += String.Format("<li><a id=\"a{0}\" class=\"{1}\" href=\"javascript:show_tab('{0}');\">{2}</a></li>",

@@ -84,14 +84,14 @@ namespace AlsaTro.Components
         public spsi_av_elements parent_element { get { return _parent_element; } }
         #endregion
 
-        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject ocerr, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
+        public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
 
             tordalor_av_window_prepared result = new tordalor_av_window_prepared();
             // Rows are merged in order, so their html is concatenated before the table wrapper is
             // added.
-            foreach (tordalor_av_table_row r in this.rows) result.Merge(r.html(action, read_only, default_tab, visible_tabs, ocerr, lowered_names, sql_params, database));
+            foreach (tordalor_av_table_row r in this.rows) result.Merge(r.html(action, read_only, default_tab, visible_tabs, row, lowered_names, sql_params, database));
 
             result.html = String.Format("<table{0}>{1}{2}\r\n</table>", get_attributes_html(lang), get_cols_html, result.html);
             return result;
