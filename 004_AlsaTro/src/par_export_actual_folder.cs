@@ -23,7 +23,7 @@ public class par_export_actual_folder : IRequestDecoder
     private XmlRequestResolver _xr;
     private IFrameworkPrincipal _user;
 
-    /* xrA: run="{sparen}", folder_id = {actual_uri_path}
+    /* xrA: run="{action_name}", folder_id = {actual_uri_path}
     */
     private string[] _action = new string[] { "export_actual_folder" };
 
@@ -55,9 +55,9 @@ public class par_export_actual_folder : IRequestDecoder
     {
        try
        {
-           string sparen = xr["run"].AsString;
+           string action_name = xr["run"].AsString;
 
-            tordalor_a_action actparams = tordalor_a_actions.get_instance(SettingPathBuilder.ActionsPath)[sparen];
+            tordalor_a_action actparams = tordalor_a_actions.get_instance(SettingPathBuilder.ActionsPath)[action_name];
 
             //vraceni neni prikaz
             if (!(actparams.executable is tordalor_a_export_sql_command))
@@ -188,17 +188,17 @@ public class par_export_actual_folder : IRequestDecoder
                     data_index = col.exportId.Value;
                 else if (!string.IsNullOrEmpty(col.exportName))
                 {
-                    int exportId = Array.FindIndex(rows.columns, x => x.name.Equals(col.exportName, StringComparison.InvariantCultureIgnoreCase));
-                    if (exportId > -1)
-                        data_index = exportId;
+                    int export_name_index = Array.FindIndex(rows.columns, x => x.name.Equals(col.exportName, StringComparison.InvariantCultureIgnoreCase));
+                    if (export_name_index > -1)
+                        data_index = export_name_index;
                 }
                 else if (col.id.HasValue)
                     data_index = col.id.Value;
                 else if (!string.IsNullOrEmpty(col.name))
                 {
-                    int nameName = Array.FindIndex(rows.columns, x => x.name.Equals(col.name, StringComparison.InvariantCultureIgnoreCase));
-                    if (nameName > -1)
-                        data_index = nameName;
+                    int name_index = Array.FindIndex(rows.columns, x => x.name.Equals(col.name, StringComparison.InvariantCultureIgnoreCase));
+                    if (name_index > -1)
+                        data_index = name_index;
                 }
 
                 read2write[j] = (data_index > -1) ? data_index : j;
@@ -312,24 +312,24 @@ public class par_export_actual_folder : IRequestDecoder
                 {
                     string date_from = folder.selection_date_interval.date_from.name.ToLower();
                     string date_to = folder.selection_date_interval.date_to.name.ToLower();
-                    DateTime ddo, disd;
+                    DateTime date_to_value, date_from_value;
 
                     //datum_od
-                    disd = (filter_return.datum_od != null) ?
+                    date_from_value = (filter_return.datum_od != null) ?
                         filter_return.datum_od.Value :
                         (xr["datum_od"].AsNADateTime == null) ?
                         folder.selection_date_interval.date_from.getDate().Value :
                         xr["datum_od"].AsDateTime;
 
                     //datum_do
-                    ddo = (filter_return.datum_do != null) ?
+                    date_to_value = (filter_return.datum_do != null) ?
                         filter_return.datum_do.Value :
                         (xr["datum_do"].AsNADateTime == null) ?
                         folder.selection_date_interval.date_to.getDate().Value :
                         xr["datum_do"].AsDateTime;
 
-                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_from, DataInterfaces.Enums.DataValueType.date, disd));
-                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_to, DataInterfaces.Enums.DataValueType.date, ddo));
+                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_from, DataInterfaces.Enums.DataValueType.date, date_from_value));
+                    pars.AddParameter(new DataInterfaces.Implementations.DatabaseParameter(date_to, DataInterfaces.Enums.DataValueType.date, date_to_value));
                 }
 
                 string sql = "";

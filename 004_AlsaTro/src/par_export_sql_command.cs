@@ -23,7 +23,7 @@ public class par_export_sql_command : IRequestDecoder
     private XmlRequestResolver _xr;
     private IFrameworkPrincipal _user;
 
-    /* xrA: run="{sparen}", container="{filter}"
+    /* xrA: run="{action_name}", container="{filter}"
     */
     private string[] _action = new string[] { "export_sql_command" };
 
@@ -67,9 +67,9 @@ public class par_export_sql_command : IRequestDecoder
             return;
         }
 
-        string sparen = xr["run"].AsString;
+        string action_name = xr["run"].AsString;
 
-        var actionParams = tordalor_a_actions.get_instance(SettingPathBuilder.ActionsPath)[sparen];
+        var actionParams = tordalor_a_actions.get_instance(SettingPathBuilder.ActionsPath)[action_name];
 
         //vraceni neni prikaz
         if (!(actionParams.executable is tordalor_a_export_sql_command))

@@ -100,14 +100,14 @@ public class par_filter_combo_list : IRequestDecoder
 
             if (folder.selection_date_interval != null)
             {
-                string metodaName = folder.selection_date_interval.date_from.name.ToLower();
-                string metodaDoName = folder.selection_date_interval.date_to.name.ToLower();
+                string date_from_name = folder.selection_date_interval.date_from.name.ToLower();
+                string date_to_name = folder.selection_date_interval.date_to.name.ToLower();
 
                 DateTime? datumOd = !xr["datum_od"].IsNull ? xr["datum_od"].AsNADateTime != null ? xr["datum_od"].AsDateTime : folder.selection_date_interval.date_from.getDate().Value : folder.selection_date_interval.date_from.getDate().Value;
                 DateTime? datumDo = !xr["datum_do"].IsNull ? xr["datum_do"].AsNADateTime != null ? xr["datum_do"].AsDateTime : folder.selection_date_interval.date_to.getDate().Value : folder.selection_date_interval.date_to.getDate().Value;
 
-                parameters.AddParameter(new DatabaseParameter(metodaName, DataValueType.date, datumOd));
-                parameters.AddParameter(new DatabaseParameter(metodaDoName, DataValueType.date, datumDo));
+                parameters.AddParameter(new DatabaseParameter(date_from_name, DataValueType.date, datumOd));
+                parameters.AddParameter(new DatabaseParameter(date_to_name, DataValueType.date, datumDo));
 
             }
 

@@ -90,11 +90,11 @@ public class par_get_database_table : IRequestDecoder
             }
             if (data.error != null) return Auxiliary.JSON_error_string(data.error.Message);                
 
-            Pair privatestateForRefresh = null;
+            Pair refresh_selection = null;
             if (xr["selection"].IsNull)
-                privatestateForRefresh = new Pair(xr["sc"].AsString, xr["sv"].AsString);
+                refresh_selection = new Pair(xr["sc"].AsString, xr["sv"].AsString);
             string lang_name = Auxiliary.get_language(context, false);
-            return Auxiliary.JSON_ok_string("1", string.Format("table_id:'{0}',tbl:function(){{{1}}}", table.name, table.dynamic_table_body(lang_name, cols, data, privatestateForRefresh)));
+            return Auxiliary.JSON_ok_string("1", string.Format("table_id:'{0}',tbl:function(){{{1}}}", table.name, table.dynamic_table_body(lang_name, cols, data, refresh_selection)));
         }
         catch (Exception ex)
         {

@@ -64,14 +64,14 @@ public class par_get_folders_count : IRequestDecoder
             string lang_name = Auxiliary.get_language(context, false);
             Auxiliary.write_debug_message("***   get_folder_count   ***");
 
-            elnotec.common_classes.setting.ws_setting_roles front = elnotec.common_classes.setting.ws_setting_roles.get_instance();
+            elnotec.common_classes.setting.ws_setting_roles roles = elnotec.common_classes.setting.ws_setting_roles.get_instance();
             IDatabaseParameters parameters = Auxiliary.get_system_variables(user, context.Request.UserHostAddress, xr.lang);
 
-            ws_user_role array = front[xr["function"].AsString];
+            ws_user_role role = roles[xr["function"].AsString];
             string response = "";
             using (DataInterfaces.Data.IDatabase database = user.Database)
             {
-                foreach (IRoleFolder folder in array.get_child_folders(array.folders))
+                foreach (IRoleFolder folder in role.get_child_folders(role.folders))
                 {
                     if (folder.show_count && folder.structured_command() != null)
                     {

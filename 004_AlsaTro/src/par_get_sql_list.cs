@@ -56,10 +56,10 @@ public class par_get_sql_list : IRequestDecoder
         {
             string privateSqlName = Auxiliary.DecryptStringFromBytes(Auxiliary.hexToByte(sqlName), Auxiliary.hexToByte(publicKey), Auxiliary.hexToByte(Auxiliary.RijndaelPrivateKey()));
 
-            object ddd = GFResources.GetItem(privateSqlName);
-            if (ddd != null)
+            object resource_item = GFResources.GetItem(privateSqlName);
+            if (resource_item != null)
             {
-                return ddd as ISimple;
+                return resource_item as ISimple;
             }
             else
             {

@@ -226,12 +226,12 @@ public class tordalor_a_window:spsi_a_executable {
 	public string javascript(IDatabaseParameters parameters) {
 		string langid = Auxiliary.get_language(parameters);
 		lang_item lang_title = null;
-		lang_item lang_island = lang_settings.get_title(langid, "sys_storno_button");
+		lang_item storno_lang_item = lang_settings.get_title(langid, "sys_storno_button");
 		string title = this.title;
 		string ok_title = this._ok_title;
 		// An explicit storno title beats the language default button text; the language item below
 		// may override both.
-		string storno_title = string.IsNullOrEmpty(this._storno_title) ? lang_island?.title ?? "" : this._storno_title;
+		string storno_title = string.IsNullOrEmpty(this._storno_title) ? storno_lang_item?.title ?? "" : this._storno_title;
 		// Language values replace only those texts whose entries are not null.
 		if(!string.IsNullOrEmpty(lang_id)) {
 			lang_title = lang_settings.get_title(langid, lang_id);

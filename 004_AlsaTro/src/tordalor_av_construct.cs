@@ -333,10 +333,10 @@ public class tordalor_av_text : tordalor_av_render_control, spsi_av_elements
                 case "autocomplete": autocomplete = System.Xml.XmlConvert.ToBoolean(attr.Value); break;
                 case "placeholder": placeholder = attr.Value; break;
                 case "editable":
-                    bool write_to_window = true;
+                    bool parsed_editable = true;
                     // An unparsable value keeps the current setting instead of resetting it.
-                    if (!bool.TryParse(attr.Value, out write_to_window)) { break; }
-                    editable = write_to_window;
+                    if (!bool.TryParse(attr.Value, out parsed_editable)) { break; }
+                    editable = parsed_editable;
                     break;
                 case "required":
                     bool required = true;
@@ -751,8 +751,8 @@ public class tordalor_av_windows
                 init_error_message = "";
                 // With XmlResolver set to null the document loads without resolving external
                 // entities or DTD references.
-                XmlDocument tables_doc = new XmlDocument();
-                tables_doc.XmlResolver = null;
+                XmlDocument windows_doc = new XmlDocument();
+                windows_doc.XmlResolver = null;
                 bool containsErrors = false;
                 // Only the last validation message is kept in init_error_message; any error at all
                 // marks the load as failed.
@@ -769,15 +769,15 @@ public class tordalor_av_windows
                 {
                     System.Xml.Schema.XmlSchema xsd = System.Xml.Schema.XmlSchema.Read(fs, newValidationEventHandler);
 
-                    tables_doc.Schemas.Add(xsd);
-                    tables_doc.Load(file_name);
-                    tables_doc.Validate(newValidationEventHandler);
+                    windows_doc.Schemas.Add(xsd);
+                    windows_doc.Load(file_name);
+                    windows_doc.Validate(newValidationEventHandler);
 
                     // On validation errors the method returns null and leaves the instance and its
                     // cached write time unchanged, so the next call tries the reload again.
                     if (containsErrors) { return null; }
 
-                    XmlNode child = tables_doc["windows"].FirstChild;
+                    XmlNode child = windows_doc["windows"].FirstChild;
                     List<IActionWindow> windows_li = new List<IActionWindow>();
                     while (child != null)
                     {

@@ -94,13 +94,13 @@ public class tordalor_av_layout : tordalor_av_placeable_area, spsi_av_select_hol
         
         // A column missing from lowered_names gives a null index, and the layout is then treated
         // as visible.
-        var row_index = new ObjConvertor(lowered_names[visibility_column.ToLower()]);
-        if (row_index.isNull)
+        var column_index = new ObjConvertor(lowered_names[visibility_column.ToLower()]);
+        if (column_index.isNull)
             return true;
 
         // Only row 0 is tested. The comparison ignores case, and the layout is visible when any
         // value in the list matches.
-        dataConvertor = row.GetValue(0, row_index.asInteger);
+        dataConvertor = row.GetValue(0, column_index.asInteger);
 
         foreach (var value in visibility_value)
         {
@@ -223,9 +223,9 @@ public class tordalor_av_layout : tordalor_av_placeable_area, spsi_av_select_hol
                     this.style = attribute.Value;
                     break;
                 case "scrollable":
-                    bool flag22 = false;
-                    if (bool.TryParse(attribute.Value, out flag22))
-                        scrollable = flag22;
+                    bool parsed_scrollable = false;
+                    if (bool.TryParse(attribute.Value, out parsed_scrollable))
+                        scrollable = parsed_scrollable;
                     break;
                 case "visibilitycolumn":
                     _visibility_column=attribute.Value;

@@ -146,7 +146,7 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
     /// <summary>
     /// pracuje se mu jako button_add_click v controlu listview
     /// </summary>
-    string button_css_click_html
+    string button_add_click_html
     {
         get
         {
@@ -304,11 +304,11 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
         {
             // The result of the "as" cast is used without a null check. A resource that is missing
             // or not ISimple makes the next GetData call throw.
-            ISimple _ir = AlsaTro.Resouces.GFResources.GetItem(select_to_execute) as ISimple;
+            ISimple list_resource = AlsaTro.Resouces.GFResources.GetItem(select_to_execute) as ISimple;
 
             Auxiliary.write_debug_message(string.Format("listView: {0} resource name:{1}\r\n",this.name,select_to_execute));
             
-            var res=_ir.GetData(database, sql_params);
+            var res=list_resource.GetData(database, sql_params);
             
             result = string.Format("<table{0}>", get_attributes_html(lang));
             result += "<col /><col width=\"80px\" />";
@@ -323,7 +323,7 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
 
             // Button captions come from the "sys_list_add" and "sys_list_remove" titles, with
             // Czech defaults when no title is found.
-            result += string.Format("<div><input type=\"button\" class=\"{0}\" value=\"{2}\"{1}/></div>", button_add_css, button_css_click_html,AlsaTro.Components.Auxiliary.get_lang_title(lang,"sys_list_add","přidat"));
+            result += string.Format("<div><input type=\"button\" class=\"{0}\" value=\"{2}\"{1}/></div>", button_add_css, button_add_click_html,AlsaTro.Components.Auxiliary.get_lang_title(lang,"sys_list_add","přidat"));
             result += string.Format("<div><input id=\"{0}_remove\" type=\"button\" class=\"{1}\" value=\"{2}\" onclick=\"lv.remove_row('{0}');\" /></div>", name, button_remove_css,AlsaTro.Components.Auxiliary.get_lang_title(lang,"sys_list_remove","odebrat"));
 
             result += "</td></tr></table>";
@@ -393,9 +393,9 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
                     this.value_type = tordalor_av_action_value.decode_type(attribute.Value);
                     break;
                 case "valuemaxlength":
-                    var jj = 0;
-                    if (int.TryParse(attribute.Value, out jj))
-                        this.max_length = jj;
+                    var parsed_max_length = 0;
+                    if (int.TryParse(attribute.Value, out parsed_max_length))
+                        this.max_length = parsed_max_length;
                     break;
                 case "valueinterval":
                     this.value_interval = attribute.Value;
@@ -403,14 +403,14 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
                 // Values that do not parse as a boolean leave the current setting unchanged;
                 // editable starts as true and required as false.
                 case "editable":
-                    bool flag1 = true;
-                    if (bool.TryParse(attribute.Value, out flag1))
-                        this.editable = flag1;
+                    bool parsed_editable = true;
+                    if (bool.TryParse(attribute.Value, out parsed_editable))
+                        this.editable = parsed_editable;
                     break;
                 case "required":
-                    bool flag = true;
-                    if (bool.TryParse(attribute.Value, out flag))
-                        this.required = flag;
+                    bool parsed_required = true;
+                    if (bool.TryParse(attribute.Value, out parsed_required))
+                        this.required = parsed_required;
                     break;
                 case "requiredmessage":
                     this.required_text = attribute.Value;
@@ -446,24 +446,24 @@ public class tordalor_av_listbox : tordalor_av_render_control, spsi_av_elements
                     _select_for_fill=attribute.Value;
                     break;
                 case "shiftinx":
-                    int aaa = 0;
-                    if (int.TryParse(attribute.Value, out aaa))
-                        _shift_in_x = aaa;
+                    int parsed_shift_x = 0;
+                    if (int.TryParse(attribute.Value, out parsed_shift_x))
+                        _shift_in_x = parsed_shift_x;
                     break;
                 case "shiftiny":
-                    int bbbb = 0;
-                    if (int.TryParse(attribute.Value, out bbbb))
-                        _shift_in_y = bbbb;
+                    int parsed_shift_y = 0;
+                    if (int.TryParse(attribute.Value, out parsed_shift_y))
+                        _shift_in_y = parsed_shift_y;
                     break;
                 case "listheight":
-                    int cccc = 0;
-                    if (int.TryParse(attribute.Value, out cccc))
-                        _list_height = cccc;
+                    int parsed_list_height = 0;
+                    if (int.TryParse(attribute.Value, out parsed_list_height))
+                        _list_height = parsed_list_height;
                     break;
                 case "offsetwidth":
-                    int dddd = 0;
-                    if (int.TryParse(attribute.Value, out dddd))
-                        _offset_width = dddd;
+                    int parsed_offset_width = 0;
+                    if (int.TryParse(attribute.Value, out parsed_offset_width))
+                        _offset_width = parsed_offset_width;
                     break;
             }
         }

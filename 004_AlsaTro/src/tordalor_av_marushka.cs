@@ -224,9 +224,9 @@ public class tordalor_av_marushka : tordalor_av_render_control, spsi_av_elements
                     this.query_id = attribute.Value;
                     break;
                 case "queryparamcount":
-                    var jj = 0;
-                    if (int.TryParse(attribute.Value, out jj))
-                        this.query_param_count = jj;
+                    var parsed_param_count = 0;
+                    if (int.TryParse(attribute.Value, out parsed_param_count))
+                        this.query_param_count = parsed_param_count;
                     break;
                 case "queryparamselect":
                     query_param_select = attribute.Value;

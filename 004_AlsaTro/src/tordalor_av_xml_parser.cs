@@ -607,7 +607,7 @@ public class tordalor_av_xml_parser
                     if ((row.Name ?? "").Equals("row", StringComparison.CurrentCultureIgnoreCase))
                     {
                         XmlNode cNode = row.FirstChild;
-                        ObjectArrayAdditional cloud = new ObjectArrayAdditional();
+                        ObjectArrayAdditional row_additional = new ObjectArrayAdditional();
                         // Metadata attributes are read only when the row has at least one child.
                         // Their names are compared case-sensitively.
                         if (cNode != null && row.Attributes != null)
@@ -617,24 +617,24 @@ public class tordalor_av_xml_parser
                                 switch (a.Name)
                                 {
                                     case "min":
-                                        cloud.min = a.Value;
+                                        row_additional.min = a.Value;
                                         break;
                                     case "max":
-                                        cloud.max = a.Value;
+                                        row_additional.max = a.Value;
                                         break;
                                     case "itemType":
                                         // XmlConvert.ToInt16 throws on non-integer text or values
                                         // outside -32768..32767, which ends the whole conversion.
-                                        cloud.item_type = System.Xml.XmlConvert.ToInt16(a.Value);
+                                        row_additional.item_type = System.Xml.XmlConvert.ToInt16(a.Value);
                                         break;
                                     case "eid":
-                                        cloud.eid = a.Value;
+                                        row_additional.eid = a.Value;
                                         break;
                                 }
                             }
                         }
                         List<object> vals = new List<object>();
-                        vals.Add(cloud);
+                        vals.Add(row_additional);
                         while (cNode != null)
                         {
                             // A column is created the first time its child name appears, in any

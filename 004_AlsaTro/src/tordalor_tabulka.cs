@@ -339,17 +339,17 @@ public class tordalor_table_request : ICloneable
     private create_table_body_result row_css_html_for_detail(int row_idx, Pair row_selection, Hashtable hnames, object[] row)
     {
         string check_value = null;
-        string selection_row_idx = null;
-        string selection_column = null;
+        string selection_column_name = null;
+        string selection_value = null;
         if (row_selection != null)
         {
-            string idx = (string)row_selection.First;
-            string col = (string)row_selection.Second;
-            if (!string.IsNullOrEmpty(idx) && !string.IsNullOrEmpty(col))
+            string column_name = (string)row_selection.First;
+            string value = (string)row_selection.Second;
+            if (!string.IsNullOrEmpty(column_name) && !string.IsNullOrEmpty(value))
             {
-                selection_row_idx = idx;
-                selection_column = col;
-                ObjConvertor x = new ObjConvertor(hnames[idx.ToLower()]);
+                selection_column_name = column_name;
+                selection_value = value;
+                ObjConvertor x = new ObjConvertor(hnames[column_name.ToLower()]);
                 if (x.asNaInt.HasValue)
                 {
                     check_value = new ObjConvertor(row[x.asInteger]).asString;
@@ -358,14 +358,14 @@ public class tordalor_table_request : ICloneable
         }        
         create_table_body_result result = new create_table_body_result();
         string row_css = ((row_idx % 2) == 0 ? this.row.even : this.row.odd);
-        if (!string.IsNullOrEmpty(selection_row_idx) && selection_column == check_value)
+        if (!string.IsNullOrEmpty(selection_column_name) && selection_value == check_value)
         {
             string selected_id = "";
-            ObjConvertor physical_columns = new ObjConvertor(hnames["id"]);
-            ObjConvertor logical_columns = new ObjConvertor(hnames["idm"]);
-            physical_columns = new ObjConvertor(row[physical_columns.asInteger]);
-            logical_columns = new ObjConvertor(row[logical_columns.asInteger]);
-            selected_id = string.Format("{{id:{0},idm:{1}}}", physical_columns.asString, logical_columns.asString);
+            ObjConvertor id_value = new ObjConvertor(hnames["id"]);
+            ObjConvertor idm_value = new ObjConvertor(hnames["idm"]);
+            id_value = new ObjConvertor(row[id_value.asInteger]);
+            idm_value = new ObjConvertor(row[idm_value.asInteger]);
+            selected_id = string.Format("{{id:{0},idm:{1}}}", id_value.asString, idm_value.asString);
             result.html = this.row.selected;
             string sysc = get_system_columns_obj(row, hnames);
             result.code = string.Format("try_detail_action({{rowIndex:{0},css:'{1}',selected_id:{2},sysc:{3}}});", row_idx - 1, row_css, selected_id, sysc.Replace(@"\'", "'"));

@@ -147,8 +147,8 @@ namespace AlsaTro.Components
                     case "codename": code_name = attr.Value; break;
                     case "buttoncss": button_css = attr.Value; break;
                     case "offsetwidth": dw = attr.Value; break;
-                    case "shiftinx": int iti; if (int.TryParse(attr.Value, out iti)) shift_in_x = iti; break;
-                    case "shiftiny": int timat; if (int.TryParse(attr.Value, out timat)) shift_in_y = timat; break;
+                    case "shiftinx": int parsed_shift_x; if (int.TryParse(attr.Value, out parsed_shift_x)) shift_in_x = parsed_shift_x; break;
+                    case "shiftiny": int parsed_shift_y; if (int.TryParse(attr.Value, out parsed_shift_y)) shift_in_y = parsed_shift_y; break;
                     case "listheight": dh = attr.Value; break;
                     case "searchminimalcharactercount": search_minimal_character_count = converter.AsInteger; break;
                     case "align": align = attr.Value; break;
