@@ -815,13 +815,13 @@ public class ws_dynamic_buttons_settigs
 	public string get_buttons_html(string visibility, string lang)
 	{
 		string button = "";
-		char[] leta = visibility.ToCharArray();
+		char[] visibility_chars = visibility.ToCharArray();
 		for (int x = 0; x < this._buttons.Length; x++)
 		{		
 			// A tile with no system_index is always shown. A tile with an index is shown only when
 			// the index lies within the visibility string and the character there is '1'. For
 			// example, with "101", index 1 is hidden, index 2 is shown and index 5 is hidden.
-			if (!(this._buttons[x].system_index != null && (this._buttons[x].system_index == null || this._buttons[x].system_index.Value >= leta.Length || leta[this._buttons[x].system_index.Value] != '1')))
+			if (!(this._buttons[x].system_index != null && (this._buttons[x].system_index == null || this._buttons[x].system_index.Value >= visibility_chars.Length || visibility_chars[this._buttons[x].system_index.Value] != '1')))
 			{
 				button = button + ObjConvertor.JSSafetyString(this._buttons[x].get_html(lang));
 			}

@@ -296,8 +296,8 @@ public class RequestDecoder : IRequestDecoder
     internal IRequestDecoder GetRequestObject(HttpContext context)
     {
         // Falls back to this decoder when the factory supplies none.
-        IRequestDecoder object_w = RequestProcessorFactory.GetRequestDecoder(context, this.xr);
+        IRequestDecoder decoder = RequestProcessorFactory.GetRequestDecoder(context, this.xr);
 
-        return( object_w != null ? object_w : this );
+        return( decoder != null ? decoder : this );
     }
 }

@@ -120,10 +120,10 @@ public class MessageAsyncRequest
         _asyncRequestState._ctx.Response.ContentType = "application/json";
 
         #region decoder
-        RequestDecoder zd = new RequestDecoder(this._asyncRequestState._ctx);
+        RequestDecoder decoder = new RequestDecoder(this._asyncRequestState._ctx);
         try
         {
-            IRequestDecoder requestObject = zd.GetRequestObject(_asyncRequestState._ctx);
+            IRequestDecoder requestObject = decoder.GetRequestObject(_asyncRequestState._ctx);
 
             if (requestObject.directToStream())
                 requestObject.process(_asyncRequestState._ctx);

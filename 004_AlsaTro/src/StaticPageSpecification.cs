@@ -151,7 +151,7 @@ public class tordalor_a_action
                     batches = bs.ToArray();
                     break;
                 case "doafteractions":
-                    List<tordalor_a_check> sac = new List<tordalor_a_check>();
+                    List<tordalor_a_check> after_checks = new List<tordalor_a_check>();
 
                     XmlNode after_node = xn.FirstChild;
                     while (after_node != null)
@@ -176,12 +176,12 @@ public class tordalor_a_action
                                 _after_done = new tordalor_a_no_action(after_node);
                                 break;
                             case "doafteraction":
-                                sac.Add(new tordalor_a_check(after_node));
+                                after_checks.Add(new tordalor_a_check(after_node));
                                 break;
                         }
                         after_node = after_node.NextSibling;
                     }
-                    _do_after_action = sac.ToArray();
+                    _do_after_action = after_checks.ToArray();
                     // When any doafteraction checks exist, the chosen refresh action is wrapped so
                     // that those checks are evaluated together with it.
                     if (_do_after_action != null && _do_after_action.Length > 0)
@@ -865,53 +865,53 @@ public class tordalor_a_condition
     /// comparison. Parsing uses the current culture, so the decimal separator depends on the server
     /// locale.
     /// </summary>
-    private bool greater(string dv, string sv)
+    private bool greater(string dynamic_value, string static_value)
     {
-        int ism, isss;
-        if (int.TryParse(dv, out ism) && int.TryParse(sv, out isss))
-            return (ism > isss);
+        int dynamic_int, static_int;
+        if (int.TryParse(dynamic_value, out dynamic_int) && int.TryParse(static_value, out static_int))
+            return (dynamic_int > static_int);
 
-        double dsb, dss;
-        if (double.TryParse(dv, out dsb) && double.TryParse(sv, out dss))
-            return (dsb > dss);
+        double dynamic_double, static_double;
+        if (double.TryParse(dynamic_value, out dynamic_double) && double.TryParse(static_value, out static_double))
+            return (dynamic_double > static_double);
 
-        return dv.CompareTo(sv) > 0;
+        return dynamic_value.CompareTo(static_value) > 0;
     }
-    private bool lower(string dv, string sv)
+    private bool lower(string dynamic_value, string static_value)
     {
-        int ism, isss;
-        if (int.TryParse(dv, out ism) && int.TryParse(sv, out isss))
-            return (ism < isss);
+        int dynamic_int, static_int;
+        if (int.TryParse(dynamic_value, out dynamic_int) && int.TryParse(static_value, out static_int))
+            return (dynamic_int < static_int);
 
-        double dsb, dss;
-        if (double.TryParse(dv, out dsb) && double.TryParse(sv, out dss))
-            return (dsb < dss);
+        double dynamic_double, static_double;
+        if (double.TryParse(dynamic_value, out dynamic_double) && double.TryParse(static_value, out static_double))
+            return (dynamic_double < static_double);
 
-        return dv.CompareTo(sv) < 0;
+        return dynamic_value.CompareTo(static_value) < 0;
     }
-    private bool greater_or_equal(string dv, string sv)
+    private bool greater_or_equal(string dynamic_value, string static_value)
     {
-        int ism, isss;
-        if (int.TryParse(dv, out ism) && int.TryParse(sv, out isss))
-            return (ism >= isss);
+        int dynamic_int, static_int;
+        if (int.TryParse(dynamic_value, out dynamic_int) && int.TryParse(static_value, out static_int))
+            return (dynamic_int >= static_int);
 
-        double dsb, dss;
-        if (double.TryParse(dv, out dsb) && double.TryParse(sv, out dss))
-            return (dsb >= dss);
+        double dynamic_double, static_double;
+        if (double.TryParse(dynamic_value, out dynamic_double) && double.TryParse(static_value, out static_double))
+            return (dynamic_double >= static_double);
 
-        return dv.CompareTo(sv) >= 0;
+        return dynamic_value.CompareTo(static_value) >= 0;
     }
-    private bool lower_or_equal(string dv, string sv)
+    private bool lower_or_equal(string dynamic_value, string static_value)
     {
-        int ism, isss;
-        if (int.TryParse(dv, out ism) && int.TryParse(sv, out isss))
-            return (ism <= isss);
+        int dynamic_int, static_int;
+        if (int.TryParse(dynamic_value, out dynamic_int) && int.TryParse(static_value, out static_int))
+            return (dynamic_int <= static_int);
 
-        double dsb, dss;
-        if (double.TryParse(dv, out dsb) && double.TryParse(sv, out dss))
-            return (dsb <= dss);
+        double dynamic_double, static_double;
+        if (double.TryParse(dynamic_value, out dynamic_double) && double.TryParse(static_value, out static_double))
+            return (dynamic_double <= static_double);
 
-        return dv.CompareTo(sv) <= 0;
+        return dynamic_value.CompareTo(static_value) <= 0;
     }
     #endregion
 

@@ -34,8 +34,8 @@ using AlsaTro.Components;
         {
             try
             {
-                Type tc1 = typeof(IWindowComponent);
-                Type[] types = tc1.Assembly.GetTypes();
+                Type component_type = typeof(IWindowComponent);
+                Type[] types = component_type.Assembly.GetTypes();
                 Array.ForEach(types, (Type x) =>
                 {
                     try
@@ -115,8 +115,8 @@ using AlsaTro.Components;
                             return null;
                         XmlNode windows = xml["windows"];
                         XmlNode node = windows.FirstChild;
-                        List<IActionWindow> wlist = new List<IActionWindow>();
-                        IWindowComponent[] cmps = available_component_list.ToArray();
+                        List<IActionWindow> loaded_windows = new List<IActionWindow>();
+                        IWindowComponent[] components = available_component_list.ToArray();
                         while (node != null)
                         {
                             if (node.NodeType != XmlNodeType.Element)
@@ -129,14 +129,14 @@ using AlsaTro.Components;
                             IActionWindow item = available_window_list.Find(x => x.tag.Equals(node.Name, StringComparison.CurrentCultureIgnoreCase));
                             if (item != null)
                             {
-                                IActionWindow obj = item.CreateObject(node, cmps);
-                                wlist.Add(obj);
+                                IActionWindow obj = item.CreateObject(node, components);
+                                loaded_windows.Add(obj);
                             }
                             else
                                 Auxiliary.write_debug_message("UIComponentSettings", "get_instance", String.Format("Nebyla nalezena komponenta [{0}].", node.Name));
                             node = node.NextSibling;
                         }
-                        instance.window_list = wlist;
+                        instance.window_list = loaded_windows;
                     }
                     instance._file_name = file_name;
                     // Records the write time only after a successful load, which makes later calls

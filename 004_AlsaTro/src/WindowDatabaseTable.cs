@@ -97,7 +97,7 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject rows, IDatabaseParameters sql_params, IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
-        tordalor_av_window_prepared spawp = new tordalor_av_window_prepared();
+        tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
         IDataObject data = null;
         IStructuredDataColumn[] resource_columns = new GFDataColumn[0];
@@ -109,7 +109,7 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
         else
         {
             object res = structured == null ? GFResources.GetItem(select) : structured;
-            if (res == null ) { spawp.error = string.Format("Nebyl nalezen zdroj selectu: {0}", select); return spawp; }
+            if (res == null ) { result.error = string.Format("Nebyl nalezen zdroj selectu: {0}", select); return result; }
             if (res is IStructured)
             {
                 IStructured str = res as IStructured;
@@ -123,7 +123,7 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
                 data = sim.GetData(database, sql_params);
             }
         }
-        if (data != null && data.error != null) { spawp.error = data.error.Message; return spawp; }
+        if (data != null && data.error != null) { result.error = data.error.Message; return result; }
 
         IDatabaseParameter selectionp = sql_params.GetParameter("TABLE_ROW_SELECTION");
         Pair selection = selectionp == null?null:selectionp.value as Pair;
@@ -147,7 +147,7 @@ public class WindowDatabaseTable : WindowRenderControl, IWindowComponent, IClone
                 case "name": name = node.Value; break;
                 case "css": css = node.Value; break;
                 case "style": style = node.Value; break;
-                case "required": bool erd = false; if (bool.TryParse(node.Value, out erd)) required = erd; break;
+                case "required": bool parsed_required = false; if (bool.TryParse(node.Value, out parsed_required)) required = parsed_required; break;
                 case "requiredmessage": required_text = node.Value; break;
                 case "select_row": select_row = node.Value == "1" || node.Value.ToLower()=="true"; break;
                 case "select": select = node.Value; break;

@@ -106,18 +106,18 @@ public class WindowDate : WindowRenderControl, IWindowComponent
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
-        tordalor_av_window_prepared spawp = new tordalor_av_window_prepared("<table cellpadding=\"0\" cellspacing=\"0\"><tr>", this);
-        spawp.html += "<td>";
+        tordalor_av_window_prepared result = new tordalor_av_window_prepared("<table cellpadding=\"0\" cellspacing=\"0\"><tr>", this);
+        result.html += "<td>";
         
-        spawp.html += string.Format("<input type=\"text\"{0}{1}{2}", get_attributes_html(lang), get_db_value(row, sql_params, lang),get_editable_html(read_only));
+        result.html += string.Format("<input type=\"text\"{0}{1}{2}", get_attributes_html(lang), get_db_value(row, sql_params, lang),get_editable_html(read_only));
 
-        spawp.html += "</td>";
+        result.html += "</td>";
 
-        spawp.html += string.Format("<td><input {1}type=\"button\"{0}", get_button_attributes(read_only, lang), (!editable)?"disabled=\"disabled\" ":"" );
-        spawp.html +="/></td>";
-        spawp.html += "</tr></table>";
+        result.html += string.Format("<td><input {1}type=\"button\"{0}", get_button_attributes(read_only, lang), (!editable)?"disabled=\"disabled\" ":"" );
+        result.html +="/></td>";
+        result.html += "</tr></table>";
 
-        return spawp;
+        return result;
     }
 
     public void parse_xml(XmlNode date)
@@ -133,8 +133,8 @@ public class WindowDate : WindowRenderControl, IWindowComponent
                 case "valuetype": value_type = tordalor_av_action_value.decode_type(at.Value); break;
                 case "valuemaxlength": int max = 0; if (int.TryParse(at.Value, out max)) max_length = max; break;
                 case "langid": lang_id = at.Value; break;
-                case "shiftx": int ishX = 0; if (int.TryParse(at.Value, out ishX)) shift_x = ishX; break;
-                case "shifty": int ishY = 0; if (int.TryParse(at.Value, out ishY)) shift_y = ishY; break;
+                case "shiftx": int parsed_shift_x = 0; if (int.TryParse(at.Value, out parsed_shift_x)) shift_x = parsed_shift_x; break;
+                case "shifty": int parsed_shift_y = 0; if (int.TryParse(at.Value, out parsed_shift_y)) shift_y = parsed_shift_y; break;
                 case "align": align = at.Value; break;
                 case "btncss": button_css = at.Value; break;
                 case "btnstyle": button_style = at.Value; break;

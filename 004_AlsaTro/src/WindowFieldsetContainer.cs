@@ -38,12 +38,12 @@ public class WindowFieldsetContainer : IWindowContainer, IWindowComponent
         DataInterfaces.Data.IDataObject row, DataInterfaces.Data.IDatabaseParameters sql_params, DataInterfaces.Data.IDatabase database)
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
-        tordalor_av_window_prepared spawp = new tordalor_av_window_prepared();
+        tordalor_av_window_prepared result = new tordalor_av_window_prepared();
 
-        foreach (IWindowComponent ic in controls) spawp.Merge(ic.html(action, read_only, default_tab, visible_tabs, row, sql_params, database));
+        foreach (IWindowComponent ic in controls) result.Merge(ic.html(action, read_only, default_tab, visible_tabs, row, sql_params, database));
 
-        spawp.html = string.Format("<fieldset{0}>{1}{2}</fieldset>", get_attributes_html(lang), get_legend_html(lang,sql_params,row), spawp.html);
-        return spawp;
+        result.html = string.Format("<fieldset{0}>{1}{2}</fieldset>", get_attributes_html(lang), get_legend_html(lang,sql_params,row), result.html);
+        return result;
     }
     string get_legend_html(string lang, DataInterfaces.Data.IDatabaseParameters pars, IDataObject row)
     {

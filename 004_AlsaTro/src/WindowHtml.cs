@@ -28,13 +28,13 @@ public class WindowHtml : IWindowComponent
     {
         string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
-        tordalor_av_window_prepared spawp = new tordalor_av_window_prepared();
-        spawp.html = string.Format("{0}", rpis(text, sql_params, row));
+        tordalor_av_window_prepared result = new tordalor_av_window_prepared();
+        result.html = string.Format("{0}", replace_parameters(text, sql_params, row));
 
-        return spawp;
+        return result;
     }
 
-    string rpis(string input, IDatabaseParameters parameters, IDataObject data)
+    string replace_parameters(string input, IDatabaseParameters parameters, IDataObject data)
     {
         string r = input;
 
@@ -50,11 +50,11 @@ public class WindowHtml : IWindowComponent
 
         foreach (string par in ps)
         {
-            int indc = data == null || data.columns == null ? -1 : Array.FindIndex(data.columns, (x => x.name.Equals(par, StringComparison.CurrentCultureIgnoreCase)));
-            if (indc > -1)
+            int column_index = data == null || data.columns == null ? -1 : Array.FindIndex(data.columns, (x => x.name.Equals(par, StringComparison.CurrentCultureIgnoreCase)));
+            if (column_index > -1)
             {
                 DataInterfaces.Implementations.DatabaseParameter dbp = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.text,
-                    data.hasRows ? data.GetValue(0, indc) : null);
+                    data.hasRows ? data.GetValue(0, column_index) : null);
                 r = GFResources.ReplaceParameter(r, par, dbp, false);
             }
             else r = GFResources.ReplaceParameter(r, par, parameters, false);

@@ -95,8 +95,8 @@ public class WindowLayoutContainer : IWindowContainer, IWindowComponent, ISqlHol
 
         c = value;
 
-        foreach (string visv in this.visibility_value)
-            if (visv.ToLower() == c.asString.ToLower()) return true;
+        foreach (string allowed_value in this.visibility_value)
+            if (allowed_value.ToLower() == c.asString.ToLower()) return true;
 
         return false;
     }

@@ -415,22 +415,22 @@ public class WindowTabControlContainer : IWindowContainer, IWindowComponent
     private void parse_xml(XmlNode input,IWindowComponent[] available)
     {
         if (input.Attributes != null)
-            foreach (XmlAttribute item3 in input.Attributes)
+            foreach (XmlAttribute attr in input.Attributes)
             {
-                switch ((item3.Name??"").ToLower())
+                switch ((attr.Name??"").ToLower())
                 {
                     case "name":
-                        this.name = item3.Value; break;
+                        this.name = attr.Value; break;
                     case "css":
-                        this.css = item3.Value; break;
+                        this.css = attr.Value; break;
                     case "csstabnormal":
-                        this.css_tab_normal = item3.Value;
+                        this.css_tab_normal = attr.Value;
                         break;
                     case "csstabselected":
-                        this.css_tab_selected = item3.Value;
+                        this.css_tab_selected = attr.Value;
                         break;
                     case "style":
-                        this.style = item3.Value; break;
+                        this.style = attr.Value; break;
                 }
             }
         XmlNode node = input.FirstChild;

@@ -638,7 +638,7 @@ namespace AlsaTro.Components
         }
 
 
-        private static IDatabaseParameter __cp(IDatabase db, string id, object value)
+        private static IDatabaseParameter create_parameter(IDatabase db, string id, object value)
         {
             return db.CreateIDatabaseParameter(id, value);
         }
@@ -663,21 +663,21 @@ namespace AlsaTro.Components
             // two SMTP flags are stored as booleans and are true only for the text "true" in any
             // letter case, with a missing setting meaning false.
             par.AddRange(new IDatabaseParameter[] {
-                            __cp(database, "current_date", DateTime.Now.ToString(elnotec.common_classes.setting.ws_setting_roles.date_format)),
-                            __cp(database, "current_time", DateTime.Now.ToString("HH:mm:ss")),
-                            __cp(database, "lang", lang),
-                            __cp(database, "ip_address", ip),
-                            __cp(database, "USER_ROLE", vp == null ? null : vp.FrameworkUser.UserRole),
-                            __cp(database, "FILE_REPOSITORY_ROOT", settings["FILE_REPOSITORY_ROOT"] ?? ""),                            
-                            __cp(database, "PDFCONVERTER_SOURCE_DIRECTORY", settings["pdfConverter_source_directory"]),
-                            __cp(database, "PDFCONVERTOR_DESTINATION_DIRECTORY", settings["pdfConvertor_destination_directory"]),
-                            __cp(database, "PDFCONVERTER_IDLE_TIME", settings["pdfConverter_idle_time"]),                            
-                            __cp(database, "SMTP_HOST", settings["SMTP_HOST"]),
-                            __cp(database, "SMTP_PORT", settings["SMTP_PORT"]),
-                            __cp(database, "SMTP_USER", settings["SMTP_USER"]),
-                            __cp(database, "SMTP_PASSWORD", settings["SMTP_PASSWORD"]),
-                            __cp(database, "SMTP_USE_CREDENTIAL", (settings["smtp_use_credential"] ?? "false").Equals("true", StringComparison.CurrentCultureIgnoreCase)),
-                            __cp(database, "SMTP_USE_SSL", (settings["smtp_use_ssl"] ?? "false").Equals("true", StringComparison.CurrentCultureIgnoreCase))
+                            create_parameter(database, "current_date", DateTime.Now.ToString(elnotec.common_classes.setting.ws_setting_roles.date_format)),
+                            create_parameter(database, "current_time", DateTime.Now.ToString("HH:mm:ss")),
+                            create_parameter(database, "lang", lang),
+                            create_parameter(database, "ip_address", ip),
+                            create_parameter(database, "USER_ROLE", vp == null ? null : vp.FrameworkUser.UserRole),
+                            create_parameter(database, "FILE_REPOSITORY_ROOT", settings["FILE_REPOSITORY_ROOT"] ?? ""),                            
+                            create_parameter(database, "PDFCONVERTER_SOURCE_DIRECTORY", settings["pdfConverter_source_directory"]),
+                            create_parameter(database, "PDFCONVERTOR_DESTINATION_DIRECTORY", settings["pdfConvertor_destination_directory"]),
+                            create_parameter(database, "PDFCONVERTER_IDLE_TIME", settings["pdfConverter_idle_time"]),                            
+                            create_parameter(database, "SMTP_HOST", settings["SMTP_HOST"]),
+                            create_parameter(database, "SMTP_PORT", settings["SMTP_PORT"]),
+                            create_parameter(database, "SMTP_USER", settings["SMTP_USER"]),
+                            create_parameter(database, "SMTP_PASSWORD", settings["SMTP_PASSWORD"]),
+                            create_parameter(database, "SMTP_USE_CREDENTIAL", (settings["smtp_use_credential"] ?? "false").Equals("true", StringComparison.CurrentCultureIgnoreCase)),
+                            create_parameter(database, "SMTP_USE_SSL", (settings["smtp_use_ssl"] ?? "false").Equals("true", StringComparison.CurrentCultureIgnoreCase))
                         });
 
 
@@ -695,11 +695,11 @@ namespace AlsaTro.Components
             // USER_ROLE is present, and it is null.
             if (vp != null)
             {
-                par.Add(__cp(database, "user_name", vp.FrameworkUser.UserName));
-                par.Add(__cp(database, "user_password", vp.FrameworkUser.UserPassword));
+                par.Add(create_parameter(database, "user_name", vp.FrameworkUser.UserName));
+                par.Add(create_parameter(database, "user_password", vp.FrameworkUser.UserPassword));
                 // The roles are joined with commas, for example "admin,reader".
-                par.Add(__cp(database, "available_roles", string.Join(",", vp.Roles)));
-                par.Add(__cp(database, "actual_role", vp == null ? null : vp.FrameworkUser.ActualRole));
+                par.Add(create_parameter(database, "available_roles", string.Join(",", vp.Roles)));
+                par.Add(create_parameter(database, "actual_role", vp == null ? null : vp.FrameworkUser.ActualRole));
                 //create user parameters
                 foreach (var item in vp.FrameworkUser.Parameters)
                     par.Add(item);

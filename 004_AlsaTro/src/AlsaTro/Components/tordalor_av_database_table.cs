@@ -206,14 +206,14 @@ namespace AlsaTro.Components
             code += _table.create_table_columns(new ws_folder_table_columns(cols));
 
             code += "tbl.draw_body_table('";
-            create_table_body_result rch = _table.create_table_body(selection,
+            create_table_body_result table_body = _table.create_table_body(selection,
                                                                     lowered_names,
                                                                     row.data);
-            code += rch.html;
+            code += table_body.html;
 
             code += "');";
             code += "table_resize();";
-            code += rch.code;
+            code += table_body.code;
             code += "}";
             return code;
         }
@@ -298,16 +298,16 @@ namespace AlsaTro.Components
                 {
                     foreach (IStructuredDataColumn column in resource_columns)
                     {
-                        int ptx = Array.FindIndex(container_data.names, (x => x.Equals(column.name, StringComparison.CurrentCultureIgnoreCase)));
-                        if (!container_lowered_names.ContainsKey((column.name ?? "").ToLower()) && ptx > -1)
+                        int column_index = Array.FindIndex(container_data.names, (x => x.Equals(column.name, StringComparison.CurrentCultureIgnoreCase)));
+                        if (!container_lowered_names.ContainsKey((column.name ?? "").ToLower()) && column_index > -1)
                         {
-                            container_lowered_names.Add(column.name.ToLower(), ptx);
+                            container_lowered_names.Add(column.name.ToLower(), column_index);
                         }
 
                         string title_lowered = (column.title ?? "").ToLower();
-                        if (!container_lowered_names.ContainsKey(title_lowered) && ptx > -1)
+                        if (!container_lowered_names.ContainsKey(title_lowered) && column_index > -1)
                         {
-                            container_lowered_names.Add(title_lowered, ptx);
+                            container_lowered_names.Add(title_lowered, column_index);
                         }
                     }
                 }

@@ -47,12 +47,12 @@ namespace AlsaTro.Components
                                                     IDatabase database)
         {
             string lang = Auxiliary.get_language(sql_params);
-            string html = string.Format(@"{0}", rpis(text, sql_params, row));
+            string html = string.Format(@"{0}", replace_parameters(text, sql_params, row));
             tordalor_av_window_prepared result = new tordalor_av_window_prepared() { html = html };
             return result;
         }
 
-        private string rpis(string input, IDatabaseParameters parameters, IDataObject data)
+        private string replace_parameters(string input, IDatabaseParameters parameters, IDataObject data)
         {
             string output = input;
             string PATTERN = @"(\{)(?<param>\w+)(\})";
@@ -68,10 +68,10 @@ namespace AlsaTro.Components
 
             foreach (string par in parameter_names)
             {
-                int ptx = (data != null && data.columns != null) ? Array.FindIndex(data.columns, x => x.name.Equals(par, StringComparison.CurrentCultureIgnoreCase)) : -1;
-                if (ptx > -1)
+                int column_index = (data != null && data.columns != null) ? Array.FindIndex(data.columns, x => x.name.Equals(par, StringComparison.CurrentCultureIgnoreCase)) : -1;
+                if (column_index > -1)
                 {
-                    IDatabaseParameter idb = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.text, data.hasRows ? data.GetValue(0, ptx) : null);
+                    IDatabaseParameter idb = new DataInterfaces.Implementations.DatabaseParameter(par, DataInterfaces.Enums.DataValueType.text, data.hasRows ? data.GetValue(0, column_index) : null);
 
                     output = GFResources.ReplaceParameter(output, par, idb, false);
                 }

@@ -120,10 +120,10 @@ namespace AlsaTro.Components
             // для контрола значения, умерло добавление параметров в запрос
             if (!String.IsNullOrEmpty(resource_name))
             {
-                object select_for_up = GFResources.GetItem(resource_name);
+                object resource = GFResources.GetItem(resource_name);
                 // The resource is cast to ISimple without a check, so a resource of another kind
                 // throws here.
-                d = ((ISimple)select_for_up).GetData(database, sql_params);
+                d = ((ISimple)resource).GetData(database, sql_params);
 
                 ln = AlsaTro.Components.Auxiliary.hashed_names(d.columns);
             }

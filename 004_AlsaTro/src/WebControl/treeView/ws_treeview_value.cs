@@ -140,13 +140,13 @@ namespace WebControl.treeView
             foreach( ws_treeview_value v in nodes )
             {
                 v.depth = depth;
-                int sb_dp = depth;
+                int subtree_depth = depth;
                 if (v.subnodes.Count > 0)
                 {
-                    sb_dp = this.set_subnodes_depth(v.subnodes, v.depth + 1);
+                    subtree_depth = this.set_subnodes_depth(v.subnodes, v.depth + 1);
                 }
-                if (sb_dp > ret_val)
-                    ret_val = sb_dp;
+                if (subtree_depth > ret_val)
+                    ret_val = subtree_depth;
             }
             return ret_val;
         }
