@@ -19,9 +19,9 @@ public class AuthModule : System.Web.IHttpModule , IAlsaTroAuthentication
     [MethodImpl(MethodImplOptions.NoInlining)]
     public object createInstance(IResources instance)
     {
-        AuthModule migration = new AuthModule();
-        migration.Initialize(instance);
-        return migration;
+        AuthModule module = new AuthModule();
+        module.Initialize(instance);
+        return module;
     }
 
     public void Initialize(IResources resources)

@@ -104,7 +104,7 @@ public class SettingPathBuilder
         get { return _instance.rootDirectory + "prehled/footer.html"; }
     }
 
-    private static string ConnectionStringODAC(string user_name, string user_password)
+    private static string ConnectionStringOracle(string user_name, string user_password)
     {
         System.Collections.Specialized.NameValueCollection ws_settings = WebConfigurationManager.AppSettings;
 
@@ -212,20 +212,20 @@ public class SettingPathBuilder
                     connection_string += string.Format("DATABASE={0};", dtb_name);
 
                 string pattern = @"(?<srv>.*?)\:(?<port>\d+)";
-                string m_server = "";
-                string m_port = "5432";
+                string host = "";
+                string port = "5432";
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(server_name, pattern))
                 {
                     System.Text.RegularExpressions.Match _mat = System.Text.RegularExpressions.Regex.Match(server_name, pattern);
-                    m_server = _mat.Groups["srv"].Success ? _mat.Groups["srv"].Value : server_name;
-                    m_port = _mat.Groups["port"].Success ? _mat.Groups["port"].Value : "5432";
+                    host = _mat.Groups["srv"].Success ? _mat.Groups["srv"].Value : server_name;
+                    port = _mat.Groups["port"].Success ? _mat.Groups["port"].Value : "5432";
                 }
                 else
-                    m_server = server_name;
+                    host = server_name;
 
-                connection_string += string.Format("HOST={0};", m_server);
-                connection_string += string.Format("PORT={0};", m_port);
+                connection_string += string.Format("HOST={0};", host);
+                connection_string += string.Format("PORT={0};", port);
                 
                 break;
 
@@ -237,7 +237,7 @@ public class SettingPathBuilder
 
             case DatabaseConnectionType.Oracle:
 
-                connection_string = ConnectionStringODAC(user_name,user_password);
+                connection_string = ConnectionStringOracle(user_name,user_password);
                 
                 break;
 

@@ -22,7 +22,7 @@ namespace DatabaseLayer.DB.Mssql
         public char parameterPrefix   { get { return '@'; } }
 	
         /// <summary>
-        /// Never changed in the shown code, so ConnectionType always reports SQL2000; paging
+        /// Never changed, so ConnectionType always reports MSSQL; paging
         /// decides by the live ServerVersion instead.
         /// </summary>
         DatabaseConnectionType conTyp = DatabaseConnectionType.MSSQL;
@@ -390,7 +390,7 @@ namespace DatabaseLayer.DB.Mssql
         [System.Diagnostics.DebuggerStepThrough]
         public IDataSimpleReturn Insert(string table, Hashtable values)
         {
-            bool an_sp = InTransaction;
+            bool wasInTransaction = InTransaction;
             try
             {
                 string sloupce = string.Empty;
@@ -424,12 +424,12 @@ namespace DatabaseLayer.DB.Mssql
                     return s;//Pokud je nejvýše 1-řádek změněno - ok
                 }
             }
-            catch (Exception ex) { if (!an_sp) { Rollback(); } return new SimpleReturn(ex.Message, true); }
+            catch (Exception ex) { if (!wasInTransaction) { Rollback(); } return new SimpleReturn(ex.Message, true); }
         }
         [System.Diagnostics.DebuggerStepThrough]
         public IDataSimpleReturn Update(string table, Hashtable values, string where)
         {
-            bool an_sp = InTransaction;
+            bool wasInTransaction = InTransaction;
             try
             {
                 string sloupce = string.Empty;
@@ -441,7 +441,7 @@ namespace DatabaseLayer.DB.Mssql
                     sloupce += string.Format("{0}=@{0}", col);
                 }
                 sloupce = string.Format("update {0} set {1} {2}", table, sloupce, where);
-                if (!an_sp)
+                if (!wasInTransaction)
                 {
                     //pokud nebylo spojení navázáno, bude navázáno   
                     if (connection == null) { connection = new SqlConnection(conStr); }
@@ -467,11 +467,11 @@ namespace DatabaseLayer.DB.Mssql
         [System.Diagnostics.DebuggerStepThrough]
         public IDataSimpleReturn Delete(string table, string where)
         {
-            bool an_sp = InTransaction;
+            bool wasInTransaction = InTransaction;
             try
             {
                 string sql = string.Format("delete {0} {1}", table, where);
-                if (!an_sp)
+                if (!wasInTransaction)
                 {
                     //pokud nebylo spojení navázáno, bude navázáno   
                     if (connection == null) { connection = new SqlConnection(conStr); }
@@ -483,7 +483,7 @@ namespace DatabaseLayer.DB.Mssql
                         case System.Data.ConnectionState.Closed: connection.Open(); break;
                     }
                 }
-                using (SqlCommand cmd = (an_sp) ? new SqlCommand(sql, connection, transaction) : new SqlCommand(sql, connection))
+                using (SqlCommand cmd = (wasInTransaction) ? new SqlCommand(sql, connection, transaction) : new SqlCommand(sql, connection))
                 {
                     // Deletes may run for up to an hour before timing out.
                     cmd.CommandTimeout = 3600;

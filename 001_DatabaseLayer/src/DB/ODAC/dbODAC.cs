@@ -175,22 +175,22 @@ namespace DatabaseLayer.DB.ODAC {
         private void process_parameter_list(string sql, IDatabaseParameters dbParams, OracleCommand cmd) {
             List<helperTextMinMax> textList = new List<helperTextMinMax>();
             int index = 0;
-            int analyzeIndex = -1;
-            int analyzeIndexStart = -1;
+            int quoteStart = -1;
+            int quoteEnd = -1;
             // Pairs single quotes in order: the first quote of a pair opens a quoted span and the
             // next one closes it. An escaped quote ('') therefore splits a literal into two spans,
             // and a final unpaired quote opens no span.
             for (index = sql.IndexOf("'"); index > -1; index = sql.IndexOf("'", index + 1)) {
-                if (analyzeIndex != -1 && analyzeIndexStart != -1) {
+                if (quoteStart != -1 && quoteEnd != -1) {
                     // A span is stored only when the next quote is reached, so a pair is recorded
                     // one iteration late. The check after the loop adds the last complete pair.
-                    textList.Add(new helperTextMinMax(analyzeIndex, analyzeIndexStart, sql.Substring(analyzeIndex + 1, analyzeIndexStart - analyzeIndex - 1)));
-                    analyzeIndex = analyzeIndexStart = -1;
+                    textList.Add(new helperTextMinMax(quoteStart, quoteEnd, sql.Substring(quoteStart + 1, quoteEnd - quoteStart - 1)));
+                    quoteStart = quoteEnd = -1;
                 }
-                if (analyzeIndex == -1) analyzeIndex = index;
-                else analyzeIndexStart = index;
+                if (quoteStart == -1) quoteStart = index;
+                else quoteEnd = index;
             }
-            if (analyzeIndex != -1 && analyzeIndexStart != -1) textList.Add(new helperTextMinMax(analyzeIndex, analyzeIndexStart, sql.Substring(analyzeIndex + 1, analyzeIndexStart - analyzeIndex - 1)));
+            if (quoteStart != -1 && quoteEnd != -1) textList.Add(new helperTextMinMax(quoteStart, quoteEnd, sql.Substring(quoteStart + 1, quoteEnd - quoteStart - 1)));
 
             // Needs one character before the colon that is not itself a colon. So "::name" is
             // skipped, and a ":name" at the very start of the text is never matched.

@@ -322,7 +322,7 @@ namespace DatabaseLayer.DB.Oracle
         {
             // Remembers whether a transaction was active on entry, so a connection opened here is
             // closed afterwards only outside a transaction.
-            bool tao = InTransaction;
+            bool wasInTransaction = InTransaction;
             if (connection == null)
             {
                 connection = new OracleConnection(conStr);
@@ -338,7 +338,7 @@ namespace DatabaseLayer.DB.Oracle
 
                 SimpleReturn result = new SimpleReturn(command.ExecuteNonQuery());
 
-                if (!tao)
+                if (!wasInTransaction)
                     connection.Close();
 
                 return result;
@@ -347,7 +347,7 @@ namespace DatabaseLayer.DB.Oracle
 
         public IDataSimpleReturn Insert(String table, Hashtable values)
         {
-            bool tao = InTransaction;
+            bool wasInTransaction = InTransaction;
             try
             {
                 // Builds the column list and a matching ":key" placeholder list from the hashtable
@@ -385,7 +385,7 @@ namespace DatabaseLayer.DB.Oracle
 
                     SimpleReturn result = new SimpleReturn(cmd.ExecuteNonQuery());
 
-                    if (!tao)
+                    if (!wasInTransaction)
                         connection.Close();
 
                     return result;
@@ -395,7 +395,7 @@ namespace DatabaseLayer.DB.Oracle
             {
                 // Outside a transaction InTransaction is false, so Rollback here only returns its
                 // "not initialized" result.
-                if (!tao)
+                if (!wasInTransaction)
                     Rollback();
 
                 return new SimpleReturn(ex.Message, true);
@@ -404,7 +404,7 @@ namespace DatabaseLayer.DB.Oracle
 
         public IDataSimpleReturn Update(String table, Hashtable values, String where)
         {
-            bool tao = InTransaction;
+            bool wasInTransaction = InTransaction;
             try
             {
                 string hodnoty = string.Empty, sql;
@@ -428,7 +428,7 @@ namespace DatabaseLayer.DB.Oracle
                 if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Broken)
                     connection.Open();
 
-                using (OracleCommand cmd = tao ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection))
+                using (OracleCommand cmd = wasInTransaction ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection))
                 {
                     foreach (DictionaryEntry item in values)
                     {
@@ -438,7 +438,7 @@ namespace DatabaseLayer.DB.Oracle
 
                     SimpleReturn result = new SimpleReturn(cmd.ExecuteNonQuery());
 
-                    if (!tao)
+                    if (!wasInTransaction)
                         connection.Close();
 
                     return result;
@@ -452,7 +452,7 @@ namespace DatabaseLayer.DB.Oracle
 
         public IDataSimpleReturn Delete(String table, String where)
         {
-            bool tao = InTransaction;
+            bool wasInTransaction = InTransaction;
             try
             {
                 // The where argument is appended verbatim. An empty string deletes every row.
@@ -461,7 +461,7 @@ namespace DatabaseLayer.DB.Oracle
 
                 // Inside a transaction the existing open connection is reused. Otherwise Open is
                 // called only when the connection is not already open.
-                if (!tao)
+                if (!wasInTransaction)
                 {
                     if (connection == null)
                     {
@@ -471,11 +471,11 @@ namespace DatabaseLayer.DB.Oracle
                         connection.Open();
                 }
 
-                using (OracleCommand cmd = tao ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection))
+                using (OracleCommand cmd = wasInTransaction ? new OracleCommand(sql, connection, transaction) : new OracleCommand(sql, connection))
                 {
                     SimpleReturn result = new SimpleReturn(cmd.ExecuteNonQuery());
 
-                    if (!tao)
+                    if (!wasInTransaction)
                         connection.Close();
 
                     return result;

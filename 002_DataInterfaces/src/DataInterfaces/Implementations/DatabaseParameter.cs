@@ -246,7 +246,7 @@ namespace DataInterfaces.Implementations
         /// </summary>
         public virtual string StringValue(bool quots)
         {
-            string suffix = quots ? "'" : "";
+            string quote = quots ? "'" : "";
             if ((type != DataValueType.list_of_number && type != DataValueType.list_of_string))
             {
                 if (_value == null || (_value != null && string.IsNullOrEmpty(_value.ToString())))
@@ -262,11 +262,11 @@ namespace DataInterfaces.Implementations
                 case DataValueType.date_plus:
                 case DataValueType.date_minus:
                     if (_value is DateTime)
-                        return string.Format("{1}{0}{1}", ((DateTime)_value).ToString(culture), suffix);
+                        return string.Format("{1}{0}{1}", ((DateTime)_value).ToString(culture), quote);
                     DateTime date1;
                     if (DateTime.TryParse(_value.ToString(), culture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out date1))
                     {
-                        return string.Format("{1}{0}{1}", date1.ToString(culture), suffix);
+                        return string.Format("{1}{0}{1}", date1.ToString(culture), quote);
                     }
                     break;
                 case DataValueType.number:
@@ -337,7 +337,7 @@ namespace DataInterfaces.Implementations
                             culture, System.Globalization.DateTimeStyles.None);
                         // Times are normalised to two-digit hours and minutes, e.g. "9:5" fails
                         // but "09:5" becomes '09:05'.
-                        return string.Format("{1}{0}{1}", date5.ToString("HH:mm"), suffix);
+                        return string.Format("{1}{0}{1}", date5.ToString("HH:mm"), quote);
                     }
                     catch
                     {
@@ -350,7 +350,7 @@ namespace DataInterfaces.Implementations
                         DateTime date6 = DateTime.ParseExact(_value.ToString(), 
                             new string[] { "HH:mm:ss", "HH:mm:s", "HH:m:s", "HH:m:ss" },
                             culture, System.Globalization.DateTimeStyles.None);
-                        return string.Format("{1}{0}{1}", date6.ToString("HH:mm:ss"), suffix);
+                        return string.Format("{1}{0}{1}", date6.ToString("HH:mm:ss"), quote);
                     }
                     catch
                     {
@@ -401,7 +401,7 @@ namespace DataInterfaces.Implementations
                 default:
                     // Single quotes are doubled only when quoting is on; unquoted output is the
                     // raw text.
-                    return string.Format("{1}{0}{1}", quots ? _value.ToString().Replace("'", "''") : _value.ToString(), suffix);
+                    return string.Format("{1}{0}{1}", quots ? _value.ToString().Replace("'", "''") : _value.ToString(), quote);
             }
             // Reached when parsing for the type fails, so such values are rendered as null.
             return "null";
