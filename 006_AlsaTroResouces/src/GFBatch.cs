@@ -86,15 +86,15 @@ namespace AlsaTro.Resouces
 		{
 			GFBatch instance = new GFBatch();
 			if (node.Attributes != null)
-				foreach (XmlAttribute material in node.Attributes)
+				foreach (XmlAttribute attribute in node.Attributes)
 				{
-					switch (material.Name)
+					switch (attribute.Name)
 					{
 						case "name":
-							instance._id = material.Value;
+							instance._id = attribute.Value;
 							break;
 						case "system":
-							instance.system = System.Xml.XmlConvert.ToBoolean(material.Value);
+							instance.system = System.Xml.XmlConvert.ToBoolean(attribute.Value);
 							break;
 						default:
 							break;

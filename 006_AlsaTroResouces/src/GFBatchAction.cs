@@ -126,18 +126,18 @@ namespace AlsaTro.Resouces
 			try
 			{
 				if (action.Attributes != null)
-					foreach (XmlAttribute material in action.Attributes)
+					foreach (XmlAttribute attribute in action.Attributes)
 					{
-						switch (material.Name)
+						switch (attribute.Name)
 						{
 							case "executeIfOperation":
-								output.executeIfOperation = GFResources.__GetExecuteEnumFromString(material.Value);
+								output.executeIfOperation = GFResources.__GetExecuteEnumFromString(attribute.Value);
 								break;
 							case "executeIfColumn":
-								output.executeIfColumn = material.Value;
+								output.executeIfColumn = attribute.Value;
 								break;
 							case "executeIfValue":
-								output.executeIfValue = material.Value;
+								output.executeIfValue = attribute.Value;
 								break;
 							default:
 								break;

@@ -23,10 +23,10 @@ namespace AlsaTro.Resouces
         private String _recipients;
         private String _reply_to;
         private String _sender;
-        private __SqlHelperStruct _select_for_email = new __SqlHelperStruct();
-        private __SqlHelperStruct _select_for_attachment = new __SqlHelperStruct();
-        private __SqlHelperStruct _subject = new __SqlHelperStruct();
-        private __SqlHelperStruct _body = new __SqlHelperStruct();
+        private __SqlHelper _select_for_email = new __SqlHelper();
+        private __SqlHelper _select_for_attachment = new __SqlHelper();
+        private __SqlHelper _subject = new __SqlHelper();
+        private __SqlHelper _body = new __SqlHelper();
         private String _blind_copy;
         private String _file_name;
         private String _file_bytes;
@@ -67,7 +67,7 @@ namespace AlsaTro.Resouces
         /// placeholder names and the database parameter names. Process then only substitutes
         /// values.
         /// </summary>
-        private void __ProcessInput(__SqlHelperStruct data)
+        private void __ProcessInput(__SqlHelper data)
         {
             List<String> founded = GFResources.ReadReplaceableParameters(data.regular);
             data.merged = GFResources.GetMergedData(data.regular, founded);
@@ -100,7 +100,7 @@ namespace AlsaTro.Resouces
 
         }
 
-        private IDataObject __ProcessDataObject(IDatabase database, __SqlHelperStruct sqlHelper, IDatabaseParameters parameters)
+        private IDataObject __ProcessDataObject(IDatabase database, __SqlHelper sqlHelper, IDatabaseParameters parameters)
         {
             DataObject ret = new DataObject();
 
@@ -256,13 +256,13 @@ namespace AlsaTro.Resouces
                             throw o_attachment.error;
                         }
 
-                        for (int asfa = 0; asfa < o_attachment.data.Length; asfa++)
+                        for (int attachmentIndex = 0; attachmentIndex < o_attachment.data.Length; attachmentIndex++)
                         {
                             // Attachment streams and file names are read per attachment row.
                             // file_name names a column of the attachment query, not a literal file
                             // name.
-                            MemoryStream stream = getAttachmentBytes(o_attachment, asfa, parameters);
-                            String fileName = o_attachment.GetValue(asfa, this.file_name).asString;
+                            MemoryStream stream = getAttachmentBytes(o_attachment, attachmentIndex, parameters);
+                            String fileName = o_attachment.GetValue(attachmentIndex, this.file_name).asString;
                             attachments.Add(new Attachment(stream, fileName));
                         }
                     }

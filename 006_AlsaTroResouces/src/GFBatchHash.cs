@@ -162,27 +162,27 @@ namespace AlsaTro.Resouces
 			try
 			{
 				if (select.Attributes != null)
-					foreach (XmlAttribute material in select.Attributes)
+					foreach (XmlAttribute attribute in select.Attributes)
 					{
-						switch (material.Name)
+						switch (attribute.Name)
 						{
 							case "executeIfOperation":
-								output.executeIfOperation = GFResources.__GetExecuteEnumFromString(material.Value);
+								output.executeIfOperation = GFResources.__GetExecuteEnumFromString(attribute.Value);
 								break;
 							case "executeIfColumn":
-								output.executeIfColumn = material.Value;
+								output.executeIfColumn = attribute.Value;
 								break;
 							case "executeIfValue":
-								output.executeIfValue = material.Value;
+								output.executeIfValue = attribute.Value;
 								break;
 							case "paramName":
-								output.paramName = material.Value;
+								output.paramName = attribute.Value;
 								break;
 							case "method":
-								output.method = material.Value;
+								output.method = attribute.Value;
 								break;
 							case "hashedText":
-								output.hashedText = material.Value;
+								output.hashedText = attribute.Value;
 								break;
 							default:
 								break;

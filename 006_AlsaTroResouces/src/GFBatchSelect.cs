@@ -125,18 +125,18 @@ namespace AlsaTro.Resouces
 			try
 			{
 				if (select.Attributes != null)
-					foreach (XmlAttribute material in select.Attributes)
+					foreach (XmlAttribute attribute in select.Attributes)
 					{
-						switch (material.Name)
+						switch (attribute.Name)
 						{
 							case "executeIfOperation":
-								output.executeIfOperation = GFResources.__GetExecuteEnumFromString(material.Value);
+								output.executeIfOperation = GFResources.__GetExecuteEnumFromString(attribute.Value);
 								break;
 							case "executeIfColumn":
-								output.executeIfColumn = material.Value;
+								output.executeIfColumn = attribute.Value;
 								break;
 							case "executeIfValue":
-								output.executeIfValue = material.Value;
+								output.executeIfValue = attribute.Value;
 								break;
 							default:
 								break;

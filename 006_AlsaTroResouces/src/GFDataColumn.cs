@@ -193,36 +193,36 @@ namespace AlsaTro.Resouces
 
         public String GetXML()
         {
-            string titleX = "<col";
+            string xml = "<col";
 
             if (!string.IsNullOrEmpty(_name))
-                titleX += string.Format(" dbColumn=\"{0}\"", System.Security.SecurityElement.Escape(_name));
+                xml += string.Format(" dbColumn=\"{0}\"", System.Security.SecurityElement.Escape(_name));
             if ( id.HasValue)
-                titleX += string.Format(" dbColumnId=\"{0}\"", id.Value);
+                xml += string.Format(" dbColumnId=\"{0}\"", id.Value);
             if ( !string.IsNullOrEmpty(exportName))
-                titleX += string.Format(" exportColumn=\"{0}\"", System.Security.SecurityElement.Escape(exportName));
+                xml += string.Format(" exportColumn=\"{0}\"", System.Security.SecurityElement.Escape(exportName));
             if ( exportId.HasValue)
-                titleX += string.Format(" exportColumnId=\"{0}\"", exportId.Value);
+                xml += string.Format(" exportColumnId=\"{0}\"", exportId.Value);
             if ( !string.IsNullOrEmpty(title))
-                titleX += string.Format(" title=\"{0}\"", System.Security.SecurityElement.Escape(title));
+                xml += string.Format(" title=\"{0}\"", System.Security.SecurityElement.Escape(title));
             if ( !string.IsNullOrEmpty(langId))
-                titleX += string.Format(" langId=\"{0}\"", System.Security.SecurityElement.Escape(langId));
+                xml += string.Format(" langId=\"{0}\"", System.Security.SecurityElement.Escape(langId));
             if ( width.HasValue)
-                titleX += string.Format(" width=\"{0}\"", width.Value);
+                xml += string.Format(" width=\"{0}\"", width.Value);
             if ( maxWidth.HasValue)
-                titleX += string.Format(" maxWidth=\"{0}\"", maxWidth.Value);
+                xml += string.Format(" maxWidth=\"{0}\"", maxWidth.Value);
             if ( minWidth.HasValue)
-                titleX += string.Format(" minWidth=\"{0}\"", minWidth.Value);
+                xml += string.Format(" minWidth=\"{0}\"", minWidth.Value);
             if (type != DataColumnType.text)
-                titleX += string.Format(" columnType=\"{0}\"", type.GetDescription());
+                xml += string.Format(" columnType=\"{0}\"", type.GetDescription());
             if (align != DataColumnAlign.left)
-                titleX += string.Format(" align=\"{0}\"", align.GetDescription());
+                xml += string.Format(" align=\"{0}\"", align.GetDescription());
             if (purpose != DataColumnPurpose.cpBoth)
-                titleX += string.Format(" purpose=\"{0}\"", purpose.GetDescription());
+                xml += string.Format(" purpose=\"{0}\"", purpose.GetDescription());
 
-            titleX += " />";
+            xml += " />";
 
-            return titleX;
+            return xml;
         }
         #region ICloneable Members
 

@@ -74,27 +74,27 @@ namespace AlsaTro.Resouces
 		{
 			GFGlobalParam instance = new GFGlobalParam();
 			if (node.Attributes != null)
-				foreach (XmlAttribute material in node.Attributes)
+				foreach (XmlAttribute attribute in node.Attributes)
 				{
-					switch (material.Name.ToLower())
+					switch (attribute.Name.ToLower())
 					{
 						case "name":
-							instance._id = material.Value;
+							instance._id = attribute.Value;
 							break;
 						default:
 							break;
 					}
 				}
-			for (XmlNode deposit = node.FirstChild; deposit != null; deposit = deposit.NextSibling)
+			for (XmlNode child = node.FirstChild; child != null; child = child.NextSibling)
 			{
-				if(deposit.NodeType==XmlNodeType.Comment)
+				if(child.NodeType==XmlNodeType.Comment)
 				{
-					instance._comment=deposit.InnerText;
+					instance._comment=child.InnerText;
 					continue;
 				}
 				else
 				{
-					instance.text=GFResources.GetCdataSection(deposit);
+					instance.text=GFResources.GetCdataSection(child);
 				}
 			}
 			return instance;

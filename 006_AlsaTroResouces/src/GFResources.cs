@@ -411,8 +411,8 @@ namespace AlsaTro.Resouces
         {
             __ProcessAssembly(this.GetType().Assembly);
             if (string.IsNullOrEmpty(directory)) return;
-            DirectoryInfo testDirectory = new DirectoryInfo(directory);
-            foreach (FileInfo fi in testDirectory.GetFiles("*.dll"))
+            DirectoryInfo pluginDirectoryInfo = new DirectoryInfo(directory);
+            foreach (FileInfo fi in pluginDirectoryInfo.GetFiles("*.dll"))
             {
                 Assembly asm = Assembly.LoadFile(fi.FullName);
                 if (asm == null)

@@ -18,7 +18,7 @@ namespace AlsaTro.Resouces
     public class GFSearch : ISearch
     {
         #region Konstruktor
-        private __SqlHelperStruct[] sqlHelper = new __SqlHelperStruct[] { new __SqlHelperStruct(), new __SqlHelperStruct() };
+        private __SqlHelper[] sqlHelper = new __SqlHelper[] { new __SqlHelper(), new __SqlHelper() };
 
         #endregion
 

@@ -16,11 +16,11 @@ namespace AlsaTro.Resouces
         private object locker = new object();
         private bool initialized = false;
 
-        private __SqlHelperStruct[] sqlHelper = new __SqlHelperStruct[5];
+        private __SqlHelper[] sqlHelper = new __SqlHelper[5];
 
         public GFStructured()
         {
-            sqlHelper = new __SqlHelperStruct[] { new __SqlHelperStruct(), new __SqlHelperStruct(), new __SqlHelperStruct(), new __SqlHelperStruct(), new __SqlHelperStruct() };
+            sqlHelper = new __SqlHelper[] { new __SqlHelper(), new __SqlHelper(), new __SqlHelper(), new __SqlHelper(), new __SqlHelper() };
         }
 
         private bool _system = false;
@@ -39,36 +39,36 @@ namespace AlsaTro.Resouces
         [DisplayName("1. SELECT")]
         public string select
         {
-            get { return sqlHelper[0].regular; }
-            set { sqlHelper[0].regular = value; initialized = false; }
+            get { return sqlHelper[(int)splitSqlParts.__select].regular; }
+            set { sqlHelper[(int)splitSqlParts.__select].regular = value; initialized = false; }
         }
 
         [DisplayName("2. FROM")]
         public string from
         {
-            get { return sqlHelper[1].regular; }
-            set { sqlHelper[1].regular = value; initialized = false; }
+            get { return sqlHelper[(int)splitSqlParts.__from].regular; }
+            set { sqlHelper[(int)splitSqlParts.__from].regular = value; initialized = false; }
         }
 
         [DisplayName("3. WHERE")]
         public string where
         {
-            get { return sqlHelper[2].regular; }
-            set { sqlHelper[2].regular = value; initialized = false; }
+            get { return sqlHelper[(int)splitSqlParts.__where].regular; }
+            set { sqlHelper[(int)splitSqlParts.__where].regular = value; initialized = false; }
         }
 
         [DisplayName("4. ORDER BY")]
         public string order
         {
-            get { return sqlHelper[3].regular; }
-            set { sqlHelper[3].regular = value; initialized = false; }
+            get { return sqlHelper[(int)splitSqlParts.__order].regular; }
+            set { sqlHelper[(int)splitSqlParts.__order].regular = value; initialized = false; }
         }
 
         [DisplayName("5. SELECT COUNT")]
         public string count
         {
-            get { return sqlHelper[4].regular; }
-            set { sqlHelper[4].regular = value; initialized = false; }
+            get { return sqlHelper[(int)splitSqlParts.__countSelect].regular; }
+            set { sqlHelper[(int)splitSqlParts.__countSelect].regular = value; initialized = false; }
         }
 
         public string nativeSQL
@@ -78,7 +78,7 @@ namespace AlsaTro.Resouces
                 StringBuilder result = new StringBuilder();
                 try
                 {
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < (int)splitSqlParts.__countSelect; i++)
                     {
                         var s = sqlHelper[i];
                         if (!string.IsNullOrEmpty(s.regular))
@@ -280,11 +280,11 @@ namespace AlsaTro.Resouces
             {
                 command = "select count(*)\r\n" + sqlHelper[(int)splitSqlParts.__from].merged + "\r\n" + (string.IsNullOrEmpty((sqlHelper[(int)splitSqlParts.__where].merged ?? "").Trim()) ? "" : test_where_fraze(sqlHelper[(int)splitSqlParts.__where].merged.Trim()));
 
-                List<string> tf = new List<string>(sqlHelper[(int)splitSqlParts.__from].replaceableParams);
+                List<string> replaceable_names = new List<string>(sqlHelper[(int)splitSqlParts.__from].replaceableParams);
                 List<string> params_list = new List<string>(sqlHelper[(int)splitSqlParts.__from].databaseParams);
 
-                tf.AddRange(sqlHelper[(int)splitSqlParts.__where].replaceableParams);
-                foreach (var replacable in tf)
+                replaceable_names.AddRange(sqlHelper[(int)splitSqlParts.__where].replaceableParams);
+                foreach (var replacable in replaceable_names)
                 {
                     command = GFResources.ReplaceParameter(command, replacable, parameters.GetParameter(replacable));
                 }
@@ -543,9 +543,9 @@ namespace AlsaTro.Resouces
         #endregion
     }
 
-    class __SqlHelperStruct
+    class __SqlHelper
     {
-        public __SqlHelperStruct()
+        public __SqlHelper()
         {
             _databaseParams = new string[0];
             _replaceableParams = new string[0];

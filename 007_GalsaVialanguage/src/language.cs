@@ -365,12 +365,12 @@ public class lang_settings
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(instance._file_name);
-                // If the root element is not named titles, order is null and the
+                // If the root element is not named titles, root is null and the
                 // NullReferenceException is caught below as last_error.
-                XmlNode order = doc["titles"];
-                if (order.Attributes != null)
+                XmlNode root = doc["titles"];
+                if (root.Attributes != null)
                 {
-                    foreach (XmlAttribute item in order.Attributes)
+                    foreach (XmlAttribute item in root.Attributes)
                     {
                         switch (item.Name)
                         {
@@ -382,7 +382,7 @@ public class lang_settings
                         }
                     }
                 }
-                for (XmlNode row = order.FirstChild; row != null; row = row.NextSibling)
+                for (XmlNode row = root.FirstChild; row != null; row = row.NextSibling)
                 {
                     XmlNodeType node_type = row.NodeType;
                     if (node_type != XmlNodeType.Element) continue;

@@ -123,10 +123,10 @@ namespace RegExp.parser
                     default:
                         // Alias is the last word after whitespace, ')' or '"'; for an unaliased
                         // expression like "{%BR01%}" nothing precedes it and no alias is set.
-                        int retClass = tail.LastIndexOfAny("\r\n\t }) \"".ToCharArray());
-                        if (retClass > -1)
+                        int aliasSeparator = tail.LastIndexOfAny("\r\n\t }) \"".ToCharArray());
+                        if (aliasSeparator > -1)
                         {
-                            this.alias = modified_text.Substring(retClass + 1).Trim().TrimEnd("\"".ToCharArray());
+                            this.alias = modified_text.Substring(aliasSeparator + 1).Trim().TrimEnd("\"".ToCharArray());
                         }
 
                         this.isBracket = true;

@@ -148,18 +148,18 @@ namespace elnotec
             }
             else
             {
-                string init_buttons = string.Format("<div id=\"{0}_tab_container\" class=\"{1}\" >", ClientID, css_tab_container);
-                init_buttons += string.Format("<ul  id=\"{1}_tab_list\" class=\"{0}\">", css_tab_selector, ClientID);
+                string tabs_html = string.Format("<div id=\"{0}_tab_container\" class=\"{1}\" >", ClientID, css_tab_container);
+                tabs_html += string.Format("<ul  id=\"{1}_tab_list\" class=\"{0}\">", css_tab_selector, ClientID);
 
                 if (windows != null)
                 {
                     foreach (tordalor_window w in windows)
-                        init_buttons += string.Format("<li class=\"{1}\"><a id=\"{3}\" href=\"{0}\" style=\"display:none;\">{2}</a></li>", get_href_string(w.name), css_tab_normal, w.title, w.name);
+                        tabs_html += string.Format("<li class=\"{1}\"><a id=\"{3}\" href=\"{0}\" style=\"display:none;\">{2}</a></li>", get_href_string(w.name), css_tab_normal, w.title, w.name);
                 }
 
-                init_buttons += "</ul></div>";
+                tabs_html += "</ul></div>";
 
-                writer.Write(init_buttons);
+                writer.Write(tabs_html);
             }
             
         }

@@ -387,10 +387,10 @@ namespace elnotec
             // The collapse button is added only when collapsing is switched on in the role
             // settings, and its state and handler follow the collapsed flag; the title always uses
             // the collapse text.
-            string btc=ws_setting_roles.collapsible ? string.Format("<button class=\"{1}\" type=\"button\" title=\"{0}\" onclick=\"{2}(this)\"></button>", Vyjadrovani.WebControl.Auxiliary.langTitle(lang, "sys_tree_collapse_branch", "Sbalit..."), collapsed?"collapsed":"expanded", collapsed ? "BranchExpand" : "BranchCollapse") : "";
+            string collapse_button=ws_setting_roles.collapsible ? string.Format("<button class=\"{1}\" type=\"button\" title=\"{0}\" onclick=\"{2}(this)\"></button>", Vyjadrovani.WebControl.Auxiliary.langTitle(lang, "sys_tree_collapse_branch", "Sbalit..."), collapsed?"collapsed":"expanded", collapsed ? "BranchExpand" : "BranchCollapse") : "";
             // Leading and trailing whitespace and line breaks are trimmed off the css, as it is
             // built from two parts that may be empty.
-            return string.Format("<a class=\"{0}\" href=\"{1}\">{2}{3}</a>", css.Trim(new char[] { '\n', ' ', '\r', '\t' }), href,text,btc);
+            return string.Format("<a class=\"{0}\" href=\"{1}\">{2}{3}</a>", css.Trim(new char[] { '\n', ' ', '\r', '\t' }), href,text,collapse_button);
         }
         /// <summary>
         /// first selects root_node_css for the top list and node_css below it; collapsed hides a

@@ -253,23 +253,23 @@ namespace WebControl.treeView
 
                 // Parameter name is derived from the column. Example: "Doc.Name" becomes
                 // "filter_doc_name". Two filter entries for the same column share this name.
-                string p4n="filter_"+(fi.column??"").Replace('.','_').ToLower();
+                string param_name="filter_"+(fi.column??"").Replace('.','_').ToLower();
                 switch (fi.type)
 	            {
                     case FolderFilterItemType.String:
-                        _generate_where_string(retval, fi.value1, fi.column,p4n, param_prefix);
+                        _generate_where_string(retval, fi.value1, fi.column,param_name, param_prefix);
 		            break;
                     case FolderFilterItemType.UpperLike:
-                        _generate_where_upper_like(retval, fi.value1,fi.value2, fi.column, p4n, param_prefix);
+                        _generate_where_upper_like(retval, fi.value1,fi.value2, fi.column, param_name, param_prefix);
                     break;
                     case FolderFilterItemType.Number:
-				    _generate_where_number(retval, fi.value1,fi.value2, fi.column, p4n, param_prefix );
+				    _generate_where_number(retval, fi.value1,fi.value2, fi.column, param_name, param_prefix );
 				    break;
                     case FolderFilterItemType.Date:
-				    _generate_where_date(retval, fi.value1,fi.value2, fi.column, p4n, param_prefix );
+				    _generate_where_date(retval, fi.value1,fi.value2, fi.column, param_name, param_prefix );
 				    break;
                     case FolderFilterItemType.ListOfValues:
-				    _generate_where_string(retval, fi.value1, fi.column,p4n, param_prefix);
+				    _generate_where_string(retval, fi.value1, fi.column,param_name, param_prefix);
 				    break;
                     case FolderFilterItemType.SubQuery:
 				    break;
@@ -278,7 +278,7 @@ namespace WebControl.treeView
             return retval;
         }
 
-        private void _generate_where_upper_like(tordalor_filter_return result, string v1, string v2, string cl, string p4n, char prefix)
+        private void _generate_where_upper_like(tordalor_filter_return result, string v1, string v2, string cl, string param_name, char prefix)
         {
             //hledam svuj item
             IFolderFilterItem item = items != null ? items.Find(x => x.column_name.Equals(cl, StringComparison.CurrentCultureIgnoreCase)) : null;
@@ -294,9 +294,9 @@ namespace WebControl.treeView
                 //pripojim k where podminku
                 result.where += result.where != "" ? " and " : "";
                 if (item!=null && item.no_diacritics)
-                    result.where += String.Format("UPPER({0}){1} {2}", unaccent(cl), eq, unaccent(String.Format("{0}{1}", prefix, p4n)));
+                    result.where += String.Format("UPPER({0}){1} {2}", unaccent(cl), eq, unaccent(String.Format("{0}{1}", prefix, param_name)));
                 else
-                    result.where += string.Format("UPPER({0}){1} {2}{3}", cl, eq, prefix, p4n);
+                    result.where += string.Format("UPPER({0}){1} {2}{3}", cl, eq, prefix, param_name);
 
                 //pokud je zadanej typ podivne uvozovky
                 string a = "";
@@ -316,11 +316,11 @@ namespace WebControl.treeView
                     default: a = "%"; b = "%";
                     break;
                 }
-                result.parameters.CollectParameter(new DatabaseParameter(p4n, DataValueType.text, string.Format("{1}{0}{2}", v1.ToUpper() , a ,b)),true,true);
+                result.parameters.CollectParameter(new DatabaseParameter(param_name, DataValueType.text, string.Format("{1}{0}{2}", v1.ToUpper() , a ,b)),true,true);
             }
         }
 
-        private void _generate_where_date(tordalor_filter_return result, string v1, string v2, string cl, string p4n, char prefix)
+        private void _generate_where_date(tordalor_filter_return result, string v1, string v2, string cl, string param_name, char prefix)
         {
             // The date bar entry carries the range as result properties, not as a where condition.
             if (cl == "datebar")
@@ -346,11 +346,11 @@ namespace WebControl.treeView
                 if (!string.IsNullOrEmpty(v1) && !string.IsNullOrEmpty(v2))
                 {
                     //pripojim podminku
-                    date_condition = string.Format("{0} between {1}{2}_df and {1}{2}_dt", cl, prefix, p4n);
+                    date_condition = string.Format("{0} between {1}{2}_df and {1}{2}_dt", cl, prefix, param_name);
 
                     //pridam parametry
-                    result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", p4n), DataValueType.date, dd) : DatabaseParameter.Empty);
-                    result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", p4n), DataValueType.date, de) : DatabaseParameter.Empty);
+                    result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", param_name), DataValueType.date, dd) : DatabaseParameter.Empty);
+                    result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", param_name), DataValueType.date, de) : DatabaseParameter.Empty);
                 }
                 else
                 {
@@ -358,20 +358,20 @@ namespace WebControl.treeView
                     if (!string.IsNullOrEmpty(v1))
                     {
                         //pripojim podminku
-                        date_condition = string.Format("{0}>={1}{2}_df", cl, prefix, p4n);
+                        date_condition = string.Format("{0}>={1}{2}_df", cl, prefix, param_name);
 
                         //pridam parametry
-                        result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", p4n), DataValueType.date, dd) : DatabaseParameter.Empty);
+                        result.parameters.AddParameter(DateTime.TryParse(v1, out dd) ? new DatabaseParameter(string.Format("{0}_df", param_name), DataValueType.date, dd) : DatabaseParameter.Empty);
                     }
                     // With only v2 given this branch runs alone, so date_condition holds just the
                     // upper bound.
                     if (!string.IsNullOrEmpty(v2))
                     {
                         //pripojim podminku
-                        date_condition = string.Format("{0}<={1}{2}_dt", cl, prefix, p4n);
+                        date_condition = string.Format("{0}<={1}{2}_dt", cl, prefix, param_name);
 
                         //pridam parametry
-                        result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", p4n), DataValueType.date, de) : DatabaseParameter.Empty);
+                        result.parameters.AddParameter(DateTime.TryParse(v2, out de) ? new DatabaseParameter(string.Format("{0}_dt", param_name), DataValueType.date, de) : DatabaseParameter.Empty);
                     }
                 }
                 // The condition is wrapped in parentheses so a between clause stays grouped when
@@ -380,7 +380,7 @@ namespace WebControl.treeView
             }
         }
 
-        private void _generate_where_string(tordalor_filter_return result, string v1, string cl, string p4n, char prefix)
+        private void _generate_where_string(tordalor_filter_return result, string v1, string cl, string param_name, char prefix)
         {
             //hledam svuj item
             IFolderFilterItem item = items != null ? items.Find(x => x.column_name.Equals(cl, StringComparison.CurrentCultureIgnoreCase)) : null;
@@ -401,12 +401,12 @@ namespace WebControl.treeView
                 //pripojim k where podminku
                 result.where += result.where != "" ? " and " : "";
                 if (item != null && item.no_diacritics)
-                    result.where += String.Format("{0} {1} {2}", unaccent(cl), eq, unaccent(String.Format("{0}{1}", prefix, p4n)));
+                    result.where += String.Format("{0} {1} {2}", unaccent(cl), eq, unaccent(String.Format("{0}{1}", prefix, param_name)));
                 else
-                    result.where += string.Format("{0} {1} {2}{3}",cl, eq, prefix, p4n);
+                    result.where += string.Format("{0} {1} {2}{3}",cl, eq, prefix, param_name);
 
                 //zakomponuju parametr
-                result.parameters.AddParameter(new DatabaseParameter(p4n, DataValueType.text, v1));
+                result.parameters.AddParameter(new DatabaseParameter(param_name, DataValueType.text, v1));
             }
         }
 
@@ -426,7 +426,7 @@ namespace WebControl.treeView
             return SettingPathBuilder.connection_type;
         }
 
-        private void _generate_where_number(tordalor_filter_return result, string v1, string v2, string cl, string p4n, char prefix)
+        private void _generate_where_number(tordalor_filter_return result, string v1, string v2, string cl, string param_name, char prefix)
         {
             //pokud je zadana hodnota
             if (!String.IsNullOrEmpty(v1) && !String.IsNullOrEmpty(v2) && !String.IsNullOrEmpty(cl))
@@ -438,31 +438,31 @@ namespace WebControl.treeView
                 // append exactly one condition.
                 switch ( (v2 ?? "e").ToLower())
                 { 
-                    case "gt":CreateFilterParameterForInt(result.parameters,prefix, result, cl, v1, ">", p4n);
+                    case "gt":CreateFilterParameterForInt(result.parameters,prefix, result, cl, v1, ">", param_name);
                     break;
-                    case "lt":CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, "<", p4n ); 
+                    case "lt":CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, "<", param_name ); 
                     break;
                     // Assigning v2 here has no effect after the switch.
-                    case "gte":CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, ">=", p4n); v2=">=";
+                    case "gte":CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, ">=", param_name); v2=">=";
                     break;
-                    case "lte":CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, "<=", p4n); v2="<=";
+                    case "lte":CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, "<=", param_name); v2="<=";
                     break;
-                    case "in": CreateFilterParameterForIntArray(result, cl, v1, p4n );
+                    case "in": CreateFilterParameterForIntArray(result, cl, v1, param_name );
                     break;
                     case "e":
-                    default:CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, "=", p4n );
+                    default:CreateFilterParameterForInt(result.parameters, prefix, result, cl, v1, "=", param_name );
                     break;     
                 }
             }
         }
 
-        private void CreateFilterParameterForInt(IDatabaseParameters parameters, char parameter_prefix, tordalor_filter_return result, string cl, string v1, string v2, string p4n)
+        private void CreateFilterParameterForInt(IDatabaseParameters parameters, char parameter_prefix, tordalor_filter_return result, string cl, string v1, string comparison_operator, string param_name)
         {
-            result.where += string.Format("{0} {1} {2}{3}", cl, v2, parameter_prefix, p4n);
-            parameters.AddParameter(new DatabaseParameter(p4n, DataValueType.number, v1));
+            result.where += string.Format("{0} {1} {2}{3}", cl, comparison_operator, parameter_prefix, param_name);
+            parameters.AddParameter(new DatabaseParameter(param_name, DataValueType.number, v1));
         }
 
-        private void CreateFilterParameterForIntArray(tordalor_filter_return result, string cl, string v1, string p4n)
+        private void CreateFilterParameterForIntArray(tordalor_filter_return result, string cl, string v1, string param_name)
         {
             // Each entry is parsed with Convert.ToInt32 and written back as text, so only integers
             // reach the SQL in clause; a non-numeric entry throws instead of being inserted.

@@ -380,13 +380,13 @@ namespace WebControl.treeView
             var ob = new HtmlCreateResult();
             var value1 = used_item == null ? "" : used_item.value1;
             var value2 = used_item == null ? "" : used_item.value2;
-            var int_r= initialize_string(ClientId(),column_name);
+            var combo_init= initialize_string(ClientId(),column_name);
             ob_html.AppendFormat("<tr class=\"fltr_row\"><td align=\"right\"><label class=\"fltr_label\" for=\"{0}\">{1}:</label></td>",ClientId(),item.title);
             ob_html.Append("<td>");
             ob_html.Append("<div style=\"position:relative;\">");
-            ob_html.AppendFormat("<input class=\"fltr_combotxt\" type=\"text\" id=\"{0}\" onkeyup=\"return combo.key_up_check({1});\"{2}/>",ClientId(),int_r,string.IsNullOrEmpty(value1)?"":string.Format(" value=\"{0}\"",HttpUtility.HtmlAttributeEncode(value1)));
+            ob_html.AppendFormat("<input class=\"fltr_combotxt\" type=\"text\" id=\"{0}\" onkeyup=\"return combo.key_up_check({1});\"{2}/>",ClientId(),combo_init,string.IsNullOrEmpty(value1)?"":string.Format(" value=\"{0}\"",HttpUtility.HtmlAttributeEncode(value1)));
             ob_html.Append("<input type=\"button\" class=\"fltr_combobtn\"");
-            ob_html.AppendFormat(" onclick=\"combo.create_cb_div({1});document.getElementById(\\'{0}\\').focus();\"/>",ClientId(),int_r);
+            ob_html.AppendFormat(" onclick=\"combo.create_cb_div({1});document.getElementById(\\'{0}\\').focus();\"/>",ClientId(),combo_init);
             // A hidden "_id" input holds the selected key, taken from value2, while the visible
             // box holds the display text from value1.
             ob_html.AppendFormat("<input type=\"hidden\" id=\"{0}_id\"{1}/>",ClientId(),string.IsNullOrEmpty(value2)?"":string.Format(" value=\"{0}\"",HttpUtility.HtmlAttributeEncode(value2)));
@@ -447,14 +447,14 @@ namespace WebControl.treeView
             var item = get_lang_item(lang);
             // The labels are localized through lang_settings, with the built-in text used as the
             // fallback. The option keys are what the client sends back in value2.
-            kvps[] types = { 
-                               new kvps("pb", lang, "sys_filter_includes", "obsahuje"),
-                               new kvps("pr", lang, "sys_filter_begins", "začíná"),
-                               new kvps("pl", lang, "sys_filter_ends", "končí"),
-                               new kvps("pn", lang, "sys_filter_equals", "je rovno")
+            match_mode_option[] types = { 
+                               new match_mode_option("pb", lang, "sys_filter_includes", "obsahuje"),
+                               new match_mode_option("pr", lang, "sys_filter_begins", "začíná"),
+                               new match_mode_option("pl", lang, "sys_filter_ends", "končí"),
+                               new match_mode_option("pn", lang, "sys_filter_equals", "je rovno")
                            };
             string ul_options = "";
-            foreach (kvps item2 in types)
+            foreach (match_mode_option item2 in types)
             {
                 ul_options += string.Format(
                     "<option value=\"{0}\"{1}>{2}</option>",
@@ -470,7 +470,7 @@ namespace WebControl.treeView
             return new HtmlCreateResult(ob_html, "definition", ob_def);
         }
        
-        private class kvps
+        private class match_mode_option
         {
             private string _key;
             private string _value;
@@ -496,7 +496,7 @@ namespace WebControl.treeView
                     _value = value;
                 }
             }
-            public kvps(string key, string lang, string lang_id, string default_value)
+            public match_mode_option(string key, string lang, string lang_id, string default_value)
             {
                 this.key = key;
                 var locItem = lang_settings.get_title(lang, lang_id);

@@ -268,7 +268,7 @@ namespace WebControl.treeView
                             _registration_action_name = atr.Value;
                             break;
                         case "passwordhashmethod":
-                            _password_hash_method = setPassordHashMethod(atr.Value);
+                            _password_hash_method = parse_password_hash_method(atr.Value);
                             break;
                         case "sql":
                             _sql = atr.Value;
@@ -344,7 +344,7 @@ namespace WebControl.treeView
         /// An unknown hash name, including "ripemd160" spelled in full, yields None, which means
         /// passwords are compared without hashing.
         /// </summary>
-        private HashMethod setPassordHashMethod(string method)
+        private HashMethod parse_password_hash_method(string method)
         {
             switch(method.ToLower())
             {

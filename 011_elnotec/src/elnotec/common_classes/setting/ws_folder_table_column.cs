@@ -132,10 +132,10 @@ namespace elnotec.common_classes.setting
       MD5CryptoServiceProvider hash = new MD5CryptoServiceProvider();
       hash.TransformFinalBlock(input, 0, input.Length);
       byte[] Hashed = hash.Hash;
-      StringBuilder sArr = new StringBuilder(Hashed.Length * 2);
+      StringBuilder hex_text = new StringBuilder(Hashed.Length * 2);
       foreach (byte b in Hashed)
-        sArr.AppendFormat("{0:x2}", b);
-      return sArr.ToString();
+        hex_text.AppendFormat("{0:x2}", b);
+      return hex_text.ToString();
     }
     public static ws_column_type_result get_column_type(string name)
     {
