@@ -94,7 +94,7 @@ public class WindowFieldsetContainer : IWindowContainer, IWindowComponent
             if (child.NodeType == XmlNodeType.Element)
             {
                 IWindowComponent iwc = Array.Find<IWindowComponent>(available, c => (c.tag ?? "").Equals(child.Name, StringComparison.CurrentCultureIgnoreCase));
-                if (iwc is IWindowContainer) _controls.Add((IWindowComponent)(iwc as IWindowContainer).CreateObject(this, child, available));
+                if (iwc is IWindowContainer) _controls.Add((iwc as IWindowContainer).CreateObject(this, child, available));
                 else if (iwc != null) _controls.Add(iwc.CreateObject(this, child));
             }
     }

@@ -35,34 +35,34 @@ public class tordalor_av_xml_parser
             switch( c.Name.ToLower() )
             {
                 case "layout":
-                    lst_elems.Add((spsi_av_elements)this.parse_layout(parent, c));
+                    lst_elems.Add(this.parse_layout(parent, c));
                     break;
                 case "button":
                     lst_elems.Add(this.parse_button(parent, c));
                     break;
                 case "table":
-                    lst_elems.Add((spsi_av_elements)this.parse_table(parent, c));
+                    lst_elems.Add(this.parse_table(parent, c));
                     break;
                 case "tabcontrol":
-                    lst_elems.Add((spsi_av_elements)this.parse_tabcontrol(parent, c));
+                    lst_elems.Add(this.parse_tabcontrol(parent, c));
                     break;
                 case "image":
-                    lst_elems.Add((spsi_av_elements)this.parse_image(parent, c));
+                    lst_elems.Add(this.parse_image(parent, c));
                     break;
                 case "check":
-                    lst_elems.Add((spsi_av_elements)this.parse_check(parent, c));
+                    lst_elems.Add(this.parse_check(parent, c));
                     break;
                 case "label":
-                    lst_elems.Add((spsi_av_elements)this.parse_label(parent, c));
+                    lst_elems.Add(this.parse_label(parent, c));
                     break;
                 case "memo":
-                    lst_elems.Add((spsi_av_elements)this.parse_memo(parent, c));
+                    lst_elems.Add(this.parse_memo(parent, c));
                     break;
                 case "radio":
-                    lst_elems.Add((spsi_av_elements)this.parse_radio(parent, c));
+                    lst_elems.Add(this.parse_radio(parent, c));
                     break;
                 case "text":
-                    lst_elems.Add((spsi_av_elements)this.parse_text(parent, c));
+                    lst_elems.Add(this.parse_text(parent, c));
                     break;
                 case "hidden":
                     lst_elems.Add( this.parse_hidden(parent, c));

@@ -354,7 +354,7 @@ namespace AlsaTro.Resouces
                             case "asynchronous":
                                 // Only the exact values "true" or "1" enable asynchronous sending,
                                 // and anything else means synchronous.
-                                _email.asynchronous = (atribute.Value.Equals("true") || atribute.Value == "1") ? true : false;
+                                _email.asynchronous = atribute.Value.Equals("true") || atribute.Value == "1";
                                 break;
                             case "sender":
                                 _email.sender = atribute.Value;

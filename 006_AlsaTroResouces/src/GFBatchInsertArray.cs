@@ -152,7 +152,7 @@ namespace AlsaTro.Resouces
                 data.columns = new IReaderColumn[] { 
                     new ReaderColumn(1, array.variable, "")
                 };
-                Array.ForEach((string[])values, x => { rows.Add(new object[] { (object)x }); });
+                Array.ForEach((string[])values, x => { rows.Add(new object[] { x }); });
                 data.data = rows.ToArray();
 
             }
@@ -188,7 +188,7 @@ namespace AlsaTro.Resouces
                         data.columns = new IReaderColumn[] { 
                             new ReaderColumn(1, array.variable, "")
                         };
-                        Array.ForEach(temp, x => { rows.Add(new object[] { (object)x }); });
+                        Array.ForEach(temp, x => { rows.Add(new object[] { x }); });
                         data.data = rows.ToArray();
                         break;
                     default:
@@ -320,7 +320,7 @@ namespace AlsaTro.Resouces
             {
                 if (string.IsNullOrWhiteSpace(onInsert)) return new SimpleReturn(0);
 
-                GFParameters local_parameters = ((ICloneable)parameters).Clone() as GFParameters;
+                GFParameters local_parameters = parameters.Clone() as GFParameters;
                 GFBatchAction process = new GFBatchAction();
                 process.suppress_debug_message = true;
                 process.action = onInsert;
@@ -359,7 +359,7 @@ namespace AlsaTro.Resouces
             {
                 if (string.IsNullOrWhiteSpace(onUpdate)) return new SimpleReturn(0);
 
-                GFParameters local_parameters = ((ICloneable)parameters).Clone() as GFParameters;
+                GFParameters local_parameters = parameters.Clone() as GFParameters;
                 GFBatchAction process = new GFBatchAction();
                 process.suppress_debug_message = true;
                 process.action = onUpdate;
@@ -418,7 +418,7 @@ namespace AlsaTro.Resouces
             {
                 if (string.IsNullOrWhiteSpace(onDelete)) return new SimpleReturn(0);
 
-                GFParameters local_parameters = ((ICloneable)parameters).Clone() as GFParameters;
+                GFParameters local_parameters = parameters.Clone() as GFParameters;
                 GFBatchAction process = new GFBatchAction();
                 process.suppress_debug_message = true;
                 process.action = onDelete;

@@ -86,7 +86,7 @@ namespace AlsaTro.Resouces
 					if(output.error!=null)
 		            {
 		                GFResources.WriteMessage(output.error.Message
-		                                         +"\r\n\tparameters: "+(iDatabaseParameters as object).ToString()
+		                                         +"\r\n\tparameters: "+iDatabaseParameters.ToString()
 		                                         +"\r\n\tSQL : "+SQL,"GFBatchSelect.Process","ERROR",true);
 		                return new SimpleReturn(output.error.Message,true);
 		            }

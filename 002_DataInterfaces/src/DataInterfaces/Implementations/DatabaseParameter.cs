@@ -618,27 +618,27 @@ namespace DataInterfaces.Implementations
                     int tpgrp = (int)type / 10;
                     switch (tpgrp)
                     {
-                        case (int)0:
+                        case 0:
                             // Text A
                             if (!isNull)
                                 bw.Write(Convert.ToString(_value));
                             break;
-                        case (int)1:
+                        case 1:
                             // Datum A
                             DateTime dtmv = Convert.ToDateTime(_value);
                             bw.Write(dtmv.ToBinary());
                             break;
-                        case (int)2:
-                        case (int)5:
+                        case 2:
+                        case 5:
                             // Double A
                             Double dblv = Convert.ToDouble(_value);
                             bw.Write(dblv);
                             break;
-                        case (int)3:
+                        case 3:
                             // Count A
                             bw.Write(System.Convert.ToInt64(_value));
                             break;
-                        case (int)4:
+                        case 4:
                             // Bool A
                             bw.Write(Convert.ToBoolean(_value));
                             break;
@@ -687,25 +687,25 @@ namespace DataInterfaces.Implementations
                     int tpgrp = (int)newp.type / 10;
                     switch (tpgrp)
                     {
-                        case (int)0:
+                        case 0:
                             // Text A
                             newp._value = br.ReadString();
                             break;
-                        case (int)1:
+                        case 1:
                             // Datum A
                             long ival = br.ReadInt64();
                             newp._value = DateTime.FromBinary(ival);
                             break;
-                        case (int)2:
-                        case (int)5:
+                        case 2:
+                        case 5:
                             // Double A
                             newp._value = br.ReadDouble();
                             break;
-                        case (int)3:
+                        case 3:
                             // Count A
                             newp._value = br.ReadInt64();
                             break;
-                        case (int)4:
+                        case 4:
                             // Bool A
                             newp._value = br.ReadBoolean();
                             break;

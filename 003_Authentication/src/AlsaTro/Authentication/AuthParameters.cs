@@ -101,7 +101,7 @@ namespace AlsaTro.Authentication
             {
                 string self = "";
                 foreach (IDatabaseParameter v1 in this.list)
-                    self += string.Format("{0}{1}: {2}", (object)(self != "" ? ", " : ""), (object)v1.name, (object)v1.StringValue(false));
+                    self += string.Format("{0}{1}: {2}", self != "" ? ", " : "", v1.name, v1.StringValue(false));
 
                 return self;
             }
@@ -117,7 +117,7 @@ namespace AlsaTro.Authentication
 
             foreach(IDatabaseParameter _dp in this.list)
             {
-                _param.AddParameter(((ICloneable)_dp).Clone() as IDatabaseParameter);
+                _param.AddParameter(_dp.Clone() as IDatabaseParameter);
             }
 
             return _param;

@@ -283,7 +283,7 @@ namespace AlsaTro.Components
                 {
                     IStructured structured = container_object as IStructured;
                     resource_columns = (container_object as IStructured).columns ?? resource_columns;
-                    container_data = ((ISimple)structured).GetData(database, sql_params);
+                    container_data = structured.GetData(database, sql_params);
                 }
                 else if (container_object is ISimple)
                 {

@@ -179,7 +179,7 @@ namespace AlsaTro.Components
         public tordalor_av_window_prepared parametrized_html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, Hashtable lowered_names, IDatabaseParameters sql_params, IDatabase database)
         {
             // Only the tab whose name equals default_tab exactly (case-sensitive) starts shown.
-            bool visible = (default_tab == this.name) ? true : false;
+            bool visible = default_tab == this.name;
 
             string dv = (style ?? "");
 
