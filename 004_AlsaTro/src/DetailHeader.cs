@@ -37,8 +37,7 @@ public class DetailHeader : IActionWindow
 
     public IActionWindow CreateObject(XmlNode input, IWindowComponent[] components)
     {
-        DetailHeader r = new DetailHeader(input, components);
-        return r;
+        return new DetailHeader(input, components);
     }
 
     public List<IWindowComponent> controls

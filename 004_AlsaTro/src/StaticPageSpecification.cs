@@ -514,8 +514,7 @@ public class tordalor_a_check
             if (m.Success)
                 cname = m.Groups["name"].Value;
 
-            int index = Array.FindIndex<IReaderColumn>(data.columns, x => x.name.Equals(cname, StringComparison.CurrentCultureIgnoreCase));
-            return index;
+            return Array.FindIndex<IReaderColumn>(data.columns, x => x.name.Equals(cname, StringComparison.CurrentCultureIgnoreCase));
         }
         catch { }
         return -1;

@@ -204,16 +204,14 @@ namespace AlsaTro.Resouces
             __ProcessInputDatabaseParameters(_order, parameters, selectedParams);
 
 
-            DataObject result = new DataObject(database.SafeSelectToReader(sql, selectedParams), selectedParams);
-            return result;
+            return new DataObject(database.SafeSelectToReader(sql, selectedParams), selectedParams);
         }
 
         private string __PprocessInputData(string input, IDatabaseParameters parameters)
         {
             string _input = input;
             List<string> pars = GFResources.ReadReplaceableParameters(_input);
-            string _input_merged = GFResources.GetMergedData(_input, pars);
-            return _input_merged;
+            return GFResources.GetMergedData(_input, pars);
         }
 
         private void __ProcessInputDatabaseParameters(string input, IDatabaseParameters all_parameters, IDatabaseParameters reducted_collection)
@@ -265,8 +263,7 @@ namespace AlsaTro.Resouces
             __ProcessInputDatabaseParameters(_order, parameters, selectedParams);
 
 
-            DataObject result = new DataObject(database.SafeSelectToReader(sql, limit, offset, selectedParams), selectedParams);
-            return result;
+            return new DataObject(database.SafeSelectToReader(sql, limit, offset, selectedParams), selectedParams);
         }
 
         public IDataConvertor GetCount(IDatabase database, string where, IDatabaseParameters parameters)
@@ -317,8 +314,7 @@ namespace AlsaTro.Resouces
                 __ProcessInputDatabaseParameters(w2, parameters, selectedParams);
             }
 
-            IDataConvertor dtb = database.SafeExecuteScalar(command + w2, selectedParams);
-            return dtb;
+            return database.SafeExecuteScalar(command + w2, selectedParams);
         }
 
         /// <summary>

@@ -319,8 +319,7 @@ namespace DatabaseLayer.DB.Mssql
             if (parser.sort_columns == null || parser.sort_columns.Length == 0)
             {
                 cols = ProcessSQLColumns(parser, sql);
-                var alias = cols[0].ProcessSQLAlias() ?? cols[0].name;
-                return alias;
+                return cols[0].ProcessSQLAlias() ?? cols[0].name;
             }
             else
             {
@@ -380,8 +379,7 @@ namespace DatabaseLayer.DB.Mssql
             var sql_gen = parser.GetSqlCommand(true, false);
             // BETWEEN is inclusive at both ends, so offset 1 with limit 10 selects rowNum 1 to 10,
             // the same rows as the OFFSET/FETCH form gives.
-            var inner = string.Format(@"select X.* from(select T.*, ROW_NUMBER() OVER( order by {0}) rowNum from ({1}) as T) as X where x.rownum between {2} and {3}", order_by, sql_gen, offset, offset + limit - 1);
-            return inner;
+            return string.Format(@"select X.* from(select T.*, ROW_NUMBER() OVER( order by {0}) rowNum from ({1}) as T) as X where x.rownum between {2} and {3}", order_by, sql_gen, offset, offset + limit - 1);
         }
         string get_2000_sql(string sql, int limit, int offset)
         {
@@ -420,8 +418,7 @@ namespace DatabaseLayer.DB.Mssql
                 {
 
                     foreach (DictionaryEntry val in values) { SqlParameter pr = new SqlParameter(val.Key.ToString(), val.Value ?? DBNull.Value); cmd.Parameters.Add(pr); }
-                    SimpleReturn s = new SimpleReturn(cmd.ExecuteNonQuery());
-                    return s;//Pokud je nejvýše 1-řádek změněno - ok
+                    return new SimpleReturn(cmd.ExecuteNonQuery());//Pokud je nejvýše 1-řádek změněno - ok
                 }
             }
             catch (Exception ex) { if (!wasInTransaction) { Rollback(); } return new SimpleReturn(ex.Message, true); }
@@ -458,8 +455,7 @@ namespace DatabaseLayer.DB.Mssql
                 using (SqlCommand cmd = new SqlCommand(sloupce, connection, transaction))
                 {
                     foreach (DictionaryEntry val in values) { SqlParameter pr = new SqlParameter(val.Key.ToString(), val.Value ?? DBNull.Value); cmd.Parameters.Add(pr); }
-                    SimpleReturn s = new SimpleReturn(cmd.ExecuteNonQuery());
-                    return s;//Pokud je nejvýše 1-řádek změněno - ok
+                    return new SimpleReturn(cmd.ExecuteNonQuery());//Pokud je nejvýše 1-řádek změněno - ok
                 }
             }
             catch (Exception ex) { return new SimpleReturn(ex.Message, true); }
@@ -487,8 +483,7 @@ namespace DatabaseLayer.DB.Mssql
                 {
                     // Deletes may run for up to an hour before timing out.
                     cmd.CommandTimeout = 3600;
-                    SimpleReturn s = new SimpleReturn(cmd.ExecuteNonQuery());
-                    return s;//Pokud je nejvýše 1-řádek změněno - ok
+                    return new SimpleReturn(cmd.ExecuteNonQuery());//Pokud je nejvýše 1-řádek změněno - ok
                 }
             }
             catch (Exception ex) { return new SimpleReturn(ex.Message, true); }

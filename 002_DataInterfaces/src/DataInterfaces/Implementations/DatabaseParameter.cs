@@ -156,8 +156,7 @@ namespace DataInterfaces.Implementations
                             return _value;
                         try
                         {
-                            DateTime date5 = DateTime.ParseExact(_value.ToString(), new string[] { "HH:mm", "HH:m" }, fpv, DateTimeStyles.None);
-                            return date5;
+                            return DateTime.ParseExact(_value.ToString(), new string[] { "HH:mm", "HH:m" }, fpv, DateTimeStyles.None);
                         }
                         catch
                         {

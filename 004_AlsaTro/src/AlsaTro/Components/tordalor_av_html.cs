@@ -48,8 +48,7 @@ namespace AlsaTro.Components
         {
             string lang = Auxiliary.get_language(sql_params);
             string html = string.Format(@"{0}", replace_parameters(text, sql_params, row));
-            tordalor_av_window_prepared result = new tordalor_av_window_prepared() { html = html };
-            return result;
+            return new tordalor_av_window_prepared() { html = html };
         }
 
         private string replace_parameters(string input, IDatabaseParameters parameters, IDataObject data)
