@@ -43,7 +43,7 @@ using DataInterfaces.Enums;
                 ParseXml(window, UIComponents);
         }
         #endregion
-        #region IActionBlock Members
+        #region IActionWindow Members
         public string tag
         { get { return "window"; } }
 

@@ -103,7 +103,7 @@ public class WindowMemo : WindowRenderControl, IWindowComponent
         return s;
     }
 
-    #region IWET Members
+    #region IWindowComponent Members
 
     public bool control_for_edit
     {

@@ -80,7 +80,7 @@ public class WindowRadio : WindowRenderControl, IWindowComponent
 
     #endregion
 
-    #region IWET Members
+    #region IWindowComponent Members
 
     public bool control_for_edit
     {

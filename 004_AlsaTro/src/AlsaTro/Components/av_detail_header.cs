@@ -49,7 +49,7 @@ namespace AlsaTro.Components
             return result;
         }
         #endregion
-        #region IDBTableData Members
+        #region parsing
         public Exception ParseXml(XmlNode input)
         {
             try
