@@ -99,11 +99,11 @@ public class WindowImage : WindowRenderControl, IWindowComponent
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
-        string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
+        string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
         return new tordalor_av_window_prepared(
             String.Format("<image{0}{1}{2} />",
-            get_attributes_html(lang_id),
+            get_attributes_html(lang),
             get_src_html(row, sql_params),
             get_additional_atrs()),
             this);

@@ -145,7 +145,7 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
-        string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
+        string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         this._isNull = this.get_is_empty(row);
  
         string html_tag = "span";
@@ -155,7 +155,7 @@ public class WindowLabel : WindowRenderControl, IWindowComponent
             html_tag = "a";
         
         return new tordalor_av_window_prepared(
-            String.Format("<{2}{0}>{1}</{2}>", get_attributes_html(lang_id), this.get_db_value(row, sql_params, lang_id), html_tag),
+            String.Format("<{2}{0}>{1}</{2}>", get_attributes_html(lang), this.get_db_value(row, sql_params, lang), html_tag),
             this);
     }
 

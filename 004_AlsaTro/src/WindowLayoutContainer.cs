@@ -123,7 +123,7 @@ public class WindowLayoutContainer : IWindowContainer, IWindowComponent, ISqlHol
         // určení datového zdroje pro metodu "u" v závislosti na dostupnosti dotazu
         IDataObject dao_loc = rows;
         string select = String.Empty;
-        string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
+        string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
         switch (action.ToLower())
         {
@@ -155,9 +155,9 @@ public class WindowLayoutContainer : IWindowContainer, IWindowComponent, ISqlHol
             retVal.Merge(wc.html(action, read_only, default_tab, visible_tabs, dao_loc, sql_params, database));
 
         if (scrollable)
-            retVal.html = String.Format("<div id=\"{2}\" style=\"height:calc(100% - 100px);\"><div style=\"height:100%;width:100%;overflow-x:auto;overflow-y:auto;\"><div{0}>{1}</div></div></div>", get_attributes_html(lang_id), retVal.html, scrollable_name);
+            retVal.html = String.Format("<div id=\"{2}\" style=\"height:calc(100% - 100px);\"><div style=\"height:100%;width:100%;overflow-x:auto;overflow-y:auto;\"><div{0}>{1}</div></div></div>", get_attributes_html(lang), retVal.html, scrollable_name);
         else
-            retVal.html = String.Format("<div{0}>{1}</div>", get_attributes_html(lang_id), retVal.html);
+            retVal.html = String.Format("<div{0}>{1}</div>", get_attributes_html(lang), retVal.html);
 
         return retVal;
     }

@@ -114,12 +114,12 @@ public class WindowMemo : WindowRenderControl, IWindowComponent
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject data, IDatabaseParameters sql_params, IDatabase database)
     {
-        string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
+        string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
         return new tordalor_av_window_prepared(
                 string.Format("<textarea columns=\"\"{0}>{1}</textarea>",
-                        get_attributes_html(lang_id),
-                        get_db_value(data, sql_params, lang_id)
+                        get_attributes_html(lang),
+                        get_db_value(data, sql_params, lang)
                     ),
                 this);
     }

@@ -123,14 +123,14 @@ public class WindowPanelContainer : IWindowContainer, IWindowComponent
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject rows, IDatabaseParameters sql_params, IDatabase database)
     {
-        string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
+        string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
         tordalor_av_window_prepared retVal = new tordalor_av_window_prepared();
 
 
         foreach(IWindowComponent wc in this.controls)
             retVal.Merge(wc.html(action, read_only, default_tab, visible_tabs, rows, sql_params, database));
         
-        retVal.html = String.Format("<div{0}>{1}</div>", get_attributes_html(lang_id), retVal.html);
+        retVal.html = String.Format("<div{0}>{1}</div>", get_attributes_html(lang), retVal.html);
         
         return retVal;
     }

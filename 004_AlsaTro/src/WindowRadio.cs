@@ -99,9 +99,9 @@ public class WindowRadio : WindowRenderControl, IWindowComponent
 
     public tordalor_av_window_prepared html(string action, bool read_only, string default_tab, string[] visible_tabs, IDataObject row, IDatabaseParameters sql_params, IDatabase database)
     {
-        string lang_id = AlsaTro.Components.Auxiliary.get_language(sql_params);
+        string lang = AlsaTro.Components.Auxiliary.get_language(sql_params);
 
-        return new tordalor_av_window_prepared(string.Format("<input type=\"radio\"{0}{1} name=\"{2}\"{3}{4}/>", get_attributes_html(lang_id), this.get_db_value(row, sql_params, lang_id), group, onclick_html, get_editable_html(read_only)), this);
+        return new tordalor_av_window_prepared(string.Format("<input type=\"radio\"{0}{1} name=\"{2}\"{3}{4}/>", get_attributes_html(lang), this.get_db_value(row, sql_params, lang), group, onclick_html, get_editable_html(read_only)), this);
     }
     #endregion
 
