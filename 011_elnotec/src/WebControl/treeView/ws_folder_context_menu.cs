@@ -204,11 +204,6 @@ namespace WebControl.treeView
             }
         }
 
-        private static string escape_js(string s)
-        {
-            return (s ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
-        }
-
         public string GetJson()
         {
             // A separator item serializes only as {empty:true}, and its other attributes are
@@ -217,9 +212,9 @@ namespace WebControl.treeView
                 return "{empty:true}";
             else
             {
-                var item_str = string.Format("{{name:'{0}',enabled:true", escape_js(name));
+                var item_str = string.Format("{{name:'{0}',enabled:true", ObjConvertor.JSSafetyStringLB(name));
                 if (!string.IsNullOrEmpty(title))
-                    item_str += string.Format(", title:'{0}'", escape_js(title));
+                    item_str += string.Format(", title:'{0}'", ObjConvertor.JSSafetyStringLB(title));
                 if (!string.IsNullOrEmpty(click))
                     item_str += string.Format(", onclick:\"{0}\"", click.Replace("'","'").Replace("\"","\\\""));
                 if (!string.IsNullOrEmpty(icon))
