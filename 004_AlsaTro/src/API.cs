@@ -396,7 +396,8 @@ public class par_send_email : IRequestDecoder
 						{
 							MemoryStream ms = getAttachmentBytes(sfa, email_action, row, pars);
 							string file_name = sfa.GetValue(row, email_action.column_for_file_name).asString;
-							atts.Add(new Attachment(ms, file_name));
+							if (ms != null)
+								atts.Add(new Attachment(ms, file_name));
 						}
 					}
 				}
@@ -564,7 +565,8 @@ public class par_send_email : IRequestDecoder
 								continue;
 							MemoryStream ms = getAttachmentBytes(sfa, email_action, row, pars);
 							string file_name = sfa.GetValue(row, email_action.column_for_file_name).asString;
-							atts.Add(new Attachment(ms, file_name));
+							if (ms != null)
+								atts.Add(new Attachment(ms, file_name));
 						}
 					}
 				}

@@ -182,8 +182,7 @@ public class DetailHeader : IActionWindow
     /// </summary>
     private void parse_allowed_controls(IWindowComponent parent, List<IWindowComponent> control_list, XmlNode first, IWindowComponent[] available_components)
     {
-        // Only the first element child is processed; the loop breaks after it, so text and comment
-        // nodes before it are skipped and later sibling elements are ignored.
+        // Every element child is processed in order; text and comment nodes are skipped.
         XmlNode c = first.FirstChild;
         while (c != null)
         {
@@ -198,7 +197,6 @@ public class DetailHeader : IActionWindow
                     controls.Add((w as IWindowContainer).CreateObject(parent, c, available_components));
                 else if (w != null)
                     control_list.Add(w.CreateObject(parent, c));
-                break;
             }
             c = c.NextSibling;
         }

@@ -249,7 +249,7 @@ public class tordalor_table_request : ICloneable
                         }
                         continue;
                     case DataInterfaces.Enums.DataColumnType.html: cell_html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column, wos), get_column_align(column.align), column.get_wrap_html); continue;
-                    case DataInterfaces.Enums.DataColumnType.system_extension:
+                    case DataInterfaces.Enums.DataColumnType.system_extension: cell_html += string.Format(@"<td valign=""top""{3} style=""padding:1px 0px 0px 0px;"" {2}><div style=""width:{0}px"">{1}</div></td>", column.width, get_file_extension(item, column, wfes), get_column_align(column.align), column.get_wrap_html); continue;
                     default: cell_html += string.Format(@"<td{2}{3}><div style=""width:{0}px"">{1}</div></td>", column.width, get_value(item, column.id, column.type), get_column_align(column.align), column.get_wrap_html); continue;
                 }
             }
@@ -501,7 +501,7 @@ public class tordalor_table_request : ICloneable
             }
         }
         catch { return ""; }
-        return param;
+        return string.Format("{{{0}}}", param);
     }
 
     /// <summary>

@@ -235,9 +235,10 @@ namespace AlsaTro.Resouces
                     // připravím replacnutý email, kam se poslem zprávu
                     String _recipients = String.IsNullOrEmpty(this.recipients) ? "" : __ReplaceParamsInString(this.recipients, clone);
                     String _reply_to = String.IsNullOrEmpty(this.reply_to) ? "" : __ReplaceParamsInString(this.reply_to, clone);
+                    String[] _blind_copy = new String[0];
                     if (!String.IsNullOrEmpty(this.blind_copy))
                     {
-                        __ReplaceParamsInString(this.blind_copy, clone);
+                        _blind_copy = __ReplaceParamsInString(this.blind_copy, clone).Split(new String[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                     }
                     String _subject = String.IsNullOrEmpty(this.subject) ? "" : __ReplaceParamsInString(this._subject.merged, this._subject.replaceableParams, clone);
                     String _sender = String.IsNullOrEmpty(this.sender) ? "" : __ReplaceParamsInString(this.sender, clone);
@@ -263,13 +264,14 @@ namespace AlsaTro.Resouces
                             // name.
                             MemoryStream stream = getAttachmentBytes(o_attachment, attachmentIndex, parameters);
                             String fileName = o_attachment.GetValue(attachmentIndex, this.file_name).asString;
-                            attachments.Add(new Attachment(stream, fileName));
+                            if (stream != null)
+                                attachments.Add(new Attachment(stream, fileName));
                         }
                     }
 
                     // Recipients get a second substitution pass here. This resolves placeholders
                     // that came in through column values.
-                    new email.ThreadingSendEmail(clone, __ReplaceParamsInString(_recipients, clone), _subject, body, attachments.ToArray()) { reply_to = _reply_to, sender = _sender }.Send(this.asynchronous);
+                    new email.ThreadingSendEmail(clone, __ReplaceParamsInString(_recipients, clone), _subject, body, _blind_copy, attachments.ToArray()) { reply_to = _reply_to, sender = _sender }.Send(this.asynchronous);
 
                     if (this.asynchronous)
                         GFResources.WriteMessage("Email is procesing asynchronously", "GFBatchEmail.Process", "INFO", true);

@@ -576,12 +576,12 @@ namespace AlsaTro.Resouces
             string s1 = input, s2 = comparedValue;
             if (param1 == null)
                 foreach (string d_param in _readDatabaseParameters(s1))
-                    s1 = ReplaceParameter(s1, d_param, parameters);
+                    s1 = Regex.Replace(s1, @"(\:|\@|\&)" + d_param + @"\b", delegate(Match m) { IDatabaseParameter p = parameters.GetParameter(d_param); return p == null ? "" : p.StringValue(false); }, RegexOptions.IgnoreCase);
             else
                 s1 = param1.StringValue(false);
             if (param2 == null)
                 foreach (string d_param in _readDatabaseParameters(s2))
-                    s2 = ReplaceParameter(s2, d_param, parameters);
+                    s2 = Regex.Replace(s2, @"(\:|\@|\&)" + d_param + @"\b", delegate(Match m) { IDatabaseParameter p = parameters.GetParameter(d_param); return p == null ? "" : p.StringValue(false); }, RegexOptions.IgnoreCase);
             else
                 s2 = param2.StringValue(false);
 

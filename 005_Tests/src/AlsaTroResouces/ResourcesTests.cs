@@ -41,6 +41,14 @@ namespace Tests.AlsaTroResouces
             return p;
         }
 
+        // The program hands the site's SMTP settings (web.config appSettings) to every batch as SMTP_* parameters.
+        static GFParameters WithSmtp(GFParameters pars)
+        {
+            foreach (var a in XDocument.Load(Path.Combine(DemoSite.Web, "web.config")).Root.Element("appSettings").Elements().Where(e => e.Attribute("key").Value.ToUpper().StartsWith("SMTP_")))
+                pars.AddParameter(a.Attribute("key").Value.ToUpper(), DataValueType.text, a.Attribute("value").Value);
+            return pars;
+        }
+
         [TestMethod]
         public void EveryKindOfEntryLoadsAndASimpleSelectRuns()
         {
@@ -71,10 +79,7 @@ namespace Tests.AlsaTroResouces
         [TestMethod]
         public void DemoBatchRunsEveryStepAndMailsTheCustomer()
         {
-            // The program hands the site's SMTP settings (web.config appSettings) to every batch as SMTP_* parameters.
-            var pars = Pars(("customer_id", DataValueType.text, "1"));
-            foreach (var a in XDocument.Load(Path.Combine(DemoSite.Web, "web.config")).Root.Element("appSettings").Elements().Where(e => e.Attribute("key").Value.ToUpper().StartsWith("SMTP_")))
-                pars.AddParameter(a.Attribute("key").Value.ToUpper(), DataValueType.text, a.Attribute("value").Value);
+            var pars = WithSmtp(Pars(("customer_id", DataValueType.text, "1")));
             var log = new List<MessageWriterEvent>();
             EventHandler<MessageWriterEvent> h = (s, e) => log.Add(e);
             GFResources.OnWriteMessage += h;
@@ -91,8 +96,18 @@ namespace Tests.AlsaTroResouces
             Assert.AreEqual(hash, Scalar("select note from audit_log where customer_id = 1"));
             // The SMTP client reports a refused or failed delivery through the message event.
             var sends = log.Where(e => e.method == "ThreadingSendEmail.doWork()").ToList();
-            Assert.IsTrue(sends.Any(e => e.message.Contains("příjemce: novak@example.com") && e.message.Contains("subject: Zákazník Jan Novák")));
+            Assert.IsTrue(sends.Any(e => e.message.Contains("příjemce: novak@example.com") && e.message.Contains("kopie: kontrola@alsatro.local; subject: Zákazník Jan Novák")));
             Assert.IsFalse(sends.Any(e => e.kind == "error"), string.Join("\n", sends.Select(e => e.message)));
+        }
+
+        // An attachment whose repository file is missing is left out; the mail still goes.
+        [TestMethod]
+        public void MailWithAMissingRepositoryFileIsSentWithoutIt()
+        {
+            var x = new XmlDocument();
+            x.LoadXml("<batch name='b_att'><email sender='demo@alsatro.local' recipients='novak@example.com' fileName='file_name' repositoryFileName='file_name' repositoryPath='path'><subject>S</subject><body>B</body><selectForAttachment><![CDATA[select 'chybi.txt' as file_name, '' as path]]></selectForAttachment></email></batch>");
+            var r = ((IBatch)GFResources.CreateObject("batch", x.DocumentElement)).Process(db, WithSmtp(Pars()), "cze");
+            Assert.IsFalse(r.Any(e => e.IsError), string.Join("; ", r.Select(e => e.error?.Message)));
         }
 
         [TestMethod]
@@ -105,6 +120,10 @@ namespace Tests.AlsaTroResouces
                 Assert.AreEqual(2, r.Length);
                 Assert.AreEqual(msg, r[1].error.Message);
             }
+            // The compared value may name a parameter with its prefix.
+            var x = new XmlDocument();
+            x.LoadXml("<batch name='b_if'><failure executeIfColumn='customer_id' executeIfOperation='=' executeIfValue=':blocked_id'><cze>Blokován.</cze></failure></batch>");
+            Assert.AreEqual("Blokován.", ((IBatch)GFResources.CreateObject("batch", x.DocumentElement)).Process(db, Pars(("customer_id", DataValueType.text, "3"), ("blocked_id", DataValueType.text, "3")), "cze").Last().error?.Message);
         }
 
         [TestMethod]

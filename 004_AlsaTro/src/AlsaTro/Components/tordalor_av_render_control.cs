@@ -182,6 +182,8 @@ namespace AlsaTro.Components
                     else return "";
                 case DataValueType.number:
                 case DataValueType.double_number:
+                    if (answer.isNull) return "";
+                    else return answer.asDouble.ToString(CultureInfo.CurrentUICulture);
                 case DataValueType.money:
                     if (answer.isNull) return "";
                     else return answer.asDouble.ToString("C", CultureInfo.CurrentUICulture);
@@ -295,9 +297,7 @@ namespace AlsaTro.Components
                 if (lang_item != null) if (!String.IsNullOrEmpty(lang_item.tooltip)) tooltip = lang_item.tooltip;
             }
 
-            // The translation only decides whether a title appears; the text written is this
-            // control's own tooltip, not the translated one.
-            if (!String.IsNullOrEmpty(tooltip)) return String.Format(" title=\"{0}\"", safe_html_attribute(this.tooltip));
+            if (!String.IsNullOrEmpty(tooltip)) return String.Format(" title=\"{0}\"", safe_html_attribute(tooltip));
             return "";
         }
         #endregion

@@ -661,8 +661,10 @@ namespace Vyjadrovani.WebControl
                      _name = Regex.Replace(_name, @"\[(?<prop>\w+)\]", "", RegexOptions.IgnoreCase);
                 }
 
-                // Hashtable.Add throws when two names give the same lower-cased key.
-                _names.Add(_name.ToLower(), i);
+                // Hashtable.Add throws when two names give the same lower-cased key; a fully
+                // bracketed name leaves nothing and is not included.
+                if (_name.Length > 0)
+                    _names.Add(_name.ToLower(), i);
             }
 
             return _names;

@@ -91,9 +91,11 @@ namespace AlsaTro.Components.action_windows.SuggestionField {
             );
          //script zapínající suggesce
          script.Append("init_suggestion_field({");
-         // The configured sql text is written into the client script as it stands, next to the
-         // field name and the row limit.
-         script.AppendFormat("element:'{0}', sql:'{1}', maxRows:{2}", name, sql, max_rows);
+         // The configured sql is written encrypted with its public key, as get_sql_list reads it
+         // back, next to the field name and the row limit.
+         string private_key = Auxiliary.RijndaelPrivateKey();
+         string public_key = Auxiliary.RijndaelKey(private_key);
+         script.AppendFormat("element:'{0}', sql:'{1}', publicKey:'{2}', maxRows:{3}", name, String.IsNullOrEmpty(sql) ? "" : Auxiliary.byteToHex(Auxiliary.EncryptStringToBytes(sql, public_key, private_key)), public_key, max_rows);
          // Optional keys are left out of the object entirely when not configured, not sent as
          // null.
          if(delay.HasValue) script.AppendFormat(", delay: {0}",delay.GetValueOrDefault());
