@@ -575,13 +575,11 @@ namespace AlsaTro.Resouces
             IDatabaseParameter param2 = parameters.GetParameter(comparedValue);
             string s1 = input, s2 = comparedValue;
             if (param1 == null)
-                foreach (string d_param in _readDatabaseParameters(s1))
-                    s1 = Regex.Replace(s1, @"(\:|\@|\&)" + d_param + @"\b", delegate(Match m) { IDatabaseParameter p = parameters.GetParameter(d_param); return p == null ? "" : p.StringValue(false); }, RegexOptions.IgnoreCase);
+                s1 = __ReplaceDatabaseParameters(s1, parameters);
             else
                 s1 = param1.StringValue(false);
             if (param2 == null)
-                foreach (string d_param in _readDatabaseParameters(s2))
-                    s2 = Regex.Replace(s2, @"(\:|\@|\&)" + d_param + @"\b", delegate(Match m) { IDatabaseParameter p = parameters.GetParameter(d_param); return p == null ? "" : p.StringValue(false); }, RegexOptions.IgnoreCase);
+                s2 = __ReplaceDatabaseParameters(s2, parameters);
             else
                 s2 = param2.StringValue(false);
 
@@ -680,6 +678,20 @@ namespace AlsaTro.Resouces
             }
             catch { }
             return null;
+        }
+
+        /// <summary>
+        /// Replaces each parameter written with its prefix (:name, @name, &amp;name) by its plain
+        /// value; a parameter that is not in the collection becomes empty.
+        /// </summary>
+        internal static string __ReplaceDatabaseParameters(string input, IDatabaseParameters parameters)
+        {
+            foreach (string d_param in _readDatabaseParameters(input))
+            {
+                IDatabaseParameter p = parameters.GetParameter(d_param);
+                input = Regex.Replace(input, @"(\:|\@|\&)" + d_param + @"\b", (p == null ? "" : p.StringValue(false)).Replace("$", "$$"), RegexOptions.IgnoreCase);
+            }
+            return input;
         }
 
         internal static List<string> _readDatabaseParameters(string input) 
